@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using SeltaVel.Core.ImageFinder;
+using UnityEngine;
+
+namespace SeltaVel.Ui.Consoles.BackgroundDisplays
+{
+  public static class ImagerySelector
+  {
+    private static System.Random _rnd = new System.Random();
+
+    public static bool GetImage (out Texture2D tex, bool personalOnly)
+    {
+      List<IImage> assets;
+      if (AssetFinder<IImageSource, IImage>.FindTag ("#background", personalOnly, out assets) && assets.Count > 0)
+      {
+        int index = ImagerySelector._rnd.Next (assets.Count);
+        return assets[index].GetBaseType (out tex);
+      }
+      tex = (Texture2D) null;
+      return false;
+    }
+  }
+}

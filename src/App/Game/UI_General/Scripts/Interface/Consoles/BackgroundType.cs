@@ -1,0 +1,10 @@
+namespace SeltaVel.Ui.Consoles
+{
+  public enum BackgroundType
+  {
+    Normal,
+    Transparent,
+    Opaque,
+    Popup,
+  }
+}

@@ -1,0 +1,3 @@
+namespace SeltaVel.Ui.Examples.Log {
+
+}

@@ -1,0 +1,165 @@
+using SeltaVel.Core.Help;
+using SeltaVel.Core.Unity;
+using SeltaVel.Core.UiSounds;
+using SeltaVel.Ui.Consoles.Styles;
+using SeltaVel.Ui.Displayer;
+using UnityEngine;
+
+namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
+{
+	public class ABar
+	{
+		public enum CurrentlyMoving
+		{
+			None,
+			Low,
+			High
+		}
+
+		private readonly bool _simpleLayout;
+
+		private float _lastWidthUsed = -1f;
+
+		private static bool _anyHeldDown;
+
+		private bool _clicked;
+
+		private bool _heldDown;
+
+		private CurrentlyMoving _currentlyMoving = CurrentlyMoving.None;
+
+		public ABar(bool simpleLayout)
+		{
+			_simpleLayout = simpleLayout;
+		}
+
+		public void CheckForClick(Rect rect)
+		{
+			UiEventWrapper eventWrapper = GuiDisplayer.GetSingleton().EventWrapper;
+			if (eventWrapper.CheckMouseInRectTrustingUi(MouseButton.Left, MousePressType.Down, rect))
+			{
+				GUISoundManager.GetSingleton().PlayBeep();
+				_heldDown = true;
+				_clicked = true;
+				_anyHeldDown = true;
+				_lastWidthUsed = rect.width;
+			}
+			else if (_heldDown)
+			{
+				if (eventWrapper.CheckMouse(MouseButton.Left, MousePressType.Up))
+				{
+					_heldDown = false;
+					_anyHeldDown = false;
+				}
+				else
+				{
+					_clicked = true;
+				}
+			}
+		}
+
+		public bool ActionClick(Rect rectInScreen, ref float theValue, float m, float M, float increment)
+		{
+			if (_clicked && Event.current.type == EventType.Repaint)
+			{
+				Vector2 vector = Mouse.MousePositionToGuiCoords_GuiOnly();
+				float num = (vector.x - rectInScreen.x) / rectInScreen.width;
+				num = Clamping.Clamp01(num);
+				theValue = m + (M - m) * num;
+				theValue = Rounding.RIncrement(theValue, increment);
+				_clicked = false;
+				return true;
+			}
+			return false;
+		}
+
+		public Rect PrimaryLayout(SO_BuiltUi styles, StylePlus styleForBar, string displayString, string tipCode)
+		{
+			if (_simpleLayout)
+			{
+				styleForBar.Layout(displayString, tipCode);
+				return GUILayoutUtility.GetLastRect();
+			}
+			if (_anyHeldDown && _lastWidthUsed != -1f)
+			{
+				styleForBar.Layout(displayString, tipCode, GUILayout.MinWidth(_lastWidthUsed), GUILayout.MaxWidth(_lastWidthUsed));
+				Rect lastRect2 = GUILayoutUtility.GetLastRect();
+				if (Event.current.type == EventType.Repaint)
+				{
+					_lastWidthUsed = lastRect2.width;
+				}
+				return lastRect2;
+			}
+			if (_lastWidthUsed == -1f)
+			{
+				styleForBar.Layout(displayString, tipCode);
+			}
+			else
+			{
+				styleForBar.Layout(displayString, tipCode, GUILayout.MinWidth(_lastWidthUsed - 15f), GUILayout.MaxWidth(_lastWidthUsed + 15f));
+			}
+			Rect lastRect = GUILayoutUtility.GetLastRect();
+			if (Event.current.type == EventType.Repaint)
+			{
+				_lastWidthUsed = lastRect.width;
+			}
+			return lastRect;
+		}
+
+		public void MarkALine(Rect rectInScreen, float value, float m, float M, float width, StylePlus style)
+		{
+			float num = (value - m) / (M - m);
+			Rect position = new Rect(x: rectInScreen.x + rectInScreen.width * num - width / 2f, y: rectInScreen.y, width: width, height: rectInScreen.height);
+			style.Rect(position, "");
+		}
+
+		public bool ActionClickWithTwoOptions(Rect rectInScreen, out CurrentlyMoving currentlyMoving, ref float theValueLower, ref float theValueUpper, float m, float M, float increment)
+		{
+			if (!_clicked)
+			{
+				_currentlyMoving = CurrentlyMoving.None;
+			}
+			if (_clicked && Event.current.type == EventType.Repaint)
+			{
+				Vector2 vector = Mouse.MousePositionToGuiCoords_GuiOnly();
+				float num = (vector.x - rectInScreen.x) / rectInScreen.width;
+				num = Clamping.Clamp01(num);
+				float num2 = m + (M - m) * num;
+				num2 = Rounding.RIncrement(num2, increment);
+				if (_currentlyMoving == CurrentlyMoving.High)
+				{
+					theValueUpper = num2;
+				}
+				else if (_currentlyMoving == CurrentlyMoving.Low)
+				{
+					theValueLower = num2;
+				}
+				else if (num2 >= theValueUpper)
+				{
+					theValueUpper = num2;
+					_currentlyMoving = CurrentlyMoving.High;
+				}
+				else if (num2 <= theValueLower)
+				{
+					theValueLower = num2;
+					_currentlyMoving = CurrentlyMoving.Low;
+				}
+				else if (num2 > (theValueLower + theValueUpper) / 2f)
+				{
+					theValueUpper = num2;
+					_currentlyMoving = CurrentlyMoving.High;
+				}
+				else
+				{
+					theValueLower = num2;
+					_currentlyMoving = CurrentlyMoving.Low;
+				}
+				_clicked = false;
+				currentlyMoving = _currentlyMoving;
+				return true;
+			}
+			currentlyMoving = CurrentlyMoving.None;
+			return false;
+		}
+	}
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using SeltaVel.Core;
+using SeltaVel.Ui.Consoles.Getters;
+using SeltaVel.Ui.Consoles.Styles;
+using SeltaVel.Ui.Tips;
+using UnityEngine;
+
+namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts
+{
+	public class TextInput<I> : SubjectiveAbstract<I>
+	{
+		public ISizing PrescribedWidthForLabel = null;
+
+		public bool UseTextArea = false;
+
+		private readonly Action<I, string> _actionToDo = null;
+
+		private readonly Func<I, string, string> _effectOfAction = null;
+
+		private readonly Func<string, string> _stringCleaner = null;
+
+		private readonly Func<I, string, string> _stringChecker = null;
+
+		private readonly IVS<string, I> _fnGetStringCurrently = null;
+
+		public TextInput(I subject, IVS<string, I> fnGetStringCurrently, IVS<string, I> displayString, IVS<IToolTip, I> toolTip, Action<I, string> actionToDo, Func<I, string, string> effectOfAction, Func<string, string> stringCleaner, Func<I, string, string> stringChecker, params string[] keys)
+			: base(subject, displayString, toolTip, keys)
+		{
+			_actionToDo = actionToDo;
+			_effectOfAction = effectOfAction;
+			_stringCleaner = stringCleaner;
+			_stringChecker = stringChecker;
+			_fnGetStringCurrently = fnGetStringCurrently;
+		}
+
+		public override string GetKeyString(string key)
+		{
+			return $"{key}<size=10>[your text here]</size>";
+		}
+
+		public override void Draw(SO_BuiltUi styles)
+		{
+			ApplyColorsToThese(styles.TextEdit.NameBoxLeftHandSide);
+			FadeOutThese(styles.TextEdit.NameBoxLeftHandSide, styles.TextEdit.NameBoxPanel, styles.TextEdit.TextEnter);
+			GUILayout.BeginHorizontal(styles.TextEdit.NameBoxPanel.Style);
+			string displayString = GetDisplayString();
+			if (!string.IsNullOrEmpty(displayString))
+			{
+				if (PrescribedWidthForLabel != null)
+				{
+					styles.TextEdit.NameBoxLeftHandSide.Layout(displayString, ToolTipCode, GUILayout.Width(PrescribedWidthForLabel.Pixels));
+				}
+				else
+				{
+					styles.TextEdit.NameBoxLeftHandSide.Layout(displayString, ToolTipCode);
+				}
+			}
+			styles.TextEdit.TextEnter.WrapOnceOff = WrapText;
+			string text = "";
+			PreFocus();
+			text = ((!UseTextArea) ? styles.TextEdit.TextEnter.TextField(_fnGetStringCurrently.GetFromSubject(Subject), GetOptions()) : styles.TextEdit.TextEnter.TextArea(_fnGetStringCurrently.GetFromSubject(Subject), GetOptions()));
+			PostFocus();
+			GUILayout.EndHorizontal();
+			if (_stringCleaner != null)
+			{
+				text = _stringCleaner(text);
+			}
+			if (_stringChecker == null)
+			{
+				_actionToDo(Subject, text);
+			}
+			else if (_stringChecker(Subject, text) == null)
+			{
+				_actionToDo(Subject, text);
+			}
+			if (GUI.tooltip == ToolTipCode)
+			{
+				TipDisplayer.Instance.SetTip(GetToolTip);
+			}
+		}
+
+		protected override bool ProcessAParticularKey(string key, string input, bool apply, ref string outcome)
+		{
+			input = input.TrimStart(' ');
+			int num = input.IndexOf(' ');
+			if (num == -1)
+			{
+				return false;
+			}
+			string text = input.Substring(0, num);
+			string text2 = input.Substring(num + 1);
+			if (string.Equals(text, key, StringComparison.CurrentCultureIgnoreCase) && ProcessInputOnceKeyFound(new List<string>
+			{
+				text2
+			}, apply, ref outcome))
+			{
+				return true;
+			}
+			return false;
+		}
+
+		protected override bool ProcessInputOnceKeyFound(List<string> wordsInInputExcludingKey, bool apply, ref string outcome)
+		{
+			if (wordsInInputExcludingKey.Count == 0)
+			{
+				return false;
+			}
+			string text = wordsInInputExcludingKey[0];
+			text = _stringCleaner(text);
+			if (_stringChecker(Subject, text) == null)
+			{
+				outcome = _effectOfAction(Subject, text);
+				if (apply)
+				{
+					_actionToDo(Subject, text);
+				}
+				return true;
+			}
+			outcome = _stringChecker(Subject, text);
+			return false;
+		}
+
+		public static TextInput<I> Quick(I subject, IVS<string, I> getString, string label, ToolTip tip, Action<I, string> changeAction)
+		{
+			return new TextInput<I>(subject, getString, M.m<I>(label), M.m<I>(tip), changeAction, null, (string s) => s, (I a, string s) => null);
+		}
+	}
+}

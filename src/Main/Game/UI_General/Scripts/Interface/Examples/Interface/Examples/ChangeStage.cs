@@ -1,0 +1,9 @@
+namespace Ui.Displayer.Types.Examples
+{
+  public enum ChangeStage
+  {
+    Initial,
+    Middle,
+    Final,
+  }
+}

@@ -1,0 +1,23 @@
+using SeltaVel.Core.ResourceAccess;
+using SeltaVel.Core.Timing;
+using SeltaVel.Ui.Consoles.Styles;
+using UnityEngine;
+namespace SeltaVel.Ui.Resources
+{
+	public class SO_MessageWindow : ScriptableObject, IScriptableObject
+    {
+        public GUIStyle STYLE_MessagingWindow_Default = new GUIStyle();
+        public GUIStyle STYLE_MessagingWindow_Panel = new GUIStyle();
+
+        public void OnLoaded()
+        {
+            ChangeFontSize(ConsoleStyles.Instance.FontSize);
+            GameEvents.UiSettingsRedefined.RegWithEvent((s) => ChangeFontSize(s.FontSize));
+        }
+
+        private void ChangeFontSize(int fontSize)
+        {
+            STYLE_MessagingWindow_Default.fontSize = fontSize;
+        }
+    }
+}

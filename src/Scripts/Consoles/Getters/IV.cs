@@ -1,0 +1,7 @@
+namespace SeltaVel.Ui.Consoles.Getters
+{
+  public interface IV<out T>
+  {
+    T Get();
+  }
+}

@@ -1,0 +1,37 @@
+using SeltaVel.Ui.Consoles;
+using SeltaVel.Ui.Examples.Credits;
+using SeltaVel.Ui.Tips;
+using UnityEngine;
+using SeltaVel.Localisation.Runtime.FileManagers.Files;
+
+namespace SeltaVel.Ui.Examples.Credits
+{
+	public class CreditsTeamTab : CreditsBase
+	{
+		public static ILocFile _locFile = Localisation.Loc.GetFile("Credits_TeamTab");
+
+		public CreditsTeamTab(ConsoleWindow window, Credits focus) : base(window, focus)
+		{
+		}
+
+		public override void Build()
+		{
+			foreach (var t in _focus.Team)
+			{
+				WriteCredit(
+					string.Format("{0} ({1}) ({2})", t.Name, t.Job, t.Country), t.Description,
+					t.Current ? Color.white : Color.grey);
+
+				foreach (var t2 in t.Links)
+				{
+					WriteLink(t2.Description, t2.Url);
+				}
+			}
+		}
+
+		public override Content Name
+		{
+			get { return new Content(_locFile.Get("Tab_Team", "Team", true), new ToolTip(_locFile.Get("Section_Team_Tip", "See team members (current and historic)", true), 200f), "team"); }
+		}
+	}
+}

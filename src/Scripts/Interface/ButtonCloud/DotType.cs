@@ -1,0 +1,8 @@
+namespace SeltaVel.Ui.Special.ButtonsAndBars
+{
+  public enum DotType
+  {
+    List,
+    Radial,
+  }
+}

@@ -1,0 +1,9 @@
+namespace SeltaVel.Ui.Special.ButtonsAndBars
+{
+  public enum NodeLayer
+  {
+    Jobs,
+    Blocks,
+    Constant = 10,
+  }
+}

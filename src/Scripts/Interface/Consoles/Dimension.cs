@@ -1,0 +1,10 @@
+using SeltaVel.PlayerProfiles;
+
+namespace SeltaVel.Ui.Consoles
+{
+  public enum Dimension
+  {
+    Width,
+    Height,
+  }
+}

@@ -1,0 +1,10 @@
+namespace SeltaVel.Ui.Consoles
+{
+  public enum InsertPosition
+  {
+    OnCursor,
+    Begining,
+    End,
+    ZeroCursor,
+  }
+}

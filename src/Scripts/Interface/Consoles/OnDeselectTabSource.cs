@@ -1,0 +1,8 @@
+namespace SeltaVel.Ui.Consoles
+{
+  public enum OnDeselectTabSource
+  {
+    DeactivateGui,
+    SelectOtherTab,
+  }
+}

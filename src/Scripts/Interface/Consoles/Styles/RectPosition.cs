@@ -1,0 +1,10 @@
+namespace SeltaVel.Ui.Consoles.Styles
+{
+  public enum RectPosition
+  {
+    TopLeft,
+    TopRight,
+    BottomLeft,
+    BottomRight,
+  }
+}

@@ -1,0 +1,21 @@
+namespace SeltaVel.Ui.Special.Darkening
+{
+  public interface IDarkeningGui
+  {
+    void SetPopupPresent();
+
+    void SetNoPopup();
+
+    void SetTextOverlayAlpha (float a);
+
+    void SetSceneChange();
+
+    void EndSceneChange();
+
+    float GetAlpha();
+
+    float GetSceneLoadAlpha();
+
+    bool OnGui();
+  }
+}

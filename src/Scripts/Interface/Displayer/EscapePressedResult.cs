@@ -1,0 +1,9 @@
+namespace SeltaVel.Ui.Displayer
+{
+  public enum EscapePressedResult
+  {
+    ActionPerformed,
+    NothingDone,
+    EscapeLocked,
+  }
+}

@@ -1,0 +1,8 @@
+namespace SeltaVel.Ui.Displayer
+{
+  public enum GuiActivateToggleType
+  {
+    Instance,
+    Type,
+  }
+}

@@ -1,0 +1,10 @@
+namespace SeltaVel.Ui.Displayer
+{
+  public enum GuiActivateType
+  {
+    Standard,
+    Force,
+    Stack,
+    Add,
+  }
+}

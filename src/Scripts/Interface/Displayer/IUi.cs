@@ -1,0 +1,7 @@
+namespace SeltaVel.Ui.Displayer
+{
+  public interface IUi
+  {
+    void OnGui();
+  }
+}

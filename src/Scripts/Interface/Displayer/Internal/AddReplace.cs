@@ -1,0 +1,9 @@
+namespace SeltaVel.Ui.Displayer.Internal
+{
+  public enum AddReplace
+  {
+    Add,
+    Replace,
+    WithCurrent,
+  }
+}

@@ -1,0 +1,10 @@
+namespace SeltaVel.Ui.Elements
+{
+  public enum ButtonType
+  {
+    None,
+    Down,
+    Up,
+    Constant,
+  }
+}

@@ -1,0 +1,8 @@
+namespace SeltaVel.Ui.Elements
+{
+  public enum UiBackground
+  {
+    Cyan,
+    WhiteBackground,
+  }
+}

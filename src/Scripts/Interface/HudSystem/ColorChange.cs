@@ -1,0 +1,9 @@
+namespace SeltaVel.Ui.HudSystem
+{
+  public enum ColorChange
+  {
+    None,
+    Selected,
+    Unavailable,
+  }
+}

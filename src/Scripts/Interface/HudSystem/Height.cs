@@ -1,0 +1,10 @@
+namespace SeltaVel.Ui.HudSystem
+{
+  public enum Height
+  {
+    Ensure,
+    Min,
+    Max,
+    None,
+  }
+}

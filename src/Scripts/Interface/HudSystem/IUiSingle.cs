@@ -1,0 +1,7 @@
+namespace SeltaVel.Ui.HudSystem
+{
+  public interface IUiSingle<T>
+  {
+    void Link (ICompositeCommands<T> composite);
+  }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace SeltaVel.Ui.HudSystem
+{
+  public interface IUiSinglePrimary<T> : IUiSingle<T>
+  {
+    Rect Draw (ICompositeCommands<T> commands);
+  }
+}

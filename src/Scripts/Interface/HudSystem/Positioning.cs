@@ -1,0 +1,8 @@
+namespace SeltaVel.Ui.HudSystem
+{
+  public enum Positioning
+  {
+    Left,
+    Right,
+  }
+}

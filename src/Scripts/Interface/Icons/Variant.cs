@@ -1,0 +1,9 @@
+namespace SeltaVel.Ui.IconMaking
+{
+  public enum Variant
+  {
+    Normal,
+    Hover,
+    Active,
+  }
+}

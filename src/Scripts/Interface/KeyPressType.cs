@@ -1,0 +1,10 @@
+namespace SeltaVel.Ui
+{
+  public enum KeyPressType
+  {
+    None,
+    Down,
+    Up,
+    DownInTextBox,
+  }
+}

@@ -1,0 +1,12 @@
+namespace SeltaVel.Ui
+{
+  public enum MouseButton
+  {
+    None,
+    Left,
+    Right,
+    Middle,
+    Three,
+    Four,
+  }
+}

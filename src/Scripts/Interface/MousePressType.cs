@@ -1,0 +1,9 @@
+namespace SeltaVel.Ui
+{
+  public enum MousePressType
+  {
+    None,
+    Down,
+    Up,
+  }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace SeltaVel.Ui.ObjViewer
+{
+  public interface IItemToDisplay
+  {
+    GameObject BuildASimpleRender();
+
+    float GetMaximumDimension();
+  }
+}

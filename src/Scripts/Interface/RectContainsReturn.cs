@@ -1,0 +1,9 @@
+namespace SeltaVel.Ui
+{
+  public enum RectContainsReturn
+  {
+    Indeterminate,
+    Yes,
+    No,
+  }
+}

@@ -1,0 +1,9 @@
+namespace SeltaVel.Ui.Special.ViewingProduction
+{
+  public enum ProductionNoteType
+  {
+    Produced,
+    Found,
+    Made,
+  }
+}

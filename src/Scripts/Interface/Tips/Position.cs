@@ -1,0 +1,11 @@
+namespace SeltaVel.Ui.Tips
+{
+  public enum Position
+  {
+    First,
+    Initial,
+    Middle,
+    Trailing,
+    Last,
+  }
+}

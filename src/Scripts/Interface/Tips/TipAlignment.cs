@@ -1,0 +1,9 @@
+namespace SeltaVel.Ui.Tips
+{
+  public enum TipAlignment
+  {
+    Column,
+    Row,
+    Custom,
+  }
+}

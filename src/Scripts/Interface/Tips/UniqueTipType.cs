@@ -1,0 +1,10 @@
+namespace SeltaVel.Ui.Tips
+{
+  public enum UniqueTipType
+  {
+    Name,
+    Connection,
+    Disconnection,
+    Interaction,
+  }
+}

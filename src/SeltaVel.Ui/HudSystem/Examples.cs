@@ -1,0 +1,13 @@
+namespace SeltaVel.Ui.HudSystem
+{
+    public class Examples
+    {
+        public void Bar()
+        {
+        }
+
+        public void Button()
+        {
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using SeltaVel.Core;
+using SeltaVel.Ui.Consoles.Getters;
+using SeltaVel.Ui.Consoles.Styles;
+using SeltaVel.Ui.Elements;
+using SeltaVel.Ui.Tips;
+using UnityEngine;
+
+// ReSharper disable once CheckNamespace
+
+namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons
+{
+    public class SubjectiveButtonWithTexture<I> : SubjectiveAbstract<I>
+    {
+
+        UnityEngine.Texture2D _texture;
+
+        Action<I> _fnEffect = null;
+        IVS<string, I> _fnResult = null;
+
+        public Action<I> fnEffectRightClick = null;
+
+
+        public SubjectiveButtonWithTexture(
+                I subject,
+                IVS<string, I> displayString,
+                IVS<IToolTip, I> tooltip,
+                IVS<string, I> fnResult,
+                Action<I> fnEffect,
+                UnityEngine.Texture2D tex,
+                params string[] keys
+            )
+            : base(subject, displayString, tooltip, keys)
+        {
+            _fnEffect = fnEffect;
+            _fnResult = fnResult;
+            Style = M.m<I>(ConsoleStyles.Instance.Styler.Buttons.Button.HardCopy());
+            Color = M.m<I>(UnityEngine.Color.white);
+            TextColor = M.m<I>(UnityEngine.Color.white);
+            _texture = tex;
+        }
+
+        public override string GetKeyString(string key)
+        {
+            return key;
+        }
+
+        protected override bool ProcessInputOnceKeyFound(List<string> wordsInInputExcludingKey, bool apply, ref string outcome)
+        {
+            outcome = _fnResult.GetFromSubject(Subject);
+            if (apply)
+            {
+                _fnEffect(Subject);
+            }
+
+            return true;
+        }
+
+        public override void Draw(SO_BuiltUi styles)
+        {
+            StylePlus style = Style.GetFromSubject(Subject);
+            style.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
+            style.TextTintOnceOff = TextColor.GetFromSubject(Subject);
+            style.Texture = _texture;
+
+            InputType toggled = style.LayoutButton(GetDisplayString(), ToolTipCode, GetOptions());
+
+            if (toggled != InputType.None)
+            {
+                if ((toggled == InputType.LeftClick) || (fnEffectRightClick == null))
+                {
+                    _fnEffect(Subject);
+                }
+                else
+                {
+                    fnEffectRightClick(Subject);
+                }
+            }
+
+            if (GUI.tooltip == ToolTipCode)
+            {
+                TipDisplayer.Instance.SetTip(GetToolTip);
+                MouseOverFunction?.Invoke(Subject);
+            }
+        }
+
+        public static SubjectiveButtonWithTexture<I> Quick(I subject, string label, UnityEngine.Texture2D texture, ToolTip tip, Action<I> action)
+        {
+            return new SubjectiveButtonWithTexture<I>(subject, M.m<I>(label), M.m<I>(tip), null ,action, texture);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+namespace SeltaVel.Ui.Consoles.Styles
+{
+    using SeltaVel.Core.ResourceAccess;
+    using SeltaVel.Core.Timing;
+    using System.Reflection;
+    using UnityEngine;
+
+    public class ScriptableObjectFontSizeUpdate : ScriptableObject, IScriptableObject
+    {
+        public void OnLoaded()
+        {
+            ChangeFontSize(ConsoleStyles.Instance.FontSize);
+            GameEvents.UiSettingsRedefined.RegWithEvent(delegate (UiSettings s)
+            {
+                ChangeFontSize(s.FontSize);
+            });
+        }
+
+        private void ChangeFontSize(int fontSize)
+        {
+            PropertyInfo[] properties = GetType().GetProperties();
+            foreach (PropertyInfo property in properties)
+            {
+                if (property.PropertyType == typeof(GUIStyle))
+                {
+                    ((GUIStyle)property.GetValue(this)).fontSize = fontSize;
+                }
+            }
+        }
+    }
+}

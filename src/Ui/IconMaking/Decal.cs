@@ -1,0 +1,121 @@
+using UnityEngine;
+
+namespace SeltaVel.Ui.IconMaking
+{
+    /// <summary>
+    /// A 2-dimensional array of floats (1 - 0) that we can use to decorate an icon with. Ie. things like improved armour in the top right on the corner of an icon
+    /// </summary>
+    public class Decal
+    {
+        private readonly int H, V;
+        private readonly float[,] _decal;
+
+        public bool ForceInterpolate = false;
+
+        public Decal(float[,] decal)
+        {
+            _decal = decal;
+            H = decal.GetLength(0);
+            V = decal.GetLength(1);
+        }
+
+        //If we can, we'll just quickly return the decal. Otherwise we'll have to rustle up a new decal array of the right dimmensions
+        public float[,] GetAtResolution(int h, int v)
+        {
+            if (H == h && V == v) return _decal;
+
+            var interpolate = h * 4 > H || v * 4 > V || ForceInterpolate;
+
+            var rtn = new float[h, v];
+
+            var scaleH = (float) H / (float) h;
+            var scaleV = (float) V / (float) v;
+
+
+            for (var x = 0; x < h; x++)
+            {
+                for (var y = 0; y < v; y++)
+                {
+                    var sX = x * scaleH;
+                    var sY = y * scaleV;
+
+                    if (interpolate)
+                    {
+                        rtn[x, y] = this[sX, sY];
+                    }
+                    else
+                    {
+                        rtn[x, y] = this[(int) sX, (int) sY];
+                    }
+                }
+            }
+
+            return rtn;
+        }
+
+        //Raw index
+        private float this[int x, int y] => _decal[x, y];
+
+        //Interpolated
+        private float this[float x, float y]
+        {
+            get
+            {
+                var X = (int) System.Math.Floor(x);
+                var x1 = (int) System.Math.Ceiling(x);
+                var Y = (int) System.Math.Floor(y);
+                var y1 = (int) System.Math.Ceiling(y);
+
+                X = System.Math.Max(0, System.Math.Min(X, H - 1));
+                x1 = System.Math.Max(0, System.Math.Min(x1, H - 1));
+                Y = System.Math.Max(0, System.Math.Min(Y, V - 1));
+                y1 = System.Math.Max(0, System.Math.Min(y1, V - 1));
+
+                if (X == x1 && Y == y1)
+                {
+                    return this[X, Y];
+                }
+
+                if (X == x1)
+                {
+                    if (x1 < H - 1)
+                    {
+                        x1++;
+                    }
+                    else
+                    {
+                        X--;
+                    }
+                }
+
+                if (Y == y1)
+                {
+                    if (y1 < V - 1)
+                    {
+                        y1++;
+                    }
+                    else
+                    {
+                        Y--;
+                    }
+                }
+
+                var x0 = (float) X;
+                var xM = (float) x1;
+                var y0 = (float) Y;
+                var yM = (float) y1;
+
+                var diffYM = System.Math.Max(x - x0, 0);
+                var diff0Y = System.Math.Max(xM - x, 0);
+                var diffXM = System.Math.Max(y - y0, 0);
+                var diff0X = System.Math.Max(yM - y, 0);
+
+                var rtn = _decal[X, Y] * diff0Y * diff0X +
+                          _decal[x1, Y] * diffYM * diff0X +
+                          _decal[X, y1] * diff0Y * diffXM +
+                          _decal[x1, y1] * diffYM * diffXM;
+                return rtn;
+            }
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using SeltaVel.Ui.Consoles.Getters;
+using SeltaVel.Ui.Consoles.Styles;
+using SeltaVel.Ui.Elements;
+using SeltaVel.Ui.Tips;
+using UnityEngine;
+
+namespace SeltaVel.Ui.Consoles.Interpretters.Simple
+{
+    public class Button : NoSubjectAbstract
+    {
+        public IV<StylePlus> Style;
+
+        private Action _fnEffect;
+        private IV<string> _fnResult;
+
+        public Action fnEffectRightClick;
+
+        public override string GetKeyString(string key)
+        {
+            return key;
+        }
+
+        protected override bool ProcessInputOnceKeyFound(List<string> wordsInInputExcludingKey, bool apply,
+            ref string outcome)
+        {
+            outcome = _fnResult.Get();
+
+            if (apply)
+            {
+                _fnEffect();
+            }
+
+            return true;
+        }
+
+        public override void Draw(SO_BuiltUi styles)
+        {
+            var modif = Style.Get();
+
+            modif.BackgroundTintOnceOff = Color.Get();
+            modif.TextTintOnceOff = TextColor.Get();
+            modif.JustifyOnceOff = Justify;
+
+            var button = modif.LayoutButton(GetDisplayString(), ToolTipCode, GetOptions());
+
+            if (button != InputType.Nothing)
+            {
+                if (button == InputType.LeftClick || fnEffectRightClick == null)
+                {
+                    _fnEffect();
+                }
+                else
+                {
+                    fnEffectRightClick();
+                }
+            }
+
+            if (GUI.tooltip == ToolTipCode)
+            {
+                TipDisplayer.Instance.SetTip(GetToolTip);
+
+                MouseOverFunction?.Invoke();
+            }
+        }
+
+        public static Button Quick(string label, ToolTip tip, Action action)
+        {
+            return new Button(M.m(label), M.m(tip), null, action);
+        }
+    }
+}

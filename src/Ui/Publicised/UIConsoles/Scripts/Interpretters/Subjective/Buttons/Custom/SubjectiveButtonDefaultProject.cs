@@ -1,0 +1,15 @@
+using System;
+using SeltaVel.Ui.Consoles.Getters;
+using SeltaVel.Ui.Consoles.Styles;
+using SeltaVel.Ui.Consoles.Styles.Modifiers;
+
+namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons.Custom
+{
+    public class SubjectiveButtonDefaultProject<I> : SubjectiveButtonSpecial<I>
+    {
+        public SubjectiveButtonDefaultProject(I subject, IVS<Core.IToolTip, I> tooltip, IVS<string, I> fnResult, Action<I> fnEffect, params string[] keys) : base(subject, tooltip, fnResult, fnEffect, keys)
+        {
+            Style = M.mEvalOnce<I>((I item) => ConsoleStyles.Instance.Styler.Buttons.Button.HardCopy(TexChange.DefaultProjectButton()));
+        }
+    }
+}

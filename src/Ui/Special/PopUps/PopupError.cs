@@ -1,0 +1,102 @@
+using SeltaVel.Core.UiSounds;
+using SeltaVel.Localisation;
+using SeltaVel.Localisation.Runtime.FileManagers.Files;
+using SeltaVel.Ui.Consoles;
+using SeltaVel.Ui.Consoles.Getters;
+using SeltaVel.Ui.Consoles.Interpretters.Simple;
+using SeltaVel.Ui.Consoles.Interpretters.Subjective;
+using SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons;
+using SeltaVel.Ui.Consoles.Segments;
+using SeltaVel.Ui.Displayer;
+using SeltaVel.Ui.Special.PopUps.Internal;
+using SeltaVel.Ui.Tips;
+using System;
+using UnityEngine;
+
+namespace SeltaVel.Ui.Special.PopUps
+{
+	public class PopupError : AbstractPopup<PopError>
+	{
+		public static ILocFile _locFile = Loc.GetFile("UI_Popups_Error");
+
+		public PopupError(string title, string errorMessage, string stackTrace, Exception exception)
+			: base(title, new PopError(errorMessage, stackTrace, exception))
+		{
+		}
+
+		public PopupError(string title, string errorMessage, string stackTrace, Exception exception, Action action)
+			: base(title, new PopError(errorMessage, stackTrace, exception)
+			{
+				Action = action
+			})
+		{
+		}
+
+		public override void OnGui()
+		{
+			base.OnGui();
+			if (GuiDisplayer.GetSingleton().EventWrapper.CheckKeyPress(KeyCode.Return, KeyPressType.Down))
+			{
+				GUISoundManager.GetSingleton().PlayBeep();
+				_focus.Acknowledge();
+			}
+		}
+
+		protected override int Height => 600;
+
+		protected override void AddContentToWindow(ConsoleWindow window)
+		{
+			ScreenSegmentStandard screenSegmentStandard = window.Screen.CreateStandardSegment();
+			screenSegmentStandard.SpaceAbove = 30f;
+			screenSegmentStandard.SpaceBelow = 30f;
+			screenSegmentStandard.AddInterpretter(new SubjectiveDisplay<PopError>(_focus, M.m(delegate(PopError I)
+			{
+				string text = I.ErrorMessage;
+				return "<b>" + text + "</b>";
+			}), M.m(new ToolTip(_locFile.Get("Display_ErrorMessage_Tip", "The error message"))))
+			{
+				WrapText = true,
+				Justify = TextAnchor.UpperLeft
+			});
+			if (_focus.HasException)
+			{
+				ScreenSegmentStandard screenSegmentStandard2 = window.Screen.CreateStandardSegment();
+				screenSegmentStandard2.SpaceAbove = 30f;
+				screenSegmentStandard2.SpaceBelow = 30f;
+				screenSegmentStandard2.AddInterpretter(new StringDisplay(StringDisplay.Quick("Exception details:"))
+				{
+					WrapText = true,
+					Justify = TextAnchor.UpperLeft
+				});
+				screenSegmentStandard2.AddInterpretter(new StringDisplay(StringDisplay.Quick(_focus.Exception.ToString()))
+				{
+					WrapText = true,
+					Justify = TextAnchor.UpperLeft
+				});
+			}
+			if (_focus.HasStackTrace)
+			{
+				ScreenSegmentStandard screenSegmentStandard3 = window.Screen.CreateStandardSegment();
+				screenSegmentStandard3.SpaceAbove = 30f;
+				screenSegmentStandard3.SpaceBelow = 30f;
+				screenSegmentStandard3.AddInterpretter(new StringDisplay(StringDisplay.Quick(_locFile.Get("Display_StackTraceDetails", "Stack trace details:")))
+				{
+					WrapText = true,
+					Justify = TextAnchor.UpperLeft
+				});
+				screenSegmentStandard3.AddInterpretter(new StringDisplay(StringDisplay.Quick(_focus.StackTrace))
+				{
+					WrapText = true,
+					Justify = TextAnchor.UpperLeft
+				});
+			}
+			window.Screen.CreateSpace(0);
+			ScreenSegmentTable screenSegmentTable = window.Screen.CreateTableSegment(1, 1);
+			screenSegmentTable.SqueezeTable = false;
+			screenSegmentTable.AddInterpretter(new SubjectiveButton<PopError>(_focus, M.m(_locFile.Get("Button_Acknowledge", "Acknowledge")), M.m(new ToolTip(_locFile.Get("Button_Acknowledge_Tip", "Close this window"))), null, delegate(PopError I)
+			{
+				I.Acknowledge();
+			}));
+		}
+	}
+}

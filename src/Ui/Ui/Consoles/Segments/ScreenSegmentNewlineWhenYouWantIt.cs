@@ -1,0 +1,50 @@
+namespace SeltaVel.Ui.Consoles.Segments
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using UnityEngine;
+
+    public class ScreenSegmentNewlineWhenYouWantIt : ScreenSegmentAbstract
+    {
+        public List<List<IInterpretter>> I = new List<List<IInterpretter>>();
+        public bool SqueezeSides = false;
+
+        public ScreenSegmentNewlineWhenYouWantIt(ConsoleUiScreen screen) : base(screen)
+        {
+            I.Add(new List<IInterpretter>());
+        }
+
+        protected override void UiEntry(ScreenSegmentDisplayOptions _s)
+        {
+            GUILayout.BeginVertical(NameWhereApplicable, BackgroundStyleWhereApplicable);
+
+            foreach (var list in this.I)
+            {
+                GUILayout.BeginHorizontal();
+                if (SqueezeSides) GUILayout.FlexibleSpace();
+
+                foreach (var t in list.Where(t => t.ShouldIDisplay()))
+                {
+                    t.Draw(_s._s);
+                }
+
+                if (SqueezeSides) GUILayout.FlexibleSpace();
+                GUILayout.EndHorizontal();
+            }
+
+            GUILayout.EndVertical();
+        }
+
+        public override T AddInterpretter<T>(T newInterpretter)
+        {
+            this.Interpretters.Add(newInterpretter);
+            I.Last().Add(newInterpretter);
+            return newInterpretter;
+        }
+
+        public void NewLine()
+        {
+            I.Add(new List<IInterpretter>());
+        }
+    }
+}

@@ -1,0 +1,36 @@
+namespace SeltaVel.Ui.Consoles.Segments
+{
+    using System.Linq;
+    using UnityEngine;
+
+    public class ScreenSegmentStandardHorizontal : ScreenSegmentAbstract
+    {
+        public bool SqueezeSides = false;
+
+        public ScreenSegmentStandardHorizontal(ConsoleUiScreen screen) : base(screen)
+        {
+        }
+
+        protected override void UiEntry(ScreenSegmentDisplayOptions _s)
+        {
+            GUILayout.BeginHorizontal(new GUIContent(NameWhereApplicable), BackgroundStyleWhereApplicable);
+
+            if (SqueezeSides)
+            {
+                GUILayout.FlexibleSpace();
+            }
+
+            foreach (var t in this.Interpretters.Where(t => t.ShouldIDisplay()))
+            {
+                t.Draw(_s._s);
+            }
+
+            if (SqueezeSides)
+            {
+                GUILayout.FlexibleSpace();
+            }
+
+            GUILayout.EndHorizontal();
+        }
+    }
+}

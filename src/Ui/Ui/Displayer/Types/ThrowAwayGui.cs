@@ -1,0 +1,6 @@
+namespace SeltaVel.Ui.Displayer.Types
+{
+    public abstract class ThrowAwayGui : GuiAbstractBase
+    {
+    }
+}

@@ -1,0 +1,368 @@
+using System;
+using System.Collections.Generic;
+using SeltaVel.Core;
+using SeltaVel.Core.Help;
+using SeltaVel.Core.Serialisation.Parameters.Prototypes;
+using SeltaVel.Ui.Tips;
+using UnityEngine;
+
+namespace SeltaVel.Ui.Layouts
+{
+    public class GUISliders
+    {
+        public static bool ValuesDirty { get; set; }
+
+        public static int UpperMargin { private get; set; }
+
+        public static int TotalWidthOfWindow { private get; set; }
+
+        public static int TextWidth { private get; set; }
+
+        public static int DecimalPlaces
+        {
+            private get
+            {
+                return GUISliders._decimalPlaces;
+            }
+            set
+            {
+                GUISliders._decimalPlaces = Mathf.Clamp(value, 0, 3);
+            }
+        }
+
+        private static int DownBy(int index)
+        {
+            return GUISliders.UpperMargin + index * GUISliders._verticalSeparation;
+        }
+
+        private static int ElementSpacing
+        {
+            get
+            {
+                return (GUISliders.TotalWidthOfWindow <= 400) ? 10 : 20;
+            }
+            set
+            {
+            }
+        }
+
+        private static int NumericalDisplayWidth
+        {
+            get
+            {
+                return (GUISliders.TotalWidthOfWindow > 400) ? GUISliders._numericalDisplayWidth : (GUISliders._numericalDisplayWidth - 30);
+            }
+            set
+            {
+            }
+        }
+
+        private static float GetSliderLength()
+        {
+            return (float)(GUISliders.TotalWidthOfWindow - GUISliders.TextWidth - GUISliders._inBy - GUISliders.NumericalDisplayWidth - GUISliders.ElementSpacing - 40 - GUISliders.ElementSpacing);
+        }
+
+        public static float LayoutDisplaySlider(string description, float val, float min, float max, NoLimitMode eMinMax = NoLimitMode.None, ToolTip toolTip = null, bool bEnabled = true, IList<TogglesFtD.OneToggleFtD> TheToggles = null, string UniqueId = null)
+        {
+            float result = val;
+            int num = (int)Rounding.R0(val);
+            if (TheToggles != null && TheToggles.Count == 0)
+            {
+                TheToggles = null;
+            }
+            if (TheToggles != null)
+            {
+                min = 0f;
+                max = (float)(TheToggles.Count - 1);
+                eMinMax = NoLimitMode.None;
+                if (num < (int)min || num > (int)max || TheToggles[num].Value != val)
+                {
+                    num = 0;
+                    for (int i = 0; i < TheToggles.Count; i++)
+                    {
+                        if (val == TheToggles[i].Value)
+                        {
+                            num = i;
+                            break;
+                        }
+                    }
+                }
+                val = (float)num;
+            }
+            string str = "S" + description + UniqueId;
+            GUILayout.BeginHorizontal(new GUILayoutOption[]
+            {
+                GUILayout.ExpandHeight(false)
+            });
+            if (!string.IsNullOrEmpty(description))
+            {
+                GUILayout.Label(new GUIContent(description, null, str), new GUILayoutOption[]
+                {
+                    GUILayout.Width((float)GUISliders.TextWidth)
+                });
+            }
+            GUILayout.BeginVertical(new GUILayoutOption[]
+            {
+                GUILayout.Height(42f)
+            });
+            GUILayout.FlexibleSpace();
+            if (bEnabled)
+            {
+                val = GUILayout.HorizontalSlider(val, min, max, new GUILayoutOption[0]);
+            }
+            else
+            {
+                val = GUILayout.HorizontalSlider(val, min, max, "horizontalslider", "buttongrey", new GUILayoutOption[0]);
+            }
+            if (Event.current.type == EventType.Repaint)
+            {
+                GUI.Label(GUILayoutUtility.GetLastRect(), new GUIContent(string.Empty, null, str), "empty");
+            }
+            GUILayout.FlexibleSpace();
+            GUILayout.EndVertical();
+            if (TheToggles != null)
+            {
+                val = Rounding.R0(val);
+            }
+            else
+            {
+                switch (GUISliders.DecimalPlaces)
+                {
+                    case 0:
+                        val = Rounding.R0(val);
+                        break;
+                    case 1:
+                        val = Rounding.R1(val);
+                        break;
+                    case 2:
+                        val = Rounding.R2(val);
+                        break;
+                    case 3:
+                        val = Rounding.R3(val);
+                        break;
+                }
+            }
+            string displayText = Strings.GetStringWithPrecision(val, GUISliders.DecimalPlaces);
+            GUIContent content = new GUIContent(displayText, null, str);
+            if ((eMinMax == NoLimitMode.Max && val == max) || (eMinMax == NoLimitMode.Min && val == min))
+            {
+                if (GUISliders.NumericalDisplayWidth >= 40)
+                {
+                    displayText = "No limit";
+                }
+                else
+                {
+                    displayText = "No lim";
+                }
+                content = new GUIContent(displayText, null, str);
+                if (bEnabled)
+                {
+                    GUILayout.TextArea(displayText, new GUILayoutOption[]
+                    {
+                        GUILayout.Width((float)GUISliders._numericalDisplayWidth)
+                    });
+                }
+                else
+                {
+                    GUILayout.Label(displayText, "buttongrey", new GUILayoutOption[]
+                    {
+                        GUILayout.Width((float)GUISliders._numericalDisplayWidth),
+                        GUILayout.ExpandHeight(false)
+                    });
+                }
+                if (Event.current.type == EventType.Repaint)
+                {
+                    GUI.Label(GUILayoutUtility.GetLastRect(), content, "empty");
+                }
+            }
+            else
+            {
+                string text = string.Empty;
+
+                if (TheToggles != null)
+                {
+                    displayText = TheToggles[(int)Mathf.Clamp(val, min, max)].Name;
+                }
+                if (bEnabled)
+                {
+                    text = GUILayout.TextField(displayText, new GUILayoutOption[]
+                    {
+                        GUILayout.Width((float)((TheToggles == null) ? GUISliders._numericalDisplayWidth : GUISliders._enumDisplayWidth))
+                    });
+                }
+                else
+                {
+                    GUILayout.Label(displayText, "buttongrey", new GUILayoutOption[]
+                    {
+                        GUILayout.Width((float)((TheToggles == null) ? GUISliders._numericalDisplayWidth : GUISliders._enumDisplayWidth)),
+                        GUILayout.ExpandHeight(false)
+                    });
+                }
+                if (Event.current.type == EventType.Repaint)
+                {
+                    GUI.Label(GUILayoutUtility.GetLastRect(), content, "empty");
+                }
+                Strings.StringToNumConversion stringToNumConversion = Strings.StringToNumber(text, false);
+                if (stringToNumConversion.Success)
+                {
+                    val = stringToNumConversion.Number;
+                }
+                switch (GUISliders.DecimalPlaces)
+                {
+                    case 0:
+                        val = Rounding.R0(val);
+                        break;
+                    case 1:
+                        val = Rounding.R1(val);
+                        break;
+                    case 2:
+                        val = Rounding.R2(val);
+                        break;
+                    case 3:
+                        val = Rounding.R3(val);
+                        break;
+                }
+            }
+            if (GUI.tooltip == str)
+            {
+                if (toolTip != null)
+                {
+                    TipDisplayer.Instance.SetTip(toolTip);
+                }
+                float axis = Input.GetAxis("Mouse ScrollWheel");
+                if (axis > 0.01f)
+                {
+                    val += 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                }
+                else if (axis < -0.01f)
+                {
+                    val -= 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                }
+            }
+            val = Mathf.Clamp(val, min, max);
+            GUILayout.EndHorizontal();
+            if (!bEnabled)
+            {
+                return result;
+            }
+            if (val != result)
+            {
+                GUISliders.ValuesDirty = true;
+            }
+            if (TheToggles != null)
+            {
+                return TheToggles[(int)val].Value;
+            }
+            return val;
+        }
+
+        public static void DisplayMeasurements(int i, float[] measurements, int valid, float min, float max)
+        {
+            Rect position = new Rect((float)(GUISliders._inBy + GUISliders.TextWidth + GUISliders.ElementSpacing), (float)(GUISliders.DownBy(i) + 15), GUISliders.GetSliderLength(), 40f);
+            for (int j = 0; j < Math.Min(valid, measurements.Length); j++)
+            {
+                GUI.HorizontalSlider(position, measurements[j], min, max, GUIStyle.none, GUI.skin.horizontalSliderThumb);
+            }
+        }
+
+        public static float DisplaySlider(int index, string description, float val, float min, float max, NoLimitMode eMinMax = NoLimitMode.None, ToolTip toolTip = null)
+        {
+            float result = val;
+            string text = "S" + index.ToString() + GUISliders.TotalWidthOfWindow.ToString() + GUISliders.TextWidth.ToString();
+            Rect position = new Rect((float)GUISliders._inBy, (float)GUISliders.DownBy(index), (float)GUISliders.TextWidth, 35f);
+            Rect position2 = new Rect((float)(GUISliders._inBy + GUISliders.TextWidth + GUISliders.ElementSpacing), (float)(GUISliders.DownBy(index) + 10), (float)(GUISliders.TotalWidthOfWindow - GUISliders.TextWidth - GUISliders._inBy - GUISliders.NumericalDisplayWidth - GUISliders.ElementSpacing - 40 - GUISliders.ElementSpacing), 35f);
+            Rect position3 = new Rect((float)(GUISliders.TotalWidthOfWindow - 40 - GUISliders.NumericalDisplayWidth), (float)GUISliders.DownBy(index), (float)GUISliders.NumericalDisplayWidth, 30f);
+            GUI.Label(position, new GUIContent(description, null, text));
+            GUI.Box(position2, new GUIContent("", null, text), "empty");
+            val = GUI.HorizontalSlider(position2, val, min, max);
+            switch (GUISliders.DecimalPlaces)
+            {
+                case 0:
+                    val = Rounding.R0(val);
+                    break;
+                case 1:
+                    val = Rounding.R1(val);
+                    break;
+                case 2:
+                    val = Rounding.R2(val);
+                    break;
+                case 3:
+                    val = Rounding.R3(val);
+                    break;
+            }
+            string stringWithPrecision = Strings.GetStringWithPrecision(val, GUISliders.DecimalPlaces);
+            GUIContent guiContent = new GUIContent(stringWithPrecision, null, text);
+            if ((eMinMax == NoLimitMode.Max && val == max) || (eMinMax == NoLimitMode.Min && val == min))
+            {
+                if (GUISliders.NumericalDisplayWidth >= 40)
+                {
+                    stringWithPrecision = "No limit";
+                }
+                else
+                {
+                    stringWithPrecision = "No lim";
+                }
+                guiContent = new GUIContent(stringWithPrecision, null, text);
+                GUI.TextArea(position3, stringWithPrecision);
+                GUI.Box(position3, guiContent, "empty");
+            }
+            else
+            {
+                string text2 = GUI.TextField(position3, stringWithPrecision);
+                GUI.Box(position3, guiContent, "empty");
+                Strings.StringToNumConversion stringToNumConversion = Strings.StringToNumber(text2, false);
+                if (stringToNumConversion.Success)
+                {
+                    val = stringToNumConversion.Number;
+                }
+                switch (GUISliders.DecimalPlaces)
+                {
+                    case 0:
+                        val = Rounding.R0(val);
+                        break;
+                    case 1:
+                        val = Rounding.R1(val);
+                        break;
+                    case 2:
+                        val = Rounding.R2(val);
+                        break;
+                    case 3:
+                        val = Rounding.R3(val);
+                        break;
+                }
+            }
+            if (GUI.tooltip == text)
+            {
+                if (toolTip != null)
+                {
+                    TipDisplayer.Instance.SetTip(toolTip);
+                }
+                float axis = Input.GetAxis("Mouse ScrollWheel");
+                if (axis > 0.01f)
+                {
+                    val += 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                }
+                else if (axis < -0.01f)
+                {
+                    val -= 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                }
+            }
+            val = Mathf.Clamp(val, min, max);
+            if (val != result)
+            {
+                GUISliders.ValuesDirty = true;
+            }
+            return val;
+        }
+
+        private static int _decimalPlaces = 2;
+
+        private static int _verticalSeparation = 40;
+
+        private static int _inBy = 40;
+
+        private static int _numericalDisplayWidth = 100;
+
+        private static int _enumDisplayWidth = 200;
+    }
+}
