@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SeltaVel.Core;
 using SeltaVel.Core.Help;
 using SeltaVel.Core.Logger;
-using SeltaVel.Core.Prefs;
 using SeltaVel.Core.UiSounds;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles.Styles;

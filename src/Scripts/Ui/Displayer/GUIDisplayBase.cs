@@ -77,10 +77,10 @@ namespace SeltaVel.Ui.Displayer
 			get
 			{
 				if (_mouseOverGuiElement <= 0)
-					return MouseOverGuiElementStatus.NotMouseOverGuiElement;
+					return MouseOverGuiElementStatus.None;
 
 				return _mouseOverGuiElementIsMarkerOrIcon > 0
-					? MouseOverGuiElementStatus.MarkerOrQuickButton
+					? MouseOverGuiElementStatus.MarkersAndIcons
 					: MouseOverGuiElementStatus.MainSet;
 			}
 		}

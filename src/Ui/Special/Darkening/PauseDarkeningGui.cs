@@ -66,7 +66,7 @@ public class PauseDarkeningGui : IDarkeningGui
 		_realChangeTime = DateTime.Now;
 		_gameChangeTime = GameTime;
 		_sceneChanging.Apply = true;
-		if (!Constants.Get.IsUnitTesting)
+		if (!Core.Constants.Get.IsUnitTesting)
 		{
 			SelectImage();
 		}
@@ -90,7 +90,7 @@ public class PauseDarkeningGui : IDarkeningGui
 	{
 		TestTearDown.RegisterForSingletonTeardown(TeardownPhase.PostGame, TearDown);
 		GameEvents.UpdateEvent.RegWithEvent(Update);
-		if (Constants.Get.IsInGame)
+		if (Core.Constants.Get.IsInGame)
 		{
 			MakeTexAndStyles();
 			SelectImage();

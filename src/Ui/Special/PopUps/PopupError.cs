@@ -53,7 +53,7 @@ namespace SeltaVel.Ui.Special.PopUps
 			{
 				string text = I.ErrorMessage;
 				return "<b>" + text + "</b>";
-			}), M.m(new ToolTip(_locFile.Get("Display_ErrorMessage_Tip", "The error message"))))
+			}), M.m<PopError>(new ToolTip(_locFile.Get("Display_ErrorMessage_Tip", "The error message"))))
 			{
 				WrapText = true,
 				Justify = TextAnchor.UpperLeft
@@ -63,12 +63,12 @@ namespace SeltaVel.Ui.Special.PopUps
 				ScreenSegmentStandard screenSegmentStandard2 = window.Screen.CreateStandardSegment();
 				screenSegmentStandard2.SpaceAbove = 30f;
 				screenSegmentStandard2.SpaceBelow = 30f;
-				screenSegmentStandard2.AddInterpretter(new StringDisplay(StringDisplay.Quick("Exception details:"))
+				screenSegmentStandard2.AddInterpretter(new StringDisplay(M.m("Exception details:"), null)
 				{
 					WrapText = true,
 					Justify = TextAnchor.UpperLeft
 				});
-				screenSegmentStandard2.AddInterpretter(new StringDisplay(StringDisplay.Quick(_focus.Exception.ToString()))
+				screenSegmentStandard2.AddInterpretter(new StringDisplay(M.m(_focus.Exception.ToString()), null)
 				{
 					WrapText = true,
 					Justify = TextAnchor.UpperLeft
@@ -79,12 +79,12 @@ namespace SeltaVel.Ui.Special.PopUps
 				ScreenSegmentStandard screenSegmentStandard3 = window.Screen.CreateStandardSegment();
 				screenSegmentStandard3.SpaceAbove = 30f;
 				screenSegmentStandard3.SpaceBelow = 30f;
-				screenSegmentStandard3.AddInterpretter(new StringDisplay(StringDisplay.Quick(_locFile.Get("Display_StackTraceDetails", "Stack trace details:")))
+				screenSegmentStandard3.AddInterpretter(new StringDisplay(M.m(_locFile.Get("Display_StackTraceDetails", "Stack trace details:")), null)
 				{
 					WrapText = true,
 					Justify = TextAnchor.UpperLeft
 				});
-				screenSegmentStandard3.AddInterpretter(new StringDisplay(StringDisplay.Quick(_focus.StackTrace))
+				screenSegmentStandard3.AddInterpretter(new StringDisplay(M.m(_focus.StackTrace), null)
 				{
 					WrapText = true,
 					Justify = TextAnchor.UpperLeft
@@ -93,7 +93,7 @@ namespace SeltaVel.Ui.Special.PopUps
 			window.Screen.CreateSpace(0);
 			ScreenSegmentTable screenSegmentTable = window.Screen.CreateTableSegment(1, 1);
 			screenSegmentTable.SqueezeTable = false;
-			screenSegmentTable.AddInterpretter(new SubjectiveButton<PopError>(_focus, M.m(_locFile.Get("Button_Acknowledge", "Acknowledge")), M.m(new ToolTip(_locFile.Get("Button_Acknowledge_Tip", "Close this window"))), null, delegate(PopError I)
+			screenSegmentTable.AddInterpretter(new SubjectiveButton<PopError>(_focus, M.m<PopError>(_locFile.Get("Button_Acknowledge", "Acknowledge")), M.m<PopError>(new ToolTip(_locFile.Get("Button_Acknowledge_Tip", "Close this window"))), null, delegate(PopError I)
 			{
 				I.Acknowledge();
 			}));

@@ -29,7 +29,7 @@ namespace SeltaVel.Ui.Special.PopUps
 		protected override void AddContentToWindow(ConsoleWindow window)
 		{
 			ScreenSegmentStandard screenSegmentStandard = window.Screen.CreateStandardSegment();
-			screenSegmentStandard.AddInterpretter(new SubjectiveDisplay<EventText>(_focus.Text, M.m(new Func<EventText, string>((EventText I) => I.Message.ToString())), M.m(new ToolTip(_locFile.Get("Display_Event_Tip", "The main main message of the event is displayed here")))));
+			screenSegmentStandard.AddInterpretter(new SubjectiveDisplay<EventText>(_focus.Text, M.m(new Func<EventText, string>((EventText I) => I.Message.ToString())), M.m<EventText>(new ToolTip(_locFile.Get("Display_Event_Tip", "The main main message of the event is displayed here")))));
 			ScreenSegmentStandard screenSegmentStandard2 = window.Screen.CreateStandardSegment();
 			foreach (HeaderAndParagraph paragraph in _focus.Text.Paragraphs)
 			{

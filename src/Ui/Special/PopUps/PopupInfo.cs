@@ -38,7 +38,7 @@ namespace SeltaVel.Ui.Special.PopUps
 			window.Screen.CreateSpace(0);
 			ScreenSegmentTable screenSegmentTable = window.Screen.CreateTableSegment(1, 1);
 			screenSegmentTable.SqueezeTable = false;
-			screenSegmentTable.AddInterpretter(new SubjectiveButton<PopInfo>(_focus, M.m(_locFile.Get("Button_Continue", "Continue")), M.m(new ToolTip(_locFile.Get("Button_Continue_Tip", "Close the pop up"))), null, delegate(PopInfo I)
+			screenSegmentTable.AddInterpretter(new SubjectiveButton<PopInfo>(_focus, M.m<PopInfo>(_locFile.Get("Button_Continue", "Continue")), M.m<PopInfo>(new ToolTip(_locFile.Get("Button_Continue_Tip", "Close the pop up"))), null, delegate(PopInfo I)
 			{
 				I.Continue();
 			}));

@@ -66,11 +66,11 @@ namespace SeltaVel.Ui.Special.PopUps
 			window.Screen.CreateSpace(0);
 			ScreenSegmentTable screenSegmentTable = window.Screen.CreateTableSegment(2, 1);
 			screenSegmentTable.SqueezeTable = false;
-			screenSegmentTable.AddInterpretter(new SubjectiveButton<PopText>(_focus, M.m(_locFile.Get("Button_Accept", "Accept")), M.m(new ToolTip(_locFile.Get("Button_Accept_Tip", "Apply the new text"))), null, delegate(PopText I)
+			screenSegmentTable.AddInterpretter(new SubjectiveButton<PopText>(_focus, M.m<PopText>(_locFile.Get("Button_Accept", "Accept")), M.m<PopText>(new ToolTip(_locFile.Get("Button_Accept_Tip", "Apply the new text"))), null, delegate(PopText I)
 			{
 				I.Accept();
 			}));
-			screenSegmentTable.AddInterpretter(new SubjectiveButton<PopText>(_focus, M.m(_locFile.Get("Button_Cancel", "Cancel")), M.m(new ToolTip(_locFile.Get("Button_Cancel_Tip", "Cancel the text change and close the window."))), null, delegate(PopText I)
+			screenSegmentTable.AddInterpretter(new SubjectiveButton<PopText>(_focus, M.m<PopText>(_locFile.Get("Button_Cancel", "Cancel")), M.m<PopText>(new ToolTip(_locFile.Get("Button_Cancel_Tip", "Cancel the text change and close the window."))), null, delegate(PopText I)
 			{
 				I.Cancel();
 			}));

@@ -9,7 +9,7 @@ namespace SeltaVel.Ui.Consoles.Styles
 
     IStlyer Styler { get; }
 
-    void PlayerPrefChanged (bool iconSet, bool uiOverrides);
+    void PlayerPrefChanged (bool iconSet = false, bool uiOverrides = true);
 
     SO_UiResources MasterResources { get; }
 

@@ -213,7 +213,7 @@ namespace SeltaVel.Ui.Layouts.DropDowns
             // Closed dropdown menu
             _closedStyle.TextTintOnceOff = _items[selectedItemIndex].TextTint;
             var hit = _closedStyle.LayoutButton(_items[selectedItemIndex].Name, _items[selectedItemIndex].Name, options);
-            if (hit != InputType.Nothing)
+            if (hit != InputType.None)
             {
                 if (!isVisible)
                 {

@@ -1,4 +1,3 @@
-using SeltaVel.Core.Interfaces;
 using SeltaVel.Ui.Consoles.Styles;
 using UnityEngine;
 

@@ -50,7 +50,7 @@ namespace SeltaVel.Ui.Consoles
 
         public override string GetDefaultName()
         {
-            return Windows.FirstOrDefault()?.Name ?? GetDefaultName();
+            return Windows.FirstOrDefault()?.Name ?? base.GetDefaultName();
         }
 
         public void TriggerRebuild()

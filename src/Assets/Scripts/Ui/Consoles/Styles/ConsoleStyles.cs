@@ -8,14 +8,6 @@ using Object = UnityEngine.Object;
 
 namespace SeltaVel.Ui.Consoles.Styles
 {
-    public enum RectPosition
-    {
-        TopLeft,
-        TopRight,
-        BottomLeft,
-        BottomRight,
-    }
-
     public class ConsoleStyles : IConsoleStyles
     {
         private static IConsoleStyles _instance;

@@ -147,7 +147,7 @@ namespace SeltaVel.Ui.Consoles.Styles
         public void OverrideWithThis(UiOverrides overrides)
         {
             FontSize = overrides.FontSize;
-            Constants.Get.UserInput.PrimaryFontSize = overrides.FontSize;
+            Core.Constants.Get.UserInput.PrimaryFontSize = overrides.FontSize;
             CommonMargin = overrides.CommonMargin.ToRectOffset();
             CommonPadding = overrides.CommonPadding.ToRectOffset();
             HudKeyDimension = overrides.HudKeyDimension;

@@ -9,9 +9,9 @@ namespace SeltaVel.Ui.Consoles
             Pixels = pixels;
         }
 
-        public override float Fractional => Pixels / (Dimension == Dimension.X ? Screen.width : Screen.height);
+        public override float Fractional => Pixels / (Dimension == Dimension.Width ? Screen.width : Screen.height);
 
-        public override float Scaled => Pixels * (Dimension == Dimension.X ? 1280f / Screen.width : 800f / Screen.height);
+        public override float Scaled => Pixels * (Dimension == Dimension.Width ? 1280f / Screen.width : 800f / Screen.height);
 
         public override void Add(ISizing additionalSize)
         {

@@ -9,9 +9,13 @@ namespace SeltaVel.Ui.Consoles
             Scaled = scaledSize;
         }
 
-        public override float Fractional => Scaled / (Dimension == Dimension.X ? 1280f : 800f);
+        public ScaledSizing(float scaledSize) : this(scaledSize, Dimension.Width)
+        {
+        }
 
-        public override float Pixels => Scaled * (Dimension == Dimension.X ? Screen.width / 1280f : Screen.height / 800f);
+        public override float Fractional => Scaled / (Dimension == Dimension.Width ? 1280f : 800f);
+
+        public override float Pixels => Scaled * (Dimension == Dimension.Width ? Screen.width / 1280f : Screen.height / 800f);
 
         public override void Add(ISizing additionalSize)
         {

@@ -55,9 +55,9 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
         {
             if (_fnIsSelected(Subject))
             {
-                UnityEngine.GUI.color = Color.red;
+                UnityEngine.GUI.color = UnityEngine.Color.red;
                 GUILayout.Label(new GUIContent(GetDisplayString(), ToolTipCode), _iconGuiStyle);
-                UnityEngine.GUI.color = Color.white;
+                UnityEngine.GUI.color = UnityEngine.Color.white;
             }
             else
             {

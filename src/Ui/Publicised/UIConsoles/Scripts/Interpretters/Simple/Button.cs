@@ -17,6 +17,13 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Simple
 
         public Action fnEffectRightClick;
 
+        public Button(IV<string> display, IV<Core.IToolTip> tip, IV<string> fnResult, Action fnEffect, params string[] keys) : base(display, tip, keys)
+        {
+            _fnResult = fnResult;
+            _fnEffect = fnEffect;
+            Style = M.m(ConsoleStyles.Instance.Styles.Buttons.Button);
+        }
+
         public override string GetKeyString(string key)
         {
             return key;
@@ -45,7 +52,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Simple
 
             var button = modif.LayoutButton(GetDisplayString(), ToolTipCode, GetOptions());
 
-            if (button != InputType.Nothing)
+            if (button != InputType.None)
             {
                 if (button == InputType.LeftClick || fnEffectRightClick == null)
                 {

@@ -16,6 +16,14 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Simple
         private IV<IToolTip> ToolTipGetter { get; set; }
         
         public Action MouseOverFunction;
+
+        protected NoSubjectAbstract(IV<string> display, IV<IToolTip> tip, params string[] keys) : base(keys)
+        {
+            DisplayString = display;
+            ToolTipGetter = tip;
+            Color = M.m(UnityEngine.Color.white);
+            TextColor = M.m(UnityEngine.Color.white);
+        }
         
         protected override string FormDisplayString()
         {

@@ -57,7 +57,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Simple
 
             var button = style.LayoutButton(GetDisplayString(), ToolTipCode, new GUILayoutOption[0]);
 
-            if (button != InputType.Nothing)
+            if (button != InputType.None)
             {
                 if (button == InputType.LeftClick || fnEffectRightClick == null)
                 {
@@ -69,7 +69,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Simple
                 }
             }
 
-            GUI.backgroundColor = Color.white;
+            GUI.backgroundColor = UnityEngine.Color.white;
 
             if (GUI.tooltip == ToolTipCode)
             {

@@ -62,7 +62,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Simple
                 
                 GUILayout.Label(new GUIContent("", tex, ToolTipCode), style, GUILayout.Width(width), GUILayout.Height(height));
 
-                GUI.backgroundColor = Color.white;
+                GUI.backgroundColor = UnityEngine.Color.white;
                 
                 if (GUI.tooltip == ToolTipCode)
                 {

@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+namespace SeltaVel.Core.Logger
+{
+	[Flags]
+	public enum LogOptions
+	{
+		None = 0,
+		OnlyInDeveloperLog = 1
+	}
+
+	/// <summary>The game's log: entries meant only for the developer log stay out of the player's console.</summary>
+	public static class AdvLogger
+	{
+		public static void LogInfo(string message, LogOptions options)
+		{
+			if ((options & LogOptions.OnlyInDeveloperLog) == 0)
+				Debug.Log(message);
+		}
+
+		public static void LogWarning(string message) => Debug.LogWarning(message);
+
+		public static void LogEvent(string message) => Debug.Log(message);
+	}
+}

@@ -1,0 +1,154 @@
+using System;
+using System.IO;
+using System.Linq;
+using SeltaVel.Ui.Displayer;
+using SeltaVel.Ui.Displayer.Types;
+using SeltaVel.Ui.Special.PopUps;
+using UiPlayer;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SeltaVel.Tests
+{
+    /// <summary>The foundation's jobs, run as the example runs them: the start component, a screen, input lines, frames.</summary>
+    public class FoundationTests
+    {
+        static FoundationTests()
+        {
+            Environment.SetEnvironmentVariable("SELTAVEL_PROFILE_DIR", Path.Combine(Path.GetTempPath(), "SeltaVelTests" + Guid.NewGuid()));
+        }
+
+        private static bool _started;
+
+        public FoundationTests()
+        {
+            if (!_started)
+            {
+                Program.Start();
+                _started = true;
+            }
+
+            GuiDisplayer.GetSingleton().CloseAllUis();
+            StandIn.Frame();
+        }
+
+        private static void Open(string screen, GuiActivateType type = GuiActivateType.Standard)
+        {
+            Assert.True(Program.Screens[screen](null, type));
+            StandIn.Frame();
+        }
+
+        private static void Run(params string[] lines)
+        {
+            foreach (var line in lines)
+            {
+                Program.Run(line);
+            }
+        }
+
+        private static bool Drawn(string text) => StandIn.Drawn.Any(t => t.Text == text);
+
+        [Fact]
+        public void DisplayStack_StacksClosesWithEscapeAndRefusesAStandardOpenOverAnother()
+        {
+            Open("makeshift");
+            Assert.True(Drawn("A makeshift GUI"));
+
+            Assert.False(Program.Screens["console"](null, GuiActivateType.Standard));
+            Open("console", GuiActivateType.Stack);
+            Assert.True(Drawn("Settings console"));
+            Assert.False(Drawn("A makeshift GUI"));
+
+            Run("key Escape");
+            Assert.False(Drawn("Settings console"));
+            Assert.True(Drawn("A makeshift GUI"));
+
+            Run("key F9");
+            Assert.False(GuiDisplayBase.displayGUIs);
+            Run("key F9");
+            Assert.True(GuiDisplayBase.displayGUIs);
+        }
+
+        [Fact]
+        public void ConsoleWindow_TabsPromptCloseAndDraggedPositionKept()
+        {
+            Open("console");
+            Assert.True(Drawn("Beep"));
+            Run("click About");
+            Assert.True(Drawn("SeltaVel.Ui example"));
+            Assert.False(Drawn("Beep"));
+
+            var before = StandIn.Find("Settings console").Rect;
+            Run("drag Settings console 400");
+            var after = StandIn.Find("Settings console").Rect;
+            Assert.NotEqual(before.x, after.x);
+
+            Run("click X");
+            Assert.False(GuiDisplayer.GetSingleton().IsAnyGUIShowing());
+            Open("console");
+            Assert.Equal(after.x, StandIn.Find("Settings console").Rect.x, 1);
+
+            Run("type close", "key Return");
+            Assert.False(GuiDisplayer.GetSingleton().IsAnyGUIShowing());
+        }
+
+        [Fact]
+        public void TypedCommands_ClampNumbersAndReportUnknownOnes()
+        {
+            Open("console");
+            var window = ((SeltaVel.Ui.Consoles.IConsoleUi)GuiDisplayer.GetSingleton().ActiveGuis[0]).Windows[0];
+            window.Process("beep");
+            StandIn.Frame();
+            Assert.True(Drawn("Beeped"));
+            window.Screen.CreateStandardSegment().AddInterpretter(new SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers.SubjectiveFloatClamped<Program.Settings>(
+                SeltaVel.Ui.Consoles.Getters.M.m<Program.Settings>(0f), SeltaVel.Ui.Consoles.Getters.M.m<Program.Settings>(1f), SeltaVel.Ui.Consoles.Getters.M.m<Program.Settings>(s => s.Volume),
+                SeltaVel.Ui.Consoles.Getters.M.m<Program.Settings>(0.1f), Program.Subject, null, (s, f) => s.Volume = f, (s, f) => "volume " + f, null, "volume"));
+            window.Process("volume 7");
+            Assert.Equal(1f, Program.Subject.Volume);
+            window.Process("volume x");
+            StandIn.Frame();
+            Assert.Contains(StandIn.Drawn, t => t.Text != null && t.Text.Contains("not a command"));
+        }
+
+        [Fact]
+        public void Tooltip_ShowsItsTextAfterTheDelay()
+        {
+            Open("console");
+            Run("hover Beep", "frames 20");
+            Assert.True(Drawn("Play a beep"));
+        }
+
+        [Fact]
+        public void Styles_FontSizeChangeMakesTheWindowTextGrow()
+        {
+            Open("console");
+            var small = StandIn.Find("Beep").Rect.height;
+            Run("fontsize 24");
+            Assert.True(StandIn.Find("Beep").Rect.height > small);
+            Run("fontsize 14");
+        }
+
+        [Fact]
+        public void Popups_AnswerTheCallerAndCloseOnlyWhereTheyMay()
+        {
+            var output = new StringWriter();
+            Console.SetOut(output);
+            Open("confirm");
+            Assert.True(GuiDisplayer.GetSingleton().IsGUITryingToPauseGame());
+            Run("key Escape");
+            Assert.True(Drawn("Delete the save?"));
+            Run("click Yes");
+            Assert.False(GuiPopUp.Instance.InUse);
+
+            Open("text");
+            Run("click Boat", "type Ship", "key Return");
+            Open("colour");
+            Run("click Apply");
+            Assert.Contains("> confirmed True", output.ToString());
+            Assert.Contains("> text 'BoatShip' True", output.ToString());
+            Assert.Contains("> colour", output.ToString());
+        }
+    }
+}
