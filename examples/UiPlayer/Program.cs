@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using SeltaVel.Core;
+using SeltaVel.Core.Text;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Consoles.Getters;
@@ -43,7 +44,8 @@ namespace UiPlayer
             ["confirm"] = (data, type) => Popup(new PopupConfirmation("Confirm", "Delete the save?", b => Say("confirmed " + b))),
             ["info"] = (data, type) => Popup(new PopupInfo("Info", "The game has been saved", () => Say("continued"))),
             ["error"] = (data, type) => Popup(new PopupError("Error", "Could not load the map", Environment.StackTrace, new InvalidOperationException("map file missing"))),
-            ["text"] = (data, type) => Popup(new PopupTextInput("Name", "Name the vehicle", "Boat", "Name:", (s, b) => Say("text '" + s + "' " + b))),
+            ["event"] = (data, type) => Popup(new PopupEvent(new EventText { Title = "Storm", Message = "A storm is coming", Paragraphs = { new HeaderAndParagraph { Header = "Wind", Paragraph = "Gusts of 40 knots" } } })),
+            ["text"] = (data, type) => Popup(new PopupTextInput("Name", "Name the vehicle", "Boat", "Name:", (s, b) => Say("text '" + s + "' " + b)) { CharacterCount = 8 }),
             ["colour"] = (data, type) => Popup(new PopupColor("Colour", new Color(0.2f, 0.4f, 0.6f, 1f), c => Say("colour " + c), c => Say("live " + c))),
             ["keybinder"] = (data, type) => Popup(new PopupKeyBinder("Bind", "Press the key for Fire", 5f, (k, m) => Say("key " + k + " " + m), () => Say("cancelled"))),
         };
@@ -93,13 +95,25 @@ namespace UiPlayer
                 case "move": StandIn.MouseMove(Number(words[1]), Number(words[2])); break;
                 case "drag": found = StandIn.Drag(rest.Substring(0, rest.LastIndexOf(' ')), Number(words.Last())); break;
                 case "type": StandIn.Type(rest); break;
-                case "key": StandIn.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
+                case "key":
+                    var keys = words[1].Split('+').Select(t => (KeyCode)Enum.Parse(typeof(KeyCode), t, true)).ToList();
+                    keys.ForEach(t => StandIn.KeyDown(t, Input.CharForKey(t)));
+                    StandIn.Frame();
+                    keys.ForEach(StandIn.KeyUp);
+                    break;
                 case "open": Say("opened " + Screens[words[1]](null, words.Length > 2 && words[2] == "stack" ? GuiActivateType.Stack : GuiActivateType.Standard)); break;
                 case "fontsize":
                     ProfileManager.Instance.GetModule<MUi>().UiOverrides.FontSize = (int)Number(words[1]);
                     ConsoleStyles.Instance.PlayerPrefChanged(false, true);
                     break;
-                case "frames": StandIn.Frames((int)Number(words[1])); return;
+                case "frames":
+                    for (var i = 0; i < (int)Number(words[1]); i++)
+                    {
+                        StandIn.Frame();
+                        Thread.Sleep(16);
+                    }
+
+                    return;
                 case "show": Console.Write(StandIn.Show()); return;
                 default: Say("unknown input: " + line); return;
             }

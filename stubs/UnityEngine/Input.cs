@@ -105,7 +105,7 @@ namespace UnityEngine
         }
 
         /// <summary>The character a key types by default ('\0' for none).</summary>
-        internal static char CharForKey(KeyCode key)
+        public static char CharForKey(KeyCode key)
         {
             switch (key)
             {

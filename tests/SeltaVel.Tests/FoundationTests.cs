@@ -72,6 +72,26 @@ namespace SeltaVel.Tests
         }
 
         [Fact]
+        public void StackRules_AddShowsBesideClosingTheTopRaisesTheLevelBelowAndForceReplaces()
+        {
+            Open("console");
+            var lower = ((SeltaVel.Ui.Consoles.IConsoleUi)GuiDisplayer.GetSingleton().ActiveGuis[0]).Windows[0];
+            Open("makeshift", GuiActivateType.Add);
+            Assert.True(Drawn("A makeshift GUI") && Drawn("Settings console"));
+
+            Open("console", GuiActivateType.Stack);
+            Assert.False(Drawn("A makeshift GUI"));
+            Assert.NotEqual(lower.ConsoleName, GUI.GetNameOfFocusedControl());
+            GuiDisplayer.GetSingleton().CloseTopLevelOfUis();
+            StandIn.Frame();
+            Assert.True(Drawn("A makeshift GUI") && Drawn("Settings console"));
+            Assert.Equal(lower.ConsoleName, GUI.GetNameOfFocusedControl());
+
+            Open("makeshift", GuiActivateType.Force);
+            Assert.False(Drawn("Settings console"));
+        }
+
+        [Fact]
         public void ConsoleWindow_TabsPromptCloseAndDraggedPositionKept()
         {
             Open("console");

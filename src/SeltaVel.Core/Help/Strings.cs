@@ -63,6 +63,19 @@ namespace SeltaVel.Core.Help
 		}
 
 		/// <summary>The text cut to at most this many characters.</summary>
+		/// <summary>A large number in thousands (k), millions (M) or billions (B), e.g. 1.5M.</summary>
+		public static string ToLargeReadable(this float value)
+		{
+			var abs = System.Math.Abs(value);
+			if (abs >= 1e9f)
+				return (value / 1e9f).ToString("0.#", CultureInfo.InvariantCulture) + "B";
+			if (abs >= 1e6f)
+				return (value / 1e6f).ToString("0.#", CultureInfo.InvariantCulture) + "M";
+			if (abs >= 1e3f)
+				return (value / 1e3f).ToString("0.#", CultureInfo.InvariantCulture) + "k";
+			return value.ToString("0.##", CultureInfo.InvariantCulture);
+		}
+
 		public static string ShortenString(this string text, int maxLength)
 		{
 			if (text == null || maxLength < 0 || text.Length <= maxLength)

@@ -43,7 +43,7 @@ namespace SeltaVel.Ui.Consoles.Builders
         {
             SubjectiveFloatClampedWithBar<T> b = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<T>>(SubjectiveFloatClampedWithBar<T>.Quick(focus, 0f, 1f, 0.01f, fnGet, ColorBuilder._locFile.Get("Bar_Alpha", "Alpha {0:0.##}", true), fnSet, new ToolTip(ColorBuilder._locFile.Get("Bar_Alpha_Tip", "Adjust the alpha (opacity)", true), 200f)));
             b.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
-            b.Color = M.m<T>((T I) => new Color(255f, 255f, 255f, fnGet.GetFromSubject(I)));
+            b.Color = M.m<T>((T I) => new Color(1f, 1f, 1f, fnGet.GetFromSubject(I)));
         }
 
         public void ShowColor<T>(IScreenSegment segment, T focus, IVS<Color, T> fnGet)

@@ -88,6 +88,7 @@ namespace SeltaVel.Ui.Displayer.Internal
                 var copy = new List<IGui_GuiSystem>(top.Uis);
                 copy.ForEach(tt => tt.OnDeactivateGui());
                 _stackLevels.Remove(top);
+                UisOfActiveStackLevel.ForEach(t => t.RisenOutOfStack());
                 return true;
             }
             return false;
