@@ -131,7 +131,6 @@ namespace SeltaVel.Ui.Consoles
         public void OnDeactivateGui()
         {
             AllScreens.ForEach(t => t.OnDeactivateGui());
-            ProfileManager.Instance.SaveAll();
         }
 
         public void LateUpdateWhenActive()
@@ -162,6 +161,12 @@ namespace SeltaVel.Ui.Consoles
             {
                 _rect.PutOnScreen(moved, MinimumWindowWidth, MinimumWindowHeight);
                 SavePosition();
+            }
+
+            var options = new ScreenSegmentDisplayOptions(ConsoleStyles.Instance.Styles, ContentRect(rect));
+            foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay))
+            {
+                segment.UiEntryAfterArea(options);
             }
 
             Resizer(windows.Resizer);
@@ -206,6 +211,14 @@ namespace SeltaVel.Ui.Consoles
             ProfileManager.Instance.GetModule<MUiSizing>().SetPosition(new ScreenInfo(CalcWindowHash(), ConsoleStyles.Instance.FontSize), position);
         }
 
+        /// <summary>The part of the window, on the screen, that the screen's segments fill: below the header, above the prompt.</summary>
+        private Rect ContentRect(Rect window)
+        {
+            var windows = ConsoleStyles.Instance.Styles.Windows;
+            var prompt = DisplayTextPrompt ? windows.ConsoleInputHeight : 0;
+            return new Rect(window.x, window.y + windows.HeaderHeight, window.width, window.height - windows.HeaderHeight - prompt);
+        }
+
         private void DrawWindow(int windowId)
         {
             var styles = ConsoleStyles.Instance.Styles;
@@ -227,15 +240,15 @@ namespace SeltaVel.Ui.Consoles
                 TipDisplayer.Instance.SetTip(new ToolTip(_locFile.Get("Button_Close_Tip", "Close this window", true)));
             }
 
-            var prompt = DisplayTextPrompt ? windows.ConsoleInputHeight : 0;
-            GUILayout.BeginArea(new Rect(0, header, rect.width, rect.height - header - prompt));
+            var content = ContentRect(rect);
+            GUILayout.BeginArea(new Rect(0, header, content.width, content.height));
             if (_showTabs)
             {
                 Tabs(styles);
             }
 
             Screen.ProcessIfDirty();
-            var options = new ScreenSegmentDisplayOptions(styles, new Rect(rect.x, rect.y + header, rect.width, rect.height - header - prompt));
+            var options = new ScreenSegmentDisplayOptions(styles, content);
             _scroll = GUILayout.BeginScrollView(_scroll);
             foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay))
             {
@@ -244,14 +257,10 @@ namespace SeltaVel.Ui.Consoles
 
             GUILayout.EndScrollView();
             GUILayout.EndArea();
-            foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay))
-            {
-                segment.UiEntryAfterArea(options);
-            }
 
             if (DisplayTextPrompt)
             {
-                Prompt(windows, new Rect(0, rect.height - prompt, rect.width, prompt));
+                Prompt(windows, new Rect(0, header + content.height, rect.width, windows.ConsoleInputHeight));
             }
 
             GUI.DragWindow(headerRect);
