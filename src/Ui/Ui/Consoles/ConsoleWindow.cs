@@ -248,6 +248,7 @@ namespace SeltaVel.Ui.Consoles
             }
 
             Screen.ProcessIfDirty();
+            // Made here, not once in OnGui: it sets the shared styles' MasterRect, and Unity may run window functions after OnGui.
             var options = new ScreenSegmentDisplayOptions(styles, content);
             _scroll = GUILayout.BeginScrollView(_scroll);
             foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay))
