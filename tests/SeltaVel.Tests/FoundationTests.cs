@@ -8,48 +8,11 @@ using UiPlayer;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SeltaVel.Tests
 {
     /// <summary>The foundation's jobs, run as the example runs them: the start component, a screen, input lines, frames.</summary>
-    public class FoundationTests
+    public class FoundationTests : PlayerTests
     {
-        static FoundationTests()
-        {
-            Environment.SetEnvironmentVariable("SELTAVEL_PROFILE_DIR", Path.Combine(Path.GetTempPath(), "SeltaVelTests" + Guid.NewGuid()));
-        }
-
-        private static bool _started;
-
-        public FoundationTests()
-        {
-            if (!_started)
-            {
-                Program.Start();
-                _started = true;
-            }
-
-            GuiDisplayer.GetSingleton().CloseAllUis();
-            StandIn.Frame();
-        }
-
-        private static void Open(string screen, GuiActivateType type = GuiActivateType.Standard)
-        {
-            Assert.True(Program.Screens[screen](null, type));
-            StandIn.Frame();
-        }
-
-        private static void Run(params string[] lines)
-        {
-            foreach (var line in lines)
-            {
-                Program.Run(line);
-            }
-        }
-
-        private static bool Drawn(string text) => StandIn.Drawn.Any(t => t.Text == text);
-
         [Fact]
         public void DisplayStack_StacksClosesWithEscapeAndRefusesAStandardOpenOverAnother()
         {
