@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 using System.Threading;
 using SeltaVel.Core;
+using SeltaVel.Core.ChangeControl;
+using SeltaVel.Core.DeveloperFeed;
 using SeltaVel.Core.Text;
+using SeltaVel.Core.UnityCallbacks;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Consoles.Getters;
@@ -14,6 +19,9 @@ using SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers;
 using SeltaVel.Ui.Consoles.Styles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
+using SeltaVel.Ui.Examples.Credits;
+using SeltaVel.Ui.Examples.Feeds;
+using SeltaVel.Ui.Examples.PatchNotes;
 using SeltaVel.Ui.Special.Darkening;
 using SeltaVel.Ui.Special.PopUps;
 using SeltaVel.Ui.Tips;
@@ -48,6 +56,10 @@ namespace UiPlayer
             ["text"] = (data, type) => Popup(new PopupTextInput("Name", "Name the vehicle", "Boat", "Name:", (s, b) => Say("text '" + s + "' " + b)) { CharacterCount = 8 }),
             ["colour"] = (data, type) => Popup(new PopupColor("Colour", new Color(0.2f, 0.4f, 0.6f, 1f), c => Say("colour " + c), c => Say("live " + c))),
             ["keybinder"] = (data, type) => Popup(new PopupKeyBinder("Bind", "Press the key for Fire", 5f, (k, m) => Say("key " + k + " " + m), () => Say("cancelled"))),
+            ["credits"] = (data, type) => new CreditsUi(new FtdCredits()).ActivateGui(type),
+            ["feed"] = (data, type) => new FeedUi(Feed(data), false).ActivateGui(type),
+            ["feedbugs"] = (data, type) => new FeedUi(Feed(data), true).ActivateGui(type),
+            ["patchnotes"] = (data, type) => new PatchNotesUi(Read<ConfigurationManagement>(data, "changes.json")).ActivateGui(type),
         };
 
         public static int Main(string[] args)
@@ -114,6 +126,7 @@ namespace UiPlayer
                     }
 
                     return;
+                case "scroll": StandIn.Scroll(Number(words[1])); break;
                 case "show": Console.Write(StandIn.Show()); return;
                 default: Say("unknown input: " + line); return;
             }
@@ -124,6 +137,25 @@ namespace UiPlayer
             }
 
             StandIn.Frame();
+            SayHanded();
+        }
+
+        private static int _urlsSaid;
+        private static string _clipboardSaid = "";
+
+        /// <summary>Says what the frame handed to the host: addresses to open and text for the clipboard.</summary>
+        private static void SayHanded()
+        {
+            for (_urlsSaid = Math.Min(_urlsSaid, Application.OpenedUrls.Count); _urlsSaid < Application.OpenedUrls.Count; _urlsSaid++)
+            {
+                Say("opened " + Application.OpenedUrls[_urlsSaid]);
+            }
+
+            if (GUIUtility.systemCopyBuffer != _clipboardSaid)
+            {
+                _clipboardSaid = GUIUtility.systemCopyBuffer;
+                Say("clipboard:\n" + _clipboardSaid);
+            }
         }
 
         private static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
@@ -134,6 +166,20 @@ namespace UiPlayer
         {
             GuiPopUp.Instance.Add(popup);
             return true;
+        }
+
+        /// <summary>A data file as the game would hand it in (JSON mapping onto the classes); by default the example's own under data/.</summary>
+        private static T Read<T>(string data, string name)
+        {
+            return JsonSerializer.Deserialize<T>(File.ReadAllText(data ?? Path.Combine(AppContext.BaseDirectory, "data", name)), new JsonSerializerOptions { IncludeFields = true });
+        }
+
+        /// <summary>The developer feed as the game hands it in: the items the player dismissed before are marked.</summary>
+        private static DeveloperFeed Feed(string data)
+        {
+            var feed = Read<DeveloperFeed>(data, "feed.json");
+            ProfileManager.Instance.GetModule<MFeed>().MarkDismissed(feed.TheFeed);
+            return feed;
         }
 
         /// <summary>A console window with two tabs over the caller's settings.</summary>

@@ -4,7 +4,7 @@ using SeltaVel.Core.Unity;
 using SeltaVel.Ui.Displayer;
 using UnityEngine;
 
-namespace SeltaVel.Core
+namespace SeltaVel.Core.UnityCallbacks
 {
 	/// <summary>
 	/// The game's one component that Unity calls: it raises the game's events from Unity's callbacks,

@@ -25,7 +25,7 @@ namespace SeltaVel.Ui.Examples.Credits
 			consoleWindow.AllScreens.Add(new AttributionsTab(consoleWindow, _focus));
 			consoleWindow.AllScreens.Add(new BackersTab(consoleWindow, _focus));
 
-			return base.BuildInterface(suggestedName);
+			return consoleWindow;
 		}
 	}
 }

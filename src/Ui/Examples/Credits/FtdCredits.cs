@@ -130,7 +130,6 @@ namespace SeltaVel.Ui.Examples.Credits
 			this.AddBacker(new Backer(_locFile.Get("Credit_Victor", "Victor \"Falcon313\" Ardley", true), 6f, _locFile.Get("Credit_Victor_Desc", "Hey Alden/team. I hope all is well on the development front. I figured since the FtD community has been good to me, its time i give back a little to you guys for keeping us together. Ofc this isn’t a bribe but I just want to say I hope the sound block can come sooner than later.", true)));
 			this.AddBacker(new Backer(_locFile.Get("Credit_Brenn", "Brenn", true), 15f, _locFile.Get("Credit_Brenn_Desc", "Keep up the Good Work", true)));
 			this.AddBacker(new Backer(_locFile.Get("Credit_Latedew", "LateDew", true), 3f, _locFile.Get("Credit_Latedew_Desc", "Heyyyy~!(*Waves from across the road *) Thanks for making the wonderful game, and all the best!From, Another Coffee Drinker", true)));
-			UnityEngine.GUILayout.EndArea();
 			this.Sort();
 		}
 

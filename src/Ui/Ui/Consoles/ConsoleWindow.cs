@@ -164,7 +164,7 @@ namespace SeltaVel.Ui.Consoles
             }
 
             var options = new ScreenSegmentDisplayOptions(ConsoleStyles.Instance.Styles, ContentRect(rect));
-            foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay))
+            foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay).ToList())
             {
                 segment.UiEntryAfterArea(options);
             }
@@ -242,7 +242,7 @@ namespace SeltaVel.Ui.Consoles
 
             var content = ContentRect(rect);
             GUILayout.BeginArea(new Rect(0, header, content.width, content.height));
-            if (_showTabs)
+            if (_showTabs || AllScreens.Count > 1)
             {
                 Tabs(styles);
             }
@@ -251,7 +251,7 @@ namespace SeltaVel.Ui.Consoles
             // Made here, not once in OnGui: it sets the shared styles' MasterRect, and Unity may run window functions after OnGui.
             var options = new ScreenSegmentDisplayOptions(styles, content);
             _scroll = GUILayout.BeginScrollView(_scroll);
-            foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay))
+            foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay).ToList())
             {
                 segment.UiEntryPoint(options);
             }

@@ -2,7 +2,6 @@ using SeltaVel.Localisation.Runtime.FileManagers.Files;
 using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Consoles.Segments;
 using SeltaVel.Ui.Displayer.Types;
-using SeltaVel.Ui.Displayer.Types.Buttons;
 using SeltaVel.Ui.Tips;
 using SeltaVel.Localisation;
 using UnityEngine;

@@ -3,7 +3,6 @@ using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Consoles.Interpretters.Simple;
 using SeltaVel.Ui.Consoles.Segments;
 using SeltaVel.Ui.Displayer.Types;
-using SeltaVel.Ui.Displayer.Types.Buttons;
 using SeltaVel.Ui.Tips;
 using SeltaVel.Localisation;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using SeltaVel.Localisation.Runtime.FileManagers.Files;
 using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Displayer.Types;
-using SeltaVel.Ui.Displayer.Types.Buttons;
 using SeltaVel.Ui.Tips;
 using SeltaVel.Localisation;
 using UnityEngine;
@@ -14,7 +13,7 @@ namespace SeltaVel.Ui.Examples.Credits
 
         static CommunityTab()
         {
-            _locFile = Loc.GetFile("Credits_BackersTab");
+            _locFile = Loc.GetFile("Credits_CommunityTab");
         }
 
         public CommunityTab(ConsoleWindow window, Credits focus) : base(window, focus)
