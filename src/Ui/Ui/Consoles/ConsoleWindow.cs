@@ -164,7 +164,7 @@ namespace SeltaVel.Ui.Consoles
             }
 
             var options = new ScreenSegmentDisplayOptions(ConsoleStyles.Instance.Styles, ContentRect(rect));
-            foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay).ToList())
+            foreach (var segment in Screen.Segments.Where(t => t.ShouldIDisplay))
             {
                 segment.UiEntryAfterArea(options);
             }
