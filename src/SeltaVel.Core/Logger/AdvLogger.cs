@@ -7,7 +7,8 @@ namespace SeltaVel.Core.Logger
 	public enum LogOptions
 	{
 		None = 0,
-		OnlyInDeveloperLog = 1
+		OnlyInDeveloperLog = 1,
+		ToScreen = 2
 	}
 
 	/// <summary>The game's log: entries meant only for the developer log stay out of the player's console.</summary>
@@ -22,5 +23,8 @@ namespace SeltaVel.Core.Logger
 		public static void LogWarning(string message) => Debug.LogWarning(message);
 
 		public static void LogEvent(string message) => Debug.Log(message);
+
+		/// <summary>An error: Unity's console shows it on screen in the player's build.</summary>
+		public static void LogError(this string message, LogOptions options) => Debug.LogError(message);
 	}
 }

@@ -28,5 +28,7 @@ namespace SeltaVel.Core.UiSounds
 		public void PlayFailure() => _source.PlayOneShot(_failure);
 
 		public void PlayMouseOverSound() => _source.PlayOneShot(_mouseOver);
+
+		public void PlayExplodingTextSound() => _source.PlayOneShot(UnityEngine.Resources.Load<AudioClip>("Sounds/Ui/explodingText"));
 	}
 }

@@ -22,7 +22,9 @@ namespace SeltaVel.Core.Unity
 	{
 		public static readonly KeyPressEvent _F9 = new KeyPressEvent(KeyCode.F9);
 
-		public static readonly KeyPressEvent[] All = { _F9 };
+		public static readonly KeyPressEvent Benchmarker = new KeyPressEvent(KeyCode.F10);
+
+		public static readonly KeyPressEvent[] All = { _F9, Benchmarker };
 	}
 
 	public static class Mouse

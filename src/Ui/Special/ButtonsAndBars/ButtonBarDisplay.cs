@@ -4,6 +4,7 @@ using SeltaVel.Ui.Layouts;
 using SeltaVel.Ui.Resources;
 using SeltaVel.Ui.Tips;
 using UnityEngine;
+using Constants = SeltaVel.Core.Constants;
 
 namespace SeltaVel.Ui.Special.ButtonsAndBars;
 

@@ -3,23 +3,6 @@ using UnityEngine;
 
 namespace SeltaVel.Ui.Special.MessageWindow
 {
-    public interface IMessage
-    {
-        GUIContent Content {get; set; }
-
-        float Progress {get; set; }
-
-        float WidthRequired {get; set; }
-
-        float HeightRequired {get; set; }
-
-        IToolTip ToolTip { get; set; }
-
-        void LeftClick();
-
-        void RightClick();
-    }
-
     public abstract class AbstractMessage : IMessage
     {
         public abstract GUIContent Content {get; set; }

@@ -1,6 +1,5 @@
 using SeltaVel.Core.Serialisation.Parameters.Prototypes;
 using SeltaVel.Ui.Consoles.Getters;
-using SeltaVel.Ui.Styles;
 using UnityEngine;
 using SeltaVel.Ui.Tips;
 using SeltaVel.Ui.Consoles.Styles;

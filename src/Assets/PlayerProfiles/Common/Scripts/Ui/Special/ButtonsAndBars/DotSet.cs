@@ -5,6 +5,7 @@ using SeltaVel.Core.Widgets;
 using SeltaVel.Core;
 
 using UnityEngine;
+using Constants = SeltaVel.Core.Constants;
 namespace SeltaVel.Ui.Special.ButtonsAndBars
 {
     public class DotSet<T>

@@ -1,5 +1,4 @@
 using SeltaVel.Core.Widgets;
-using SeltaVel.Ui.Consoles.Getters.Simple;
 using UnityEngine;
 
 
