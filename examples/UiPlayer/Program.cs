@@ -1,10 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using SeltaVel.Core;
+using SeltaVel.Core.Cameras;
+using SeltaVel.Core.Enumerations;
+using SeltaVel.Core.Id;
 using SeltaVel.Core.Text;
+using SeltaVel.Core.Timing;
+using SeltaVel.Ftd.LearningMaterial.LearningHelp;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Consoles.Getters;
@@ -14,8 +20,19 @@ using SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers;
 using SeltaVel.Ui.Consoles.Styles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
+using SeltaVel.Ui.HudSystem;
+using SeltaVel.Ui.ObjViewer;
+using SeltaVel.Ui.Special.Benchmarkers;
+using SeltaVel.Ui.Special.ButtonsAndBars;
 using SeltaVel.Ui.Special.Darkening;
+using SeltaVel.Ui.Special.ExplodingTexts;
+using SeltaVel.Ui.Special.InfoStore;
+using SeltaVel.Ui.Special.MessageWindow;
+using SeltaVel.Ui.Special.Permanent;
 using SeltaVel.Ui.Special.PopUps;
+using SeltaVel.Ui.Special.ScrollingMessages;
+using SeltaVel.Ui.Special.Tips;
+using SeltaVel.Ui.Special.ViewingProduction;
 using SeltaVel.Ui.Tips;
 using UnityEngine;
 
@@ -36,6 +53,15 @@ namespace UiPlayer
 
         public static readonly Settings Subject = new Settings();
 
+        /// <summary>What the HUD pieces show: the player's vehicle.</summary>
+        public class Vehicle
+        {
+            public string Name = "Boat";
+            public float Health = 0.7f;
+        }
+
+        public static readonly Vehicle Boat = new Vehicle();
+
         /// <summary>Each screen the example opens, by name: (data file, activation) → opened.</summary>
         public static readonly Dictionary<string, Func<string, GuiActivateType, bool>> Screens = new Dictionary<string, Func<string, GuiActivateType, bool>>
         {
@@ -48,6 +74,14 @@ namespace UiPlayer
             ["text"] = (data, type) => Popup(new PopupTextInput("Name", "Name the vehicle", "Boat", "Name:", (s, b) => Say("text '" + s + "' " + b)) { CharacterCount = 8 }),
             ["colour"] = (data, type) => Popup(new PopupColor("Colour", new Color(0.2f, 0.4f, 0.6f, 1f), c => Say("colour " + c), c => Say("live " + c))),
             ["keybinder"] = (data, type) => Popup(new PopupKeyBinder("Bind", "Press the key for Fire", 5f, (k, m) => Say("key " + k + " " + m), () => Say("cancelled"))),
+            ["messages"] = (data, type) => Messages(),
+            ["loading"] = (data, type) => Loading(data ?? Path.Combine(AppContext.BaseDirectory, "data", "tips.txt")),
+            ["production"] = (data, type) => Production(),
+            ["overlay"] = (data, type) => Overlay(type),
+            ["benchmark"] = (data, type) => new GameObject("Benchmarker").AddComponent<Benchmarker>(),
+            ["objviewer"] = (data, type) => ObjectViewer(),
+            ["worldbuttons"] = (data, type) => WorldButtons(),
+            ["hud"] = (data, type) => Hud(HudRow()),
         };
 
         public static int Main(string[] args)
@@ -115,6 +149,7 @@ namespace UiPlayer
 
                     return;
                 case "show": Console.Write(StandIn.Show()); return;
+                case "press": StandIn.MouseDown(0); StandIn.MouseUp(0); break;
                 default: Say("unknown input: " + line); return;
             }
 
@@ -152,6 +187,185 @@ namespace UiPlayer
                 window.SetMultipleTabs(sound, about);
             });
             return ui;
+        }
+
+        /// <summary>The game's HUD: the displayer draws it while no UI is up, unless F9 has hidden it.</summary>
+        public class HudUi : IUi
+        {
+            public Action Draw;
+
+            public void OnGui()
+            {
+                if (GuiDisplayBase.displayGUIs)
+                {
+                    Draw();
+                }
+            }
+        }
+
+        private static bool Hud(Action draw)
+        {
+            GuiDisplayer.GetSingleton().Uis.Add(new HudUi { Draw = draw });
+            return true;
+        }
+
+        /// <summary>A message of the strip: a left click tells the info store, a right click the caller.</summary>
+        public class StripMessage : AbstractMessage
+        {
+            public StripMessage(string text)
+            {
+                Content = new GUIContent(text, "strip " + text);
+                ToolTip = new ToolTip("About " + text);
+            }
+
+            public override GUIContent Content { get; set; }
+            public override float Progress { get; set; }
+            public override float WidthRequired { get; set; } = 120;
+            public override float HeightRequired { get; set; } = 30;
+            public override IToolTip ToolTip { get; set; }
+            public override void LeftClick() => InfoStore.Add(Content.text + " seen");
+            public override void RightClick() => Say("right " + Content.text);
+        }
+
+        /// <summary>A tutorial level's HUD (it keeps the HUD on): info lines, crits, a ticker, a strip of messages and an exploding text.</summary>
+        private static bool Messages()
+        {
+            TutorialSettings.AvailabilityOf.Refused.Add(Operation.s_hudDisplayToggle);
+            InfoStore.Add("Welcome aboard");
+            CritStore.AddCritical(new CritSnippet(CriticalType.MajorHit, 3f));
+            ScrollingMessage.Instance.AddMessage(new ScrollMessage("Storm warning: winds of 40 knots"));
+            ExplodingTextOverlay.GetSingleton().DisplayText("Battle Begins!");
+            var strip = new MessageWindow(new Rect(500, 20, 0, 0), 120, 30, 3, true);
+            new[] { "Fuel low", "Ammo low", "Docked" }.ToList().ForEach(t => strip.AddMessage(new StripMessage(t)));
+            return Hud(() =>
+            {
+                InfoStore.DisplayInfo(10, 1);
+                CritStore.DisplayCrits(960, 540);
+                strip.Display();
+            });
+        }
+
+        /// <summary>The game's scene loader: it hands in the tips (one a line) and starts a scene change.</summary>
+        private static bool Loading(string tipsFile)
+        {
+            new TipsOfTheDayCollection(File.ReadAllLines(tipsFile).Select(t => new SeltaVel.Localisation.Widgets.LocalStringScraped("TipsOfTheDay", t, t)).ToList());
+            PauseDarkeningGui.Instance.SetSceneChange();
+            GameEvents.SceneChange.Raise();
+            return true;
+        }
+
+        /// <summary>The scene's main camera, 20 units behind the origin, as the player's camera sets CamData.</summary>
+        private static ICamTrans SceneCamera()
+        {
+            var camera = Camera.main ?? new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            camera.transform.position = SeltaVel.Core.Constants.Get.CamData.Position = new Vector3(0, 0, -20);
+            return SeltaVel.Core.Constants.Get.CamData.CameraTransformer = new CamTrans(camera);
+        }
+
+        public class Metal : IResourceForProductionOverlay
+        {
+            public ComponentId ComponentId { get; } = new ComponentId { Name = "Metal" };
+            public string UnitString => "kg";
+        }
+
+        /// <summary>A salvage of 12 kg of metal at the world's origin, its note drawn by the HUD.</summary>
+        private static bool Production()
+        {
+            ProductionOverlay.Instance.CameraTransformer = SceneCamera();
+            ProductionOverlay.Instance.Add(new ProductionNoteSalvage(new Metal(), 12, Vector3.zero, 0));
+            return Hud(ProductionOverlay.Instance.OnGui);
+        }
+
+        /// <summary>The scene's developer overlay and its always-on layer, over a build-mode GUI that allows side bars.</summary>
+        public class DeveloperOverlay : SeltaVel.Ui.Special.Overlays.OverlayAbstract
+        {
+            protected override void DisplayContent() => GUILayout.Label("Frame " + Time.frameCount);
+        }
+
+        public class VersionLayer : PermanentGui
+        {
+            public override void OnGuiFlowDown() => GUI.Label(new Rect(10, Screen.height - 30, 200, 30), "SeltaVel 1.0");
+        }
+
+        private static bool Overlay(GuiActivateType type)
+        {
+            var scene = new GameObject("Overlays");
+            scene.AddComponent<DeveloperOverlay>();
+            scene.AddComponent<VersionLayer>();
+            SeltaVel.Ui.Special.Overlays.Console.WriteToConsole("Overlay opened");
+            var build = new MakeshiftThrowAwayGui(() => GUILayout.Label("Build mode"));
+            build.GuiSettings.AllowSidebars = true;
+            return build.ActivateGui(type);
+        }
+
+        public class Ship : IItemToDisplay
+        {
+            public GameObject BuildASimpleRender() => new GameObject("Ship");
+            public float GetMaximumDimension() => 2;
+        }
+
+        /// <summary>The scene's object viewer showing a ship in a rect the HUD frames with its name and heading.</summary>
+        private static bool ObjectViewer()
+        {
+            new GameObject("ObjViewer").AddComponent<ObjViewer>();
+            var rect = new Rect(900, 500, 300, 200);
+            ObjViewer.GetSingleton().BeginDisplay(new Ship(), rect);
+            return Hud(() =>
+            {
+                UiMatrix.Scale();
+                var shown = ObjViewer.GetSingleton().GetDisplayedObject();
+                var heading = shown.transform.forward;
+                GUI.Box(rect, shown.name + " " + Mathf.RoundToInt(Mathf.Atan2(heading.x, heading.z) * Mathf.Rad2Deg) + "°");
+            });
+        }
+
+        /// <summary>World-space pieces: a crate button, a fuel bar and the boat's dots, all clickable.</summary>
+        private static bool WorldButtons()
+        {
+            SceneCamera();
+            var bar = new ButtonBarDisplay();
+            var crate = new Texture2D(2, 2) { name = "crate" };
+            var dots = new DotSet<Vehicle>(new Dot<Vehicle>("dot boat", M.m<Vehicle>(v => v.Name), M.m<Vehicle>(new ToolTip("The boat"))));
+            dots.Add(new Dot<Vehicle>("dot repair", M.m<Vehicle>("Repair"), M.m<Vehicle>(new ToolTip("Repair it"))) { OnLeftClick = v => Say("repair " + v.Name) });
+            return Hud(() =>
+            {
+                if (bar.DisplayButton(crate, new Vector3(-5, 0, 0), new ToolTip("A crate"), Color.white, "crate", 50, 100))
+                {
+                    Say("crate clicked");
+                }
+
+                if (bar.DisplayBar(crate, new Vector3(5, 0, 0), 0.6f, "Fuel 60%", new ToolTip("Fuel"), Color.green, "fuel", 50, 100))
+                {
+                    Say("fuel clicked");
+                }
+
+                dots.Draw(new DrawOptions(), Boat, new Vector3(0, 5, 0));
+            });
+        }
+
+        /// <summary>A HUD row: the boat's name with its key-cap and icon, its health bar, and the target's name (no target: nothing).</summary>
+        private static Action HudRow()
+        {
+            var name = new UiComposite<Vehicle>("hud name", new ToolTip("Your boat"), new UiText<Vehicle>(M.m<Vehicle>(v => v.Name)) { SpaceForImage = true });
+            name.AddElement(new UiKeyPress<Vehicle>(new KeyDef(KeyCode.G, KeyMod.None)));
+            name.AddElement(new UiTex<Vehicle>(R_Icons.QuestionMark.Get(), Positioning.Right));
+            var health = new UiComposite<Vehicle>("hud health", new ToolTip("Its health"), new UiBar<Vehicle>(M.m<Vehicle>(v => "Health " + v.Health), M.m<Vehicle>(v => v.Health)));
+            var target = new UiComposite<Vehicle>("hud target", new ToolTip("The target"), new UiText<Vehicle>(M.m<Vehicle>(v => "Target " + v.Name)));
+            return () =>
+            {
+                GUILayout.BeginArea(new Rect(10, 900, 900, 60));
+                GUILayout.BeginHorizontal();
+                var clicked = name.Draw(Boat);
+                if (clicked.Clicked)
+                {
+                    Say("hud " + (clicked.LeftClick ? "left" : "right") + " click");
+                }
+
+                health.Draw(Boat);
+                target.Draw(null);
+                GUILayout.EndHorizontal();
+                GUILayout.EndArea();
+            };
         }
     }
 }

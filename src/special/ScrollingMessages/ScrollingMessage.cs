@@ -44,7 +44,7 @@ namespace SeltaVel.Ui.Special.ScrollingMessages
 
             var textSize = _s.STYLE_Message.CalcSize(contents);
 
-            var rect = _s.R_DefaultRect;
+            var rect = _currentMessage.IsRectOverriden ? _currentMessage.OverridenRect : _s.R_DefaultRect;
 
             if (!_currentMessage.Started)
             {

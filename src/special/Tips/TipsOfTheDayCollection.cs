@@ -33,11 +33,11 @@ namespace SeltaVel.Ui.Special.Tips
         private static void NextTip()
         {
             if (string.IsNullOrEmpty(_currentTip) ||
-                (DateTime.Now.TimeOfDay.TotalSeconds - _changeTime > 10))
+                (UnityEngine.Time.realtimeSinceStartup - _changeTime > 10))
             {
                 _currentTip = _tips.Count > 0 ? _tips[Rng.Next(_tips.Count)].ToString() : "No tip of the day to display";
 
-                _changeTime = DateTime.Now.TimeOfDay.TotalSeconds;
+                _changeTime = UnityEngine.Time.realtimeSinceStartup;
             }
         }
     }

@@ -56,9 +56,15 @@ namespace SeltaVel.Ui.Special.MessageWindow
             GUILayout.BeginArea(DisplayRectangle);
             ScrollTheWindow();
             GUILayout.BeginArea(MovingRectangle);
-            if (HorizontalLayout)
             {
-                GUILayout.BeginHorizontal(_style.STYLE_MessagingWindow_Panel);
+                if (HorizontalLayout)
+                {
+                    GUILayout.BeginHorizontal(_style.STYLE_MessagingWindow_Panel);
+                }
+                else
+                {
+                    GUILayout.BeginVertical(_style.STYLE_MessagingWindow_Panel);
+                }
 
                 foreach (var message in Messages)
                 {
@@ -80,7 +86,14 @@ namespace SeltaVel.Ui.Special.MessageWindow
                     }
                 }
 
-                GUILayout.EndHorizontal();
+                if (HorizontalLayout)
+                {
+                    GUILayout.EndHorizontal();
+                }
+                else
+                {
+                    GUILayout.EndVertical();
+                }
                 GUILayout.FlexibleSpace();
             }
 
