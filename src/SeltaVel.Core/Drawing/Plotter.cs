@@ -96,9 +96,12 @@ namespace SeltaVel.Core.Drawing
 			});
 		}
 
+		/// <summary>Draws what was plotted since the last Repaint; a Repaint clears it, as the callers plot anew each update.</summary>
 		public void OnGui()
 		{
 			_plots.ForEach(t => t());
+			if (Event.current.type == EventType.Repaint)
+				_plots.Clear();
 		}
 	}
 }

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+namespace SeltaVel.Core.Serialisation.Parameters.Prototypes
+{
+	public enum NoLimitMode
+	{
+		Clamp
+	}
+
+	public enum ChangeResponseType
+	{
+		CallChangeAction,
+		DoNothing
+	}
+
+	public enum ChangeFunctionCallType
+	{
+		Initial,
+		Changed
+	}
+
+	/// <summary>A float parameter kept between a minimum and a maximum.</summary>
+	public class VarFloatClamp : Var<float>
+	{
+		private readonly float _min;
+		private readonly float _max;
+		private readonly NoLimitMode _mode;
+
+		public VarFloatClamp(float value, float min, float max, NoLimitMode mode) : base(mode == NoLimitMode.Clamp ? Mathf.Clamp(value, min, max) : value)
+		{
+			_min = min;
+			_max = max;
+			_mode = mode;
+		}
+
+		protected override float Limit(float value) => _mode == NoLimitMode.Clamp ? Mathf.Clamp(value, _min, _max) : value;
+	}
+}
