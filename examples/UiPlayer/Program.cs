@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using SeltaVel.Ai.Uis.Autotuning;
 using SeltaVel.Core;
 using SeltaVel.Core.Text;
 using SeltaVel.PlayerProfiles;
@@ -14,6 +15,7 @@ using SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers;
 using SeltaVel.Ui.Consoles.Styles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
+using SeltaVel.Ui.Examples.Pids;
 using SeltaVel.Ui.Special.Darkening;
 using SeltaVel.Ui.Special.PopUps;
 using SeltaVel.Ui.Tips;
@@ -48,6 +50,8 @@ namespace UiPlayer
             ["text"] = (data, type) => Popup(new PopupTextInput("Name", "Name the vehicle", "Boat", "Name:", (s, b) => Say("text '" + s + "' " + b)) { CharacterCount = 8 }),
             ["colour"] = (data, type) => Popup(new PopupColor("Colour", new Color(0.2f, 0.4f, 0.6f, 1f), c => Say("colour " + c), c => Say("live " + c))),
             ["keybinder"] = (data, type) => Popup(new PopupKeyBinder("Bind", "Press the key for Fire", 5f, (k, m) => Say("key " + k + " " + m), () => Say("cancelled"))),
+            ["pid"] = (data, type) => new PidUi(PidProcess.Instance.Master).ActivateGui(type),
+            ["autotune"] = (data, type) => new AutotuningUi(new AutotuningOptions(PidProcess.Instance.Master)).ActivateGui(type),
         };
 
         public static int Main(string[] args)
