@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Threading;
+using SeltaVel.Ai.Uis.Autotuning;
 using SeltaVel.Core;
 using SeltaVel.Core.Cameras;
 using SeltaVel.Core.ChangeControl;
@@ -27,6 +28,7 @@ using SeltaVel.Ui.Displayer.Types;
 using SeltaVel.Ui.Examples.Credits;
 using SeltaVel.Ui.Examples.Feeds;
 using SeltaVel.Ui.Examples.PatchNotes;
+using SeltaVel.Ui.Examples.Pids;
 using SeltaVel.Ui.HudSystem;
 using SeltaVel.Ui.ObjViewer;
 using SeltaVel.Ui.Special.Benchmarkers;
@@ -93,6 +95,8 @@ namespace UiPlayer
             ["objviewer"] = (data, type) => ObjectViewer(),
             ["worldbuttons"] = (data, type) => WorldButtons(),
             ["hud"] = (data, type) => Hud(HudRow()),
+            ["pid"] = (data, type) => new PidUi(PidProcess.Instance.Master).ActivateGui(type),
+            ["autotune"] = (data, type) => new AutotuningUi(new AutotuningOptions(PidProcess.Instance.Master)).ActivateGui(type),
         };
 
         public static int Main(string[] args)
