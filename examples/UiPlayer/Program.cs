@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using SeltaVel.Core;
+using SeltaVel.Core.FilesAndFolders;
 using SeltaVel.Core.Text;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
@@ -16,7 +17,9 @@ using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
 using SeltaVel.Ui.Special.Darkening;
 using SeltaVel.Ui.Special.PopUps;
+using SeltaVel.Ui.Resources;
 using SeltaVel.Ui.Tips;
+using SeltaVel.Ui.TreeSelection;
 using UnityEngine;
 
 namespace UiPlayer
@@ -48,6 +51,8 @@ namespace UiPlayer
             ["text"] = (data, type) => Popup(new PopupTextInput("Name", "Name the vehicle", "Boat", "Name:", (s, b) => Say("text '" + s + "' " + b)) { CharacterCount = 8 }),
             ["colour"] = (data, type) => Popup(new PopupColor("Colour", new Color(0.2f, 0.4f, 0.6f, 1f), c => Say("colour " + c), c => Say("live " + c))),
             ["keybinder"] = (data, type) => Popup(new PopupKeyBinder("Bind", "Press the key for Fire", 5f, (k, m) => Say("key " + k + " " + m), () => Say("cancelled"))),
+            ["tree"] = (data, type) => Popup(new PopupTreeView("Open", Tree(data), (s, b) => Say("picked " + s + " " + b))),
+            ["treesave"] = (data, type) => Popup(new PopupTreeViewSave<Settings>("Save", Tree(data), (s, b) => Say("saved " + s + " " + b), Subject, "")),
         };
 
         public static int Main(string[] args)
@@ -115,6 +120,7 @@ namespace UiPlayer
 
                     return;
                 case "show": Console.Write(StandIn.Show()); return;
+                case "press": StandIn.MouseMove(Number(words[1]), Number(words[2])); StandIn.MouseDown(0); StandIn.MouseUp(0); break;
                 default: Say("unknown input: " + line); return;
             }
 
@@ -152,6 +158,50 @@ namespace UiPlayer
                 window.SetMultipleTabs(sound, about);
             });
             return ui;
+        }
+
+        /// <summary>
+        /// A file tree over the data folder (else a folder under the temp dir, with a few files made the first time): files
+        /// saved as .json, a new-folder box, and cut and paste of files between folders.
+        /// </summary>
+        public static TreeSelectorGuiElement<DiskFile, DiskFolder> Tree(string data)
+        {
+            var folder = data ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "SeltaVelTree");
+            if (!System.IO.Directory.Exists(folder))
+            {
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "Ships"));
+                foreach (var (name, day) in new[] { ("boat", 3), ("airship", 2), ("zeppelin", 1), ("Ships/frigate", 1) })
+                {
+                    System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name + ".json"), "{}");
+                    System.IO.File.SetLastWriteTimeUtc(System.IO.Path.Combine(folder, name + ".json"), DateTime.UtcNow.AddDays(-day));
+                }
+            }
+
+            var styles = R_Ui.SO_TreeView.Get();
+            TreeSelectorGuiElement<DiskFile, DiskFolder> tree = null;
+            tree = new TreeSelectorGuiElement<DiskFile, DiskFolder>(new DiskFolder(folder, ".json"), f => f.Name, d => d.Name, d => d.GetFiles(), d => d.GetFolders(), l => l.Sort((a, b) => b.LastWriteTime.CompareTo(a.LastWriteTime)));
+            var newFolder = new TreeSelectorTextAction<DiskFolder, DiskFolder> { CreateStyle = styles.beingNewFolder, CancelStyle = styles.endNewFolder, SubmitStyle = styles.makeNewFolder };
+            newFolder.Submit += (o, e) =>
+            {
+                tree.CurrentSource.CreateFolder(e.Text);
+                tree.Refresh();
+            };
+            var cut = new TreeSelectorCut<DiskFile, DiskFolder>
+            {
+                NotSelectedButtonInfo = new ButtonInfo { Style = styles.beginCut, Tooltip = "Cut this file", ToolTipIdentifier = "cut" },
+                SelectedButtonInfo = new ButtonInfo { Style = styles.endCut, Tooltip = "Keep this file here", ToolTipIdentifier = "uncut" }
+            };
+            var paste = new TreeSelectorPaste<DiskFolder, DiskFile>(cut.GetSelectedList())
+            {
+                PasteButtonInfo = new ButtonInfo { Style = styles.paste },
+                NameGetter = f => f.Name,
+                fnPasteFile = (f, file) => file.MoveTo(f)
+            };
+            paste.Click += (o, e) => tree.Refresh();
+            tree.DataActions.Add(cut);
+            tree.SourceActions.Add(newFolder);
+            tree.SourceActions.Add(paste);
+            return tree;
         }
     }
 }

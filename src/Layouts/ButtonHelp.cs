@@ -1,5 +1,4 @@
 using SeltaVel.PlayerProfiles;
-using SeltaVel.PlayerProfiles.Controls;
 using SeltaVel.Ui.Elements;
 using SeltaVel.Ui.Tips;
 using UnityEngine;

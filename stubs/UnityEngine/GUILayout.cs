@@ -429,6 +429,9 @@ namespace UnityEngine
         {
             background = background ?? GUIStyle.none;
             LayoutOptions o = LayoutOptions.Parse(options);
+            // As Unity's scroll group: a fixed width or height of 0 leaves that size unset.
+            o.Width = o.Width == 0f ? null : o.Width;
+            o.Height = o.Height == 0f ? null : o.Height;
             LayoutGroup parent = Top;
             RectOffset m = MarginOf(background);
             Vector2 pos = NextPosition(parent, m);

@@ -8,6 +8,8 @@ namespace SeltaVel.Core.Constants
 		public static bool IsInGame { get; set; }
 
 		public static UserInput UserInput { get; } = new UserInput();
+
+		public static PermanentPaths PermanentPaths { get; } = new PermanentPaths();
 	}
 
 	public class UserInput

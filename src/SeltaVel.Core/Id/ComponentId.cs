@@ -7,5 +7,9 @@ namespace SeltaVel.Core.Id
 	{
 		public Guid Guid;
 		public string Name;
+
+		public bool IsValid => Guid != Guid.Empty;
+
+		public override string ToString() => Name;
 	}
 }

@@ -593,7 +593,7 @@ namespace SeltaVel.Ui.IconMaking
 
         public void VerticalLine(int col, Rgba color)
         {
-            for (var y = 0; y < H; y++)
+            for (var y = 0; y < V; y++)
             {
                 Set(col, y, color);
             }

@@ -8,7 +8,7 @@ namespace SeltaVel.Ui.IconMaking
     {
         public override ModableIcons Make(PlayerProfiles.IconSetParameters p, Action<IconDesigner, string> onTest)
         {
-            var set = new ModableIcons(new[] { 4, 4, 4, 4 }, "Square button (borderless)");
+            var set = new ModableIcons(new[] { 4, 4, 4, 4 }, "Bordered and filled square");
             IconDesigner designer = new IconDesigner(8, 8);
             designer.Fill(p.FillColor);
             designer.Border(p.BorderColor, true, true, true, true);

@@ -16,7 +16,7 @@ namespace SeltaVel.Ui.ButtonCloud
 
     public void Construct (Vector2 pointOfParent, float depth, Canvas canvas)
     {
-      GameObject gameObject1 = Object.Instantiate<GameObject>(Resources.Load<GameObject>("Button"));
+      GameObject gameObject1 = Object.Instantiate<GameObject>(UnityEngine.Resources.Load<GameObject>("Button"));
       gameObject1.transform.SetParent (canvas.transform, false);
       Button component1 = gameObject1.GetComponent<Button>();
       RectTransform component2 = ((Component) component1).GetComponent<RectTransform>();

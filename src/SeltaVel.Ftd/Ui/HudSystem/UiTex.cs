@@ -23,7 +23,7 @@ namespace SeltaVel.Ui.HudSystem
         {
             if (Positioning == Positioning.Right)
             {
-                r.x = r.width - KeyDimension;
+                r.x += r.width - KeyDimension;
             }
 
 

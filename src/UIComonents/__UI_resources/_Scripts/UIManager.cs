@@ -10,5 +10,7 @@ namespace SeltaVel.Ui.uGui
 		public Color primaryReversed = Color.black;
 		public Color negativeColor = Color.red;
 		public Color backgroundColor = new Color(0.09f, 0.13f, 0.19f, 0.92f);
+		public bool enableDynamicUpdate = true;
+		public Font UiFont;
 	}
 }

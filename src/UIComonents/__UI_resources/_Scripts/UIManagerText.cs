@@ -44,13 +44,13 @@ namespace SeltaVel.Ui.uGui
 
         void Awake()
         {
+			OnEnable();
+			if (textObject == null) textObject = gameObject.GetComponent<Text>();
 			if (!dynamicUpdateEnabled)
 			{
 				this.enabled = true;
 				UpdateButton();
 			}
-
-			if (textObject == null) textObject = gameObject.GetComponent<Text>();
         }
 
 		bool dynamicUpdateEnabled;

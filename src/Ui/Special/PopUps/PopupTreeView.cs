@@ -37,7 +37,7 @@ namespace SeltaVel.Ui.Special.PopUps
 			screenSegmentTable.SqueezeTable = false;
 			screenSegmentTable.SpaceAbove = 20f;
 			screenSegmentTable.SpaceBelow = 20f;
-			SubjectiveButton<PopTreeView> subjectiveButton = screenSegmentTable.AddInterpretter(new SubjectiveButton<PopTreeView>(_focus, M.m(_locFile.Get("Button_Select", "Select")), M.m(new ToolTip(_locFile.Get("Button_Select_Tip", "Accept"))), null, delegate(PopTreeView I)
+			SubjectiveButton<PopTreeView> subjectiveButton = screenSegmentTable.AddInterpretter(new SubjectiveButton<PopTreeView>(_focus, M.m<PopTreeView>(_locFile.Get("Button_Select", "Select")), M.m<PopTreeView>(new ToolTip(_locFile.Get("Button_Select_Tip", "Accept"))), null, delegate(PopTreeView I)
 			{
 				if (I.Tree.HasSelection)
 				{

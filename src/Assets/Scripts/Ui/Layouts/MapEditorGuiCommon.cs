@@ -1,14 +1,12 @@
 using System;
 using SeltaVel.Core;
 using SeltaVel.Core.Faults;
-using SeltaVel.Core.Faults.ContentChecking;
 using SeltaVel.Core.Help;
 using static SeltaVel.Core.Help.Strings;
 using SeltaVel.Core.Id;
 using SeltaVel.Core.Logger;
 using SeltaVel.Core.Serialisation.Parameters;
 using SeltaVel.Core.Serialisation.Parameters.Prototypes;
-using SeltaVel.Core.Tokens;
 using SeltaVel.Core.Types;
 using SeltaVel.Core.UiSounds;
 using SeltaVel.Localisation;

@@ -5,7 +5,7 @@ namespace SeltaVel.Ui.Special.PopUps
     using Consoles.Interpretters.Subjective.Buttons;
     using Core.FilesAndFolders;
     using Localisation;
-    using Tips;
+    using SeltaVel.Ui.Tips;
     using Displayer;
     using Core;
     using Core.Help;
@@ -168,6 +168,7 @@ namespace SeltaVel.Ui.Special.PopUps
                         {
 
                             Core.UiSounds.GUISoundManager.GetSingleton().PlayFailure();
+                            return false;
                         }
                         this._focus.Tree.Refresh();
                         
@@ -178,6 +179,7 @@ namespace SeltaVel.Ui.Special.PopUps
                     {
 
                         Core.UiSounds.GUISoundManager.GetSingleton().PlayFailure();
+                        return false;
                     }
                     
                     this._focus.Tree.Refresh();

@@ -20,15 +20,15 @@ namespace SeltaVel.Ui.Resources
         // state and the hover state. Just copy and paste one for
         // your own format.
         public GUIStyle folderStyle;
-		public GUIStyle upOneLevelStyle;
+		public GUIStyle upOneLevelStyle = IconStyle();
 		public GUIStyle blueprint;
 		public GUIStyle selectedBlueprint;
-		public GUIStyle beginCut;
-		public GUIStyle endCut;
+		public GUIStyle beginCut = IconStyle();
+		public GUIStyle endCut = IconStyle();
 		public GUIStyle paste;
-		public GUIStyle beingNewFolder;
-		public GUIStyle endNewFolder;
-		public GUIStyle makeNewFolder;
+		public GUIStyle beingNewFolder = IconStyle();
+		public GUIStyle endNewFolder = IconStyle();
+		public GUIStyle makeNewFolder = IconStyle();
 		public GUIStyle box;
 		
 		public GUIStyle delete;
@@ -37,10 +37,10 @@ namespace SeltaVel.Ui.Resources
 		public GUIStyle deleteConfirm3;
 		public GUIStyle deleteConfirm4;
 		public GUIStyle deleteConfirm5Final;
-		public GUIStyle refreshStyle;
+		public GUIStyle refreshStyle = IconStyle();
 		
-		public GUIStyle abcSort = new GUIStyle();
-		public GUIStyle dateSort = new GUIStyle();
+		public GUIStyle abcSort = IconStyle();
+		public GUIStyle dateSort = IconStyle();
 		
 		public int UnscaledFontSize = 18;
 
@@ -51,6 +51,9 @@ namespace SeltaVel.Ui.Resources
 		public Texture2D blueprintImage;
 		public Texture2D folderImage;
 		public Texture2D pasteImage;
+
+        /// <summary>The plainest form of the asset's icon-only button styles: a blank icon of a fixed size.</summary>
+        private static GUIStyle IconStyle() => new GUIStyle { fixedWidth = 24, fixedHeight = 24 };
 
         public void OnLoaded()
         {

@@ -1,0 +1,19 @@
+using System;
+using SeltaVel.Core.Id;
+using UnityEngine;
+
+namespace SeltaVel.Core
+{
+	/// <summary>What the player copied for pasting elsewhere: a component's id, a guid, text on the system clipboard.</summary>
+	public static class Aux
+	{
+		public static ComponentId CopiedGuid { get; set; }
+
+		public static Guid CopiedGuid_Guid { get; set; }
+
+		public static void CopyToClipboard(string text)
+		{
+			GUIUtility.systemCopyBuffer = text;
+		}
+	}
+}
