@@ -4,6 +4,8 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using SeltaVel.Core;
+using SeltaVel.Core.Enumerations;
+using SeltaVel.Core.Faults;
 using SeltaVel.Core.FilesAndFolders;
 using SeltaVel.Core.Text;
 using SeltaVel.PlayerProfiles;
@@ -15,6 +17,9 @@ using SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers;
 using SeltaVel.Ui.Consoles.Styles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
+using SeltaVel.Ui.Elements;
+using SeltaVel.Ui.IconMaking;
+using SeltaVel.Ui.Layouts;
 using SeltaVel.Ui.Special.Darkening;
 using SeltaVel.Ui.Special.PopUps;
 using SeltaVel.Ui.Resources;
@@ -53,6 +58,9 @@ namespace UiPlayer
             ["keybinder"] = (data, type) => Popup(new PopupKeyBinder("Bind", "Press the key for Fire", 5f, (k, m) => Say("key " + k + " " + m), () => Say("cancelled"))),
             ["tree"] = (data, type) => Popup(new PopupTreeView("Open", Tree(data), (s, b) => Say("picked " + s + " " + b))),
             ["treesave"] = (data, type) => Popup(new PopupTreeViewSave<Settings>("Save", Tree(data), (s, b) => Say("saved " + s + " " + b), Subject, "")),
+            ["dropdown"] = (data, type) => DropDownScreen().ActivateGui(ProfileManager.Instance.GetModule<MUi>().IconParameters.Button, type),
+            ["iconbuttons"] = (data, type) => new MakeshiftThrowAwayGui(IconButtons).ActivateGui(type),
+            ["layouts"] = (data, type) => new MakeshiftThrowAwayGui(Layouts).ActivateGui(type),
         };
 
         public static int Main(string[] args)
@@ -202,6 +210,70 @@ namespace UiPlayer
             tree.SourceActions.Add(newFolder);
             tree.SourceActions.Add(paste);
             return tree;
+        }
+
+        /// <summary>The style editor's choice of button maker: a drop-down of the makers, the default marked.</summary>
+        public static MakeshiftConsoleUi<ImChoice> DropDownScreen()
+        {
+            var choice = ProfileManager.Instance.GetModule<MUi>().IconParameters.Button;
+            var ui = new MakeshiftConsoleUi<ImChoice>(choice, "Button style", WindowSizing.GetCentralLarge());
+            ui.AddExtraBuilder(window => window.Screen.CreateStandardSegment().AddInterpretter(new DropDown<ImChoice, Creator.MakerOption>(choice, Creator.GetDropDownOfOptions(choice.DefaultChoice),
+                (c, m) => c.CurrentChoice == m.Identifier, (c, m) =>
+                {
+                    c.CurrentChoice = m.Identifier;
+                    Say("maker " + m.Attribute.Name);
+                })));
+            return ui;
+        }
+
+        public static readonly UiDef Fire = new UiDef("fire", Guid.Empty, new ToolTip("Fire the guns")) { ButtonText = "Fire" }.AddLeftClickKeyPress(new KeyDef(KeyCode.F, KeyMod.None)) as UiDef;
+
+        public static readonly UiDef Hold = new UiDef("hold", Guid.Empty, new ToolTip("Hold fire")) { ButtonText = "Hold", Selected = true };
+
+        /// <summary>A HUD's icon buttons: one bound to a key, one selected.</summary>
+        public static void IconButtons()
+        {
+            foreach (var def in new[] { Fire, Hold })
+            {
+                var input = def.DisplayButton();
+                if (input != InputType.None)
+                {
+                    Say(def.ButtonText + " " + input);
+                }
+            }
+        }
+
+        public static float Speed = 12f;
+        public static bool Armed;
+        public static float Volume = 4f;
+        public static SortMethod Sort;
+        public static readonly ErrorReturnHolder Errors = new ErrorReturnHolder();
+
+        /// <summary>An editor's rows, sliders, toggles from an enum, a bar and buttons, drawn with the IMGUI helpers.</summary>
+        public static void Layouts()
+        {
+            if (Errors.Errors.Count == 0 && Armed)
+            {
+                Errors.Errors.Add(new ErrorReturn("Armed with no ammo", "Disarm", () => Armed = false));
+            }
+
+            Speed = MapEditorGuiCommon.EditAttribute("Speed", Speed, c => c.Success ? c.Number : Speed, new ToolTip("Top speed"));
+            Armed = MapEditorGuiCommon.BoolEditor("Armed", Armed, "Weapons free");
+            MapEditorGuiCommon.DisplayErrorMessagesAndFixes(Errors);
+            Errors.Errors.RemoveAll(e => !Armed);
+            GUISliders.TextWidth = 100;
+            Volume = GUISliders.LayoutDisplaySlider("Volume", Volume, 0f, 10f, toolTip: new ToolTip("Sound volume"));
+            Sort = (SortMethod)TogglesFtD.LayoutDisplay((int)Sort, TogglesFtD.AutoGenerateToggles<SortMethod>());
+            new GUIBar().DrawBarLayout(Volume / 10f, "Volume " + Volume);
+            if (ButtonHelp.StandardButtonWithButtonTrigger("Launch", new ToolTip("Launch the drone"), new KeyDef(KeyCode.L, KeyMod.None), false, new SeltaVel.Ui.Layouts.Styles()))
+            {
+                Say("launch");
+            }
+
+            if (GoodButton.Draw(GUILayoutUtility.GetRect(new GUIContent("Good"), GUI.skin.button), new GUIContent("Good"), GUI.skin.button))
+            {
+                Say("good");
+            }
         }
     }
 }
