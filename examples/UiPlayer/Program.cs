@@ -169,8 +169,8 @@ namespace UiPlayer
         }
 
         /// <summary>
-        /// A file tree over the data folder (else a folder under the temp dir, with a few files made the first time): files
-        /// saved as .json, a new-folder box, and cut and paste of files between folders.
+        /// A file tree over the data folder (else a folder under the temp dir; a few files are made in it if it does not
+        /// exist): files saved as .json, a new-folder box, and cut and paste of files between folders.
         /// </summary>
         public static TreeSelectorGuiElement<DiskFile, DiskFolder> Tree(string data)
         {

@@ -23,7 +23,7 @@ namespace SeltaVel.Effects.MusicManagers
 		{
 			get
 			{
-				return _locFile.Format("String_ManySongs", "FTD has many songs, and groups of songs, you can select. Try\n#dwg to play music of the deep water guard\ndwg1 to play track one of the deep water guard\n as above but ow wf lh tw ss gt sd for the music of the other nations.\n#classic for FTDs old music.\n#building for our building music playlist.\n#map for our map usage playlist.#song[1-75] for a specific song in our library.\nTo add your own music place files in {0} and name them with hashtags in their name.", new object[] 
+				return _locFile.Format("String_ManySongs", "FTD has many songs, and groups of songs, you can select. Try\n#dwg to play music of the deep water guard\n#dwg1 to play track one of the deep water guard\n as above but ow wf lh tw ss gt sd for the music of the other nations.\n#classic for FTDs old music.\n#building for our building music playlist.\n#map for our map usage playlist.\n#song[1-75] for a specific song in our library.\nTo add your own music place files in {0} and name them with hashtags in their name.", new object[] 
 				{
 					Get.PermanentPaths.PlayerSoundDir().ToString()
 				});
