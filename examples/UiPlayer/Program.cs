@@ -4,10 +4,12 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using SeltaVel.Core;
+using SeltaVel.Core.Cameras;
 using SeltaVel.Core.Enumerations;
 using SeltaVel.Core.Faults;
 using SeltaVel.Core.FilesAndFolders;
 using SeltaVel.Core.Text;
+using SeltaVel.Ftd.Maps.Editors;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Consoles.Getters;
@@ -20,6 +22,7 @@ using SeltaVel.Ui.Displayer.Types;
 using SeltaVel.Ui.Elements;
 using SeltaVel.Ui.IconMaking;
 using SeltaVel.Ui.Layouts;
+using SeltaVel.Ui.Special.ButtonsAndBars;
 using SeltaVel.Ui.Special.Darkening;
 using SeltaVel.Ui.Special.PopUps;
 using SeltaVel.Ui.Resources;
@@ -61,6 +64,7 @@ namespace UiPlayer
             ["dropdown"] = (data, type) => DropDownScreen().ActivateGui(ProfileManager.Instance.GetModule<MUi>().IconParameters.Button, type),
             ["iconbuttons"] = (data, type) => new MakeshiftThrowAwayGui(IconButtons).ActivateGui(type),
             ["layouts"] = (data, type) => new MakeshiftThrowAwayGui(Layouts).ActivateGui(type),
+            ["hud"] = (data, type) => new HudGui().ActivateGui(type),
         };
 
         public static int Main(string[] args)
@@ -247,6 +251,7 @@ namespace UiPlayer
         public static bool Armed;
         public static float Volume = 4f;
         public static SortMethod Sort;
+        public static NodeLayer Layer = NodeLayer.Constant;
         public static readonly ErrorReturnHolder Errors = new ErrorReturnHolder();
 
         /// <summary>An editor's rows, sliders, toggles from an enum, a bar and buttons, drawn with the IMGUI helpers.</summary>
@@ -263,6 +268,7 @@ namespace UiPlayer
             Errors.Errors.RemoveAll(e => !Armed);
             GUISliders.TextWidth = 100;
             Volume = GUISliders.LayoutDisplaySlider("Volume", Volume, 0f, 10f, toolTip: new ToolTip("Sound volume"));
+            Layer = (NodeLayer)(int)GUISliders.LayoutDisplaySlider("Layer", (float)Layer, 0f, 0f, TheToggles: TogglesFtD.AutoGenerateToggles<NodeLayer>());
             Sort = (SortMethod)TogglesFtD.LayoutDisplay((int)Sort, TogglesFtD.AutoGenerateToggles<SortMethod>());
             new GUIBar().DrawBarLayout(Volume / 10f, "Volume " + Volume);
             if (ButtonHelp.StandardButtonWithButtonTrigger("Launch", new ToolTip("Launch the drone"), new KeyDef(KeyCode.L, KeyMod.None), false, new SeltaVel.Ui.Layouts.Styles()))
@@ -273,6 +279,30 @@ namespace UiPlayer
             if (GoodButton.Draw(GUILayoutUtility.GetRect(new GUIContent("Good"), GUI.skin.button), new GUIContent("Good"), GUI.skin.button))
             {
                 Say("good");
+            }
+        }
+
+        /// <summary>A HUD layer: the border drawer's edge scroll moving the camera, and a warning turned toward a world position.</summary>
+        public class HudGui : ThrowAwayGui
+        {
+            public readonly BoarderDrawer Border = new BoarderDrawer();
+            public Vector2 CameraShift;
+            private readonly ICamTrans _camera = new CamTrans(new GameObject("Camera").AddComponent<Camera>());
+
+            public override void SetGuiSettings()
+            {
+            }
+
+            public override void OnGui()
+            {
+                UiMatrix.Unscale();
+                Border.Draw();
+                CameraShift += new Vector2(Border.XCamShift, Border.YCamShift);
+                GUI.Label(new Rect(560, 380, 160, 40).Unscale(), "Camera " + CameraShift.x + "," + CameraShift.y);
+                using (var rotated = new RotatedUi(_camera))
+                {
+                    rotated.RotatedTextOnPosition(new Vector3(5f, 2f, 20f), "Enemy");
+                }
             }
         }
     }

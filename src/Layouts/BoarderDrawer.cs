@@ -56,7 +56,7 @@ namespace SeltaVel.Ui.Layouts {
 				perms = true;
 			}
 
-			if (GUI.Button(new Rect(0, width - width2, height, 12), _bottomContent, style)) {
+			if (GUI.Button(new Rect(0, width - width2, height, width2), _bottomContent, style)) {
 				YCamShift = 20;
 				perms = true;
 			}

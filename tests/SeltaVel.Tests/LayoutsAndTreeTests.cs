@@ -13,6 +13,7 @@ using SeltaVel.Ui.Consoles.Styles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Elements;
 using SeltaVel.Ui.IconMaking;
+using SeltaVel.Ui.Layouts;
 using SeltaVel.Ui.Special.PopUps;
 using SeltaVel.Ui.uGui;
 using UiPlayer;
@@ -148,6 +149,27 @@ namespace SeltaVel.Tests
             Assert.Contains("> good", output.ToString());
             Assert.Contains("\n#song[1-75]", MusicHashTagHelp.HashTagFieldDescription);
             Assert.Contains(Get.PermanentPaths.PlayerSoundDir().ToString(), MusicHashTagHelp.HashTagFieldDescription);
+        }
+
+        [Fact]
+        public void EnumSlider_IsNotDirtyWhenItsValueIsNotItsIndex()
+        {
+            Open("layouts");
+            GUISliders.ValuesDirty = false;
+            Run("frames 1");
+            Assert.False(GUISliders.ValuesDirty);
+            Assert.True(Drawn("Constant"));
+        }
+
+        [Fact]
+        public void Hud_EdgeScrollMovesTheCameraAndTheWarningIsDrawnAtItsPosition()
+        {
+            Assert.True(Program.Screens["hud"](null, GuiActivateType.Standard));
+            Run("move 2 540", "frames 3");
+            Assert.Equal(new Rect(840, 513, 240, 54), StandIn.Find("Camera").Rect);
+            Assert.StartsWith("Camera -", StandIn.Find("Camera").Text);
+            Assert.True(Drawn("Enemy"));
+            Assert.Equal(StandIn.Drawn.Single(d => d.Tooltip == "ll").Rect.width, StandIn.Drawn.Single(d => d.Tooltip == "bb").Rect.height);
         }
 
         [Fact]

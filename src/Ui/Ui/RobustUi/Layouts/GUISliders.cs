@@ -245,7 +245,7 @@ namespace SeltaVel.Ui.Layouts
             {
                 return result;
             }
-            if (val != result)
+            if ((TheToggles != null ? TheToggles[(int)val].Value : val) != result)
             {
                 GUISliders.ValuesDirty = true;
             }
