@@ -64,7 +64,7 @@ namespace UiPlayer
             ["dropdown"] = (data, type) => DropDownScreen().ActivateGui(ProfileManager.Instance.GetModule<MUi>().IconParameters.Button, type),
             ["iconbuttons"] = (data, type) => new MakeshiftThrowAwayGui(IconButtons).ActivateGui(type),
             ["layouts"] = (data, type) => new MakeshiftThrowAwayGui(Layouts).ActivateGui(type),
-            ["hud"] = (data, type) => new HudGui().ActivateGui(type),
+            ["edgescroll"] = (data, type) => new EdgeScrollGui().ActivateGui(type),
         };
 
         public static int Main(string[] args)
@@ -132,7 +132,7 @@ namespace UiPlayer
 
                     return;
                 case "show": Console.Write(StandIn.Show()); return;
-                case "press": StandIn.MouseMove(Number(words[1]), Number(words[2])); StandIn.MouseDown(0); StandIn.MouseUp(0); break;
+                case "press": StandIn.MouseDown(0); StandIn.MouseUp(0); break;
                 default: Say("unknown input: " + line); return;
             }
 
@@ -283,7 +283,7 @@ namespace UiPlayer
         }
 
         /// <summary>A HUD layer: the border drawer's edge scroll moving the camera, and a warning turned toward a world position.</summary>
-        public class HudGui : ThrowAwayGui
+        public class EdgeScrollGui : ThrowAwayGui
         {
             public readonly BoarderDrawer Border = new BoarderDrawer();
             public Vector2 CameraShift;

@@ -46,7 +46,7 @@ namespace SeltaVel.Tests
         private static void Press(int index, string tip = "", string kind = "button")
         {
             var c = StandIn.Drawn.Where(d => d.Kind == kind && d.Text == "" && d.Tooltip == tip).ElementAt(index).Rect.center;
-            Run(string.Format(CultureInfo.InvariantCulture, "press {0} {1}", c.x, c.y));
+            Run(string.Format(CultureInfo.InvariantCulture, "move {0} {1}", c.x, c.y), "press");
         }
 
         private static string[] Files() => StandIn.Drawn.Where(d => d.Kind == "button" && new[] { "airship", "boat", "zeppelin" }.Contains(d.Text)).Select(d => d.Text).ToArray();
@@ -164,7 +164,7 @@ namespace SeltaVel.Tests
         [Fact]
         public void Hud_EdgeScrollMovesTheCameraAndTheWarningIsDrawnAtItsPosition()
         {
-            Assert.True(Program.Screens["hud"](null, GuiActivateType.Standard));
+            Assert.True(Program.Screens["edgescroll"](null, GuiActivateType.Standard));
             Run("move 2 540", "frames 3");
             Assert.Equal(new Rect(840, 513, 240, 54), StandIn.Find("Camera").Rect);
             Assert.StartsWith("Camera -", StandIn.Find("Camera").Text);
