@@ -11,11 +11,14 @@ using SeltaVel.Core.Cameras;
 using SeltaVel.Core.ChangeControl;
 using SeltaVel.Core.DeveloperFeed;
 using SeltaVel.Core.Enumerations;
+using SeltaVel.Core.Faults;
+using SeltaVel.Core.FilesAndFolders;
 using SeltaVel.Core.Id;
 using SeltaVel.Core.Text;
 using SeltaVel.Core.Timing;
 using SeltaVel.Core.UnityCallbacks;
 using SeltaVel.Ftd.LearningMaterial.LearningHelp;
+using SeltaVel.Ftd.Maps.Editors;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Consoles.Getters;
@@ -25,11 +28,14 @@ using SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers;
 using SeltaVel.Ui.Consoles.Styles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
+using SeltaVel.Ui.Elements;
 using SeltaVel.Ui.Examples.Credits;
 using SeltaVel.Ui.Examples.Feeds;
 using SeltaVel.Ui.Examples.PatchNotes;
 using SeltaVel.Ui.Examples.Pids;
 using SeltaVel.Ui.HudSystem;
+using SeltaVel.Ui.IconMaking;
+using SeltaVel.Ui.Layouts;
 using SeltaVel.Ui.ObjViewer;
 using SeltaVel.Ui.Special.Benchmarkers;
 using SeltaVel.Ui.Special.ButtonsAndBars;
@@ -39,10 +45,12 @@ using SeltaVel.Ui.Special.InfoStore;
 using SeltaVel.Ui.Special.MessageWindow;
 using SeltaVel.Ui.Special.Permanent;
 using SeltaVel.Ui.Special.PopUps;
+using SeltaVel.Ui.Resources;
 using SeltaVel.Ui.Special.ScrollingMessages;
 using SeltaVel.Ui.Special.Tips;
 using SeltaVel.Ui.Special.ViewingProduction;
 using SeltaVel.Ui.Tips;
+using SeltaVel.Ui.TreeSelection;
 using UnityEngine;
 
 namespace UiPlayer
@@ -97,6 +105,12 @@ namespace UiPlayer
             ["hud"] = (data, type) => Hud(HudRow()),
             ["pid"] = (data, type) => new PidUi(PidProcess.Instance.Master).ActivateGui(type),
             ["autotune"] = (data, type) => new AutotuningUi(new AutotuningOptions(PidProcess.Instance.Master)).ActivateGui(type),
+            ["tree"] = (data, type) => Popup(new PopupTreeView("Open", Tree(data), (s, b) => Say("picked " + s + " " + b))),
+            ["treesave"] = (data, type) => Popup(new PopupTreeViewSave<Settings>("Save", Tree(data), (s, b) => Say("saved " + s + " " + b), Subject, "")),
+            ["dropdown"] = (data, type) => DropDownScreen().ActivateGui(ProfileManager.Instance.GetModule<MUi>().IconParameters.Button, type),
+            ["iconbuttons"] = (data, type) => new MakeshiftThrowAwayGui(IconButtons).ActivateGui(type),
+            ["layouts"] = (data, type) => new MakeshiftThrowAwayGui(Layouts).ActivateGui(type),
+            ["edgescroll"] = (data, type) => new EdgeScrollGui().ActivateGui(type),
         };
 
         public static int Main(string[] args)
@@ -415,6 +429,140 @@ namespace UiPlayer
                 GUILayout.EndHorizontal();
                 GUILayout.EndArea();
             };
+        }
+
+        /// <summary>
+        /// A file tree over the data folder (else a folder under the temp dir; a few files are made in it if it does not
+        /// exist): files saved as .json, a new-folder box, and cut and paste of files between folders.
+        /// </summary>
+        public static TreeSelectorGuiElement<DiskFile, DiskFolder> Tree(string data)
+        {
+            var folder = data ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "SeltaVelTree");
+            if (!System.IO.Directory.Exists(folder))
+            {
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "Ships"));
+                foreach (var (name, day) in new[] { ("boat", 3), ("airship", 2), ("zeppelin", 1), ("Ships/frigate", 1) })
+                {
+                    System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name + ".json"), "{}");
+                    System.IO.File.SetLastWriteTimeUtc(System.IO.Path.Combine(folder, name + ".json"), DateTime.UtcNow.AddDays(-day));
+                }
+            }
+
+            var styles = R_Ui.SO_TreeView.Get();
+            TreeSelectorGuiElement<DiskFile, DiskFolder> tree = null;
+            tree = new TreeSelectorGuiElement<DiskFile, DiskFolder>(new DiskFolder(folder, ".json"), f => f.Name, d => d.Name, d => d.GetFiles(), d => d.GetFolders(), l => l.Sort((a, b) => b.LastWriteTime.CompareTo(a.LastWriteTime)));
+            var newFolder = new TreeSelectorTextAction<DiskFolder, DiskFolder> { CreateStyle = styles.beingNewFolder, CancelStyle = styles.endNewFolder, SubmitStyle = styles.makeNewFolder };
+            newFolder.Submit += (o, e) =>
+            {
+                tree.CurrentSource.CreateFolder(e.Text);
+                tree.Refresh();
+            };
+            var cut = new TreeSelectorCut<DiskFile, DiskFolder>
+            {
+                NotSelectedButtonInfo = new ButtonInfo { Style = styles.beginCut, Tooltip = "Cut this file", ToolTipIdentifier = "cut" },
+                SelectedButtonInfo = new ButtonInfo { Style = styles.endCut, Tooltip = "Keep this file here", ToolTipIdentifier = "uncut" }
+            };
+            var paste = new TreeSelectorPaste<DiskFolder, DiskFile>(cut.GetSelectedList())
+            {
+                PasteButtonInfo = new ButtonInfo { Style = styles.paste },
+                NameGetter = f => f.Name,
+                fnPasteFile = (f, file) => file.MoveTo(f)
+            };
+            paste.Click += (o, e) => tree.Refresh();
+            tree.DataActions.Add(cut);
+            tree.SourceActions.Add(newFolder);
+            tree.SourceActions.Add(paste);
+            return tree;
+        }
+
+        /// <summary>The style editor's choice of button maker: a drop-down of the makers, the default marked.</summary>
+        public static MakeshiftConsoleUi<ImChoice> DropDownScreen()
+        {
+            var choice = ProfileManager.Instance.GetModule<MUi>().IconParameters.Button;
+            var ui = new MakeshiftConsoleUi<ImChoice>(choice, "Button style", WindowSizing.GetCentralLarge());
+            ui.AddExtraBuilder(window => window.Screen.CreateStandardSegment().AddInterpretter(new DropDown<ImChoice, Creator.MakerOption>(choice, Creator.GetDropDownOfOptions(choice.DefaultChoice),
+                (c, m) => c.CurrentChoice == m.Identifier, (c, m) =>
+                {
+                    c.CurrentChoice = m.Identifier;
+                    Say("maker " + m.Attribute.Name);
+                })));
+            return ui;
+        }
+
+        public static readonly UiDef Fire = new UiDef("fire", Guid.Empty, new ToolTip("Fire the guns")) { ButtonText = "Fire" }.AddLeftClickKeyPress(new KeyDef(KeyCode.F, KeyMod.None)) as UiDef;
+
+        public static readonly UiDef Hold = new UiDef("hold", Guid.Empty, new ToolTip("Hold fire")) { ButtonText = "Hold", Selected = true };
+
+        /// <summary>A HUD's icon buttons: one bound to a key, one selected.</summary>
+        public static void IconButtons()
+        {
+            foreach (var def in new[] { Fire, Hold })
+            {
+                var input = def.DisplayButton();
+                if (input != InputType.None)
+                {
+                    Say(def.ButtonText + " " + input);
+                }
+            }
+        }
+
+        public static float Speed = 12f;
+        public static bool Armed;
+        public static float Volume = 4f;
+        public static SortMethod Sort;
+        public static NodeLayer Layer = NodeLayer.Constant;
+        public static readonly ErrorReturnHolder Errors = new ErrorReturnHolder();
+
+        /// <summary>An editor's rows, sliders, toggles from an enum, a bar and buttons, drawn with the IMGUI helpers.</summary>
+        public static void Layouts()
+        {
+            if (Errors.Errors.Count == 0 && Armed)
+            {
+                Errors.Errors.Add(new ErrorReturn("Armed with no ammo", "Disarm", () => Armed = false));
+            }
+
+            Speed = MapEditorGuiCommon.EditAttribute("Speed", Speed, c => c.Success ? c.Number : Speed, new ToolTip("Top speed"));
+            Armed = MapEditorGuiCommon.BoolEditor("Armed", Armed, "Weapons free");
+            MapEditorGuiCommon.DisplayErrorMessagesAndFixes(Errors);
+            Errors.Errors.RemoveAll(e => !Armed);
+            GUISliders.TextWidth = 100;
+            Volume = GUISliders.LayoutDisplaySlider("Volume", Volume, 0f, 10f, toolTip: new ToolTip("Sound volume"));
+            Layer = (NodeLayer)(int)GUISliders.LayoutDisplaySlider("Layer", (float)Layer, 0f, 0f, TheToggles: TogglesFtD.AutoGenerateToggles<NodeLayer>());
+            Sort = (SortMethod)TogglesFtD.LayoutDisplay((int)Sort, TogglesFtD.AutoGenerateToggles<SortMethod>());
+            new GUIBar().DrawBarLayout(Volume / 10f, "Volume " + Volume);
+            if (ButtonHelp.StandardButtonWithButtonTrigger("Launch", new ToolTip("Launch the drone"), new KeyDef(KeyCode.L, KeyMod.None), false, new SeltaVel.Ui.Layouts.Styles()))
+            {
+                Say("launch");
+            }
+
+            if (GoodButton.Draw(GUILayoutUtility.GetRect(new GUIContent("Good"), GUI.skin.button), new GUIContent("Good"), GUI.skin.button))
+            {
+                Say("good");
+            }
+        }
+
+        /// <summary>A HUD layer: the border drawer's edge scroll moving the camera, and a warning turned toward a world position.</summary>
+        public class EdgeScrollGui : ThrowAwayGui
+        {
+            public readonly BoarderDrawer Border = new BoarderDrawer();
+            public Vector2 CameraShift;
+            private readonly ICamTrans _camera = new CamTrans(new GameObject("Camera").AddComponent<Camera>());
+
+            public override void SetGuiSettings()
+            {
+            }
+
+            public override void OnGui()
+            {
+                UiMatrix.Unscale();
+                Border.Draw();
+                CameraShift += new Vector2(Border.XCamShift, Border.YCamShift);
+                GUI.Label(new Rect(560, 380, 160, 40).Unscale(), "Camera " + CameraShift.x + "," + CameraShift.y);
+                using (var rotated = new RotatedUi(_camera))
+                {
+                    rotated.RotatedTextOnPosition(new Vector3(5f, 2f, 20f), "Enemy");
+                }
+            }
         }
     }
 }

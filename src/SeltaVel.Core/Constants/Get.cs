@@ -10,6 +10,7 @@ namespace SeltaVel.Core.Constants
 		public static UserInput UserInput { get; } = new UserInput();
 
 		public static CamData CamData { get; } = new CamData();
+		public static PermanentPaths PermanentPaths { get; } = new PermanentPaths();
 	}
 
 	public class UserInput

@@ -2,11 +2,6 @@ using UnityEngine;
 
 namespace SeltaVel.Core.Serialisation.Parameters.Prototypes
 {
-	public enum NoLimitMode
-	{
-		Clamp
-	}
-
 	public enum ChangeResponseType
 	{
 		CallChangeAction,
