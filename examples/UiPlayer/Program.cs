@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 using System.Threading;
 using SeltaVel.Core;
+using SeltaVel.Core.Constants;
 using SeltaVel.Core.Text;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
+using SeltaVel.Ui.Consoles.Examples;
 using SeltaVel.Ui.Consoles.Getters;
 using SeltaVel.Ui.Consoles.Interpretters.Simple;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Choices;
@@ -18,6 +22,7 @@ using SeltaVel.Ui.Special.Darkening;
 using SeltaVel.Ui.Special.PopUps;
 using SeltaVel.Ui.Tips;
 using UnityEngine;
+using Ui.Displayer.Types.Examples;
 
 namespace UiPlayer
 {
@@ -48,6 +53,9 @@ namespace UiPlayer
             ["text"] = (data, type) => Popup(new PopupTextInput("Name", "Name the vehicle", "Boat", "Name:", (s, b) => Say("text '" + s + "' " + b)) { CharacterCount = 8 }),
             ["colour"] = (data, type) => Popup(new PopupColor("Colour", new Color(0.2f, 0.4f, 0.6f, 1f), c => Say("colour " + c), c => Say("live " + c))),
             ["keybinder"] = (data, type) => Popup(new PopupKeyBinder("Bind", "Press the key for Fire", 5f, (k, m) => Say("key " + k + " " + m), () => Say("cancelled"))),
+            ["options"] = (data, type) => new FsOptionsMenuUi(new OptionsMenu()).ActivateGui(type),
+            ["optionsftd"] = (data, type) => new FtdOptionsMenuUi(new OptionsMenu()).ActivateGui(type),
+            ["gameconfig"] = (data, type) => GameConfig(data ?? Path.Combine(AppContext.BaseDirectory, "data", "gameconfig.json")).ActivateGui(type),
         };
 
         public static int Main(string[] args)
@@ -152,6 +160,14 @@ namespace UiPlayer
                 window.SetMultipleTabs(sound, about);
             });
             return ui;
+        }
+
+        /// <summary>The game-constant editor at the middle stage (a campaign's), after the first stage's constants (a planet's) read from the data file.</summary>
+        public static GameConfigEditUiFtd GameConfig(string data)
+        {
+            ConfigurableConstantsNow.Instance.Initial = JsonSerializer.Deserialize<GameConstantsConfiguration>(File.ReadAllText(data), new JsonSerializerOptions { IncludeFields = true });
+            ConfigurableConstantsNow.Instance.Middle = new GameConstantsConfiguration();
+            return new GameConfigEditUiFtd(ConfigurableConstantsNow.Instance.Middle, ChangeStage.Middle);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Text.Json.Serialization;
 using SeltaVel.Core.Help;
 using UnityEngine;
 
@@ -17,6 +18,7 @@ namespace SeltaVel.PlayerProfiles
 		}
 
 		/// <summary>True when the modifiers held now are exactly this binding's modifier.</summary>
+		[JsonIgnore]
 		public bool ModifiersHappy => HeldModifier() == Mod;
 
 		/// <summary>True when the key went down, went up or is held (as asked) with the right modifier.</summary>

@@ -2,6 +2,7 @@ using SeltaVel.Localisation;
 using SeltaVel.Localisation.Runtime.FileManagers.Files;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
+using SeltaVel.Ui.Consoles.Interpretters.Simple;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Choices;
 using SeltaVel.Ui.Tips;
 
@@ -21,7 +22,7 @@ namespace SeltaVel.Ui.Examples.OptionsMenu {
 
         public override void Build() {
             var standardSegment = CreateStandardSegment(InsertPosition.OnCursor);
-            standardSegment.AddInterpretter(Interpretters.Simple.StringDisplay.Quick(_locFile.Get("Tab_Description", "Chose which vehicle parameters you want to display for the vehicle you are operating")));
+            standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Tab_Description", "Chose which vehicle parameters you want to display for the vehicle you are operating")));
 
             var table = CreateTableSegment(3, 10);
             table.SqueezeTable = false;

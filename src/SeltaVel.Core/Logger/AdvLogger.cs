@@ -7,7 +7,8 @@ namespace SeltaVel.Core.Logger
 	public enum LogOptions
 	{
 		None = 0,
-		OnlyInDeveloperLog = 1
+		OnlyInDeveloperLog = 1,
+		_AlertDevInGame = 2
 	}
 
 	/// <summary>The game's log: entries meant only for the developer log stay out of the player's console.</summary>
@@ -22,5 +23,7 @@ namespace SeltaVel.Core.Logger
 		public static void LogWarning(string message) => Debug.LogWarning(message);
 
 		public static void LogEvent(string message) => Debug.Log(message);
+
+		public static void LogException(string message, Exception exception, LogOptions options) => Debug.LogError(message + ": " + exception);
 	}
 }

@@ -64,5 +64,12 @@ namespace SeltaVel.Core.Timing
 		public void __UiSettingsRedefined(UiSettings settings) => UiSettingsRedefined.Raise(settings);
 
 		public void __GameMenuDesired() => GameMenuDesired.Raise();
+
+		public static readonly GameEvent RebuildMaterials = new GameEvent();
+		public static readonly GameEvent RetriggerMusic = new GameEvent();
+
+		public void __RebuildMaterials() => RebuildMaterials.Raise();
+
+		public void __RetriggerMusic() => RetriggerMusic.Raise();
 	}
 }

@@ -61,8 +61,8 @@ namespace Ui.Consoles.Examples
                     foreach (var input in list)
                     {
                         tableSegment.AddInterpretter(new SubjectiveButton<IKeyMap<T>>(
-                            _focus, m(I => I.DescribeKeyInput(input)),
-                            m(I => (IToolTip) new ToolTip(I.GetRemappingTip(input), 200f)),
+                            _focus, m<IKeyMap<T>>(I => I.DescribeKeyInput(input)),
+                            m<IKeyMap<T>>(I => (IToolTip) new ToolTip(I.GetRemappingTip(input), 200f)),
                             null, (System.Action<IKeyMap<T>>) (I =>
                                 {
                                     if (!hasBackup)
@@ -94,9 +94,9 @@ namespace Ui.Consoles.Examples
 
             var screenSegmentStandardHorizontal = CreateStandardHorizontalSegment();
             screenSegmentStandardHorizontal.AddInterpretter(new SubjectiveButton<IKeyMap<T>>(
-                _focus, m(_locFile.Get("Button_ResetToDefaults", "Reset to defaults")),
-                m(new ToolTip(_locFile.Get("Button_ResetToDefaults_Tip", "Reset all to defaults"), 200f)),
-                m(_locFile.Get("Button_ResetTheDefaults", "Reset the defaults")),
+                _focus, m<IKeyMap<T>>(_locFile.Get("Button_ResetToDefaults", "Reset to defaults")),
+                m<IKeyMap<T>>(new ToolTip(_locFile.Get("Button_ResetToDefaults_Tip", "Reset all to defaults"), 200f)),
+                m<IKeyMap<T>>(_locFile.Get("Button_ResetTheDefaults", "Reset the defaults")),
                 (System.Action<IKeyMap<T>>) (I => I.ResetToDefaults()), "reset"));
             screenSegmentStandardHorizontal.AddInterpretter(Button.Quick(_locFile.Get("Button_RevertChanges", "Revert changes"), _locFile.Get("Button_RevertChanges_Tip", "Revert changes made after you opened this window"), () => _focus.RevertToLastBackup()));
 

@@ -242,7 +242,7 @@ namespace SeltaVel.Ui.Consoles
 
             var content = ContentRect(rect);
             GUILayout.BeginArea(new Rect(0, header, content.width, content.height));
-            if (_showTabs)
+            if (_showTabs || AllScreens.Count > 1)
             {
                 Tabs(styles);
             }

@@ -2,15 +2,12 @@
 using System.Linq;
 using SeltaVel.Localisation;
 using SeltaVel.Ui.Consoles;
+using SeltaVel.Ui.Consoles.Getters;
 using SeltaVel.Ui.Consoles.Interpretters.Simple;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Choices;
-using SeltaVel.Ui.Consoles.Interpretters.Subjective.Enum;
-using SeltaVel.Ui.Consoles.Interpretters.Subjective.Money;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers;
-using SeltaVel.Ui.Consoles.Interpretters.Subjective.Text;
 using SeltaVel.Ui.Consoles.Segments;
-using SeltaVel.Ui.Consoles.Setters;
 using SeltaVel.Ui.Tips;
 using UnityEngine;
 using SeltaVel.PlayerProfiles;
@@ -42,7 +39,7 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
             table.SpaceAbove = 20;
             table.SpaceBelow = 20;
 
-            table.AddInterpretter(SubjectiveFloatClampedWithBarFromMiddle<MBuild_Ftd>.Quick(_focus, 1f, 4f, 0.2f, 2, Getters.M.m<MBuild_Ftd>(I => I.HoldToBuildSpeed),
+            table.AddInterpretter(SubjectiveFloatClampedWithBarFromMiddle<MBuild_Ftd>.Quick(_focus, 1f, 4f, 0.2f, 2, M.m<MBuild_Ftd>(I => I.HoldToBuildSpeed),
                 _locFile.Get("Setting_HoldBuildSpeed", "Hold to build speed {0}"),
                 (I, f) => I.HoldToBuildSpeed = f,
                 new ToolTip(_locFile.Get("Setting_HoldBuildSpeed_Tip", "The speed that blocks are placed / removed when the mouse buttons are held down"), 200)));

@@ -7,7 +7,6 @@ using SeltaVel.Ui.Consoles.Getters;
 using SeltaVel.Ui.Consoles.Interpretters;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Choices;
 using SeltaVel.Ui.Consoles.Segments;
-using SeltaVel.Ui.Displayer.StringTypes;
 using SeltaVel.Ui.Tips;
 using UnityEngine;
 

@@ -7,7 +7,6 @@ using SeltaVel.Ui.Consoles.Interpretters.Simple;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers;
 using SeltaVel.Ui.Consoles.Segments;
 using SeltaVel.Ui.Consoles.Styles;
-using SeltaVel.Ui.Displayer.StringTypes;
 using SeltaVel.Ui.Tips;
 
 namespace SeltaVel.Ui.Consoles.Examples
