@@ -101,6 +101,7 @@ namespace UiPlayer
                 case "rclick": found = StandIn.Click(rest, 1); break;
                 case "hover": found = StandIn.Hover(rest); break;
                 case "move": StandIn.MouseMove(Number(words[1]), Number(words[2])); break;
+                case "clickat": StandIn.MouseMove(Number(words[1]), Number(words[2])); StandIn.MouseDown(0); StandIn.MouseUp(0); break;
                 case "drag": found = StandIn.Drag(rest.Substring(0, rest.LastIndexOf(' ')), Number(words.Last())); break;
                 case "type": StandIn.Type(rest); break;
                 case "key":

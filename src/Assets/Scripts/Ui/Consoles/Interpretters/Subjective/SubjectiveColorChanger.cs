@@ -52,13 +52,13 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
 			{
                 if (UseIntermediateUpdate)
                 {
-                    GuiPopUp.Instance.Add(new PopupColor(_locFile.Get("Popup_ColorPicker", "Color picker for {txt}", true),
+                    GuiPopUp.Instance.Add(new PopupColor(_locFile.Get("Popup_ColorPicker", "Color picker for {txt}", true).Replace("{txt}", text),
                         col, c => _fnSetColor(Subject, c), c => _fnSetColor(Subject, c))
                         {DarkenBackground = false});
                 }
                 else
                 {
-                    GuiPopUp.Instance.Add(new PopupColor(_locFile.Get("Popup_ColorPicker", "Color picker for {txt}", true),
+                    GuiPopUp.Instance.Add(new PopupColor(_locFile.Get("Popup_ColorPicker", "Color picker for {txt}", true).Replace("{txt}", text),
                         col, c => _fnSetColor(Subject, c))
                         {DarkenBackground = false});
                 }
