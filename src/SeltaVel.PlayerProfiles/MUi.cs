@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using SeltaVel.Core.Enumerations;
 
 namespace SeltaVel.PlayerProfiles
@@ -27,10 +28,21 @@ namespace SeltaVel.PlayerProfiles
 
 		public UiOverrides UiOverrides = new UiOverrides();
 
-		/// <summary>Puts the icon colours and choices and the size overrides back to their defaults.</summary>
+		/// <summary>Puts the icon colours and choices and the size overrides back to their defaults, in the icon parameters and choices the style editor holds.</summary>
 		public void ResetIconsAndOverrides()
 		{
-			IconParameters = new IconSetParameters();
+			var defaults = new IconSetParameters();
+			foreach (FieldInfo field in typeof(IconSetParameters).GetFields())
+			{
+				if (field.GetValue(IconParameters) is ImChoice choice)
+				{
+					choice.CurrentChoice = ((ImChoice)field.GetValue(defaults)).CurrentChoice;
+				}
+				else
+				{
+					field.SetValue(IconParameters, field.GetValue(defaults));
+				}
+			}
 			UiOverrides = new UiOverrides();
 		}
 	}

@@ -98,6 +98,9 @@ namespace SeltaVel.Tests
             Run("click Reset icons");
             Assert.Equal(new IconSetParameters().BorderColor.ToColor(), Module<MUi>().IconParameters.BorderColor.ToColor());
             Assert.Equal(14, Module<MUi>().UiOverrides.FontSize);
+            Run("click Standard button [DEFAULT]", "click Square button");
+            Assert.NotEqual(Module<MUi>().IconParameters.Button.DefaultChoice, Module<MUi>().IconParameters.Button.CurrentChoice);
+            Run("click Reset icons");
         }
 
         [Fact]
