@@ -40,6 +40,11 @@ namespace SeltaVel.Tests
             Run($"clickat {label.xMax + 4} {label.center.y}", "type #dwg");
             Assert.EndsWith("#dwg", Module<MAudio>().SongHashTags);
 
+            Run("click View & Control");
+            Assert.True(Drawn("Invert mouse vertical axis"));
+            Run("click Vehicle Info", "click Speed");
+            Assert.False(Module<MVehicleInfo>().Speed);
+
             Run("click X");
             var restarted = new ProfileManager();
             Assert.Equal(0f, restarted.GetModule<MPerformance>().LowLodDistance);
