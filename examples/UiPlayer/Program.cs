@@ -9,6 +9,7 @@ using SeltaVel.Ai.Uis.Autotuning;
 using SeltaVel.Core;
 using SeltaVel.Core.Cameras;
 using SeltaVel.Core.ChangeControl;
+using SeltaVel.Core.Constants;
 using SeltaVel.Core.DeveloperFeed;
 using SeltaVel.Core.Enumerations;
 using SeltaVel.Core.Faults;
@@ -21,6 +22,7 @@ using SeltaVel.Ftd.LearningMaterial.LearningHelp;
 using SeltaVel.Ftd.Maps.Editors;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
+using SeltaVel.Ui.Consoles.Examples;
 using SeltaVel.Ui.Consoles.Getters;
 using SeltaVel.Ui.Consoles.Interpretters.Simple;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Choices;
@@ -52,6 +54,7 @@ using SeltaVel.Ui.Special.ViewingProduction;
 using SeltaVel.Ui.Tips;
 using SeltaVel.Ui.TreeSelection;
 using UnityEngine;
+using Ui.Displayer.Types.Examples;
 
 namespace UiPlayer
 {
@@ -111,6 +114,9 @@ namespace UiPlayer
             ["iconbuttons"] = (data, type) => new MakeshiftThrowAwayGui(IconButtons).ActivateGui(type),
             ["layouts"] = (data, type) => new MakeshiftThrowAwayGui(Layouts).ActivateGui(type),
             ["edgescroll"] = (data, type) => new EdgeScrollGui().ActivateGui(type),
+            ["options"] = (data, type) => new FsOptionsMenuUi(new OptionsMenu()).ActivateGui(type),
+            ["optionsftd"] = (data, type) => new FtdOptionsMenuUi(new OptionsMenu()).ActivateGui(type),
+            ["gameconfig"] = (data, type) => GameConfig(data ?? Path.Combine(AppContext.BaseDirectory, "data", "gameconfig.json")).ActivateGui(type),
         };
 
         public static int Main(string[] args)
@@ -156,6 +162,7 @@ namespace UiPlayer
                 case "rclick": found = StandIn.Click(rest, 1); break;
                 case "hover": found = StandIn.Hover(rest); break;
                 case "move": StandIn.MouseMove(Number(words[1]), Number(words[2])); break;
+                case "clickat": StandIn.MouseMove(Number(words[1]), Number(words[2])); StandIn.MouseDown(0); StandIn.MouseUp(0); break;
                 case "drag": found = StandIn.Drag(rest.Substring(0, rest.LastIndexOf(' ')), Number(words.Last())); break;
                 case "type": StandIn.Type(rest); break;
                 case "key":
@@ -563,6 +570,14 @@ namespace UiPlayer
                     rotated.RotatedTextOnPosition(new Vector3(5f, 2f, 20f), "Enemy");
                 }
             }
+        }
+
+        /// <summary>The game-constant editor at the middle stage (a campaign's), after the first stage's constants (a planet's) read from the data file.</summary>
+        public static GameConfigEditUiFtd GameConfig(string data)
+        {
+            ConfigurableConstantsNow.Instance.Initial = JsonSerializer.Deserialize<GameConstantsConfiguration>(File.ReadAllText(data), new JsonSerializerOptions { IncludeFields = true });
+            ConfigurableConstantsNow.Instance.Middle = new GameConstantsConfiguration();
+            return new GameConfigEditUiFtd(ConfigurableConstantsNow.Instance.Middle, ChangeStage.Middle);
         }
     }
 }

@@ -10,6 +10,9 @@ namespace SeltaVel.Core.Constants
 		public static UserInput UserInput { get; } = new UserInput();
 
 		public static CamData CamData { get; } = new CamData();
+
+		public static ProfilePaths ProfilePaths { get; } = new ProfilePaths();
+
 		public static PermanentPaths PermanentPaths { get; } = new PermanentPaths();
 	}
 

@@ -8,7 +8,8 @@ namespace SeltaVel.Core.Logger
 	{
 		None = 0,
 		OnlyInDeveloperLog = 1,
-		ToScreen = 2
+		ToScreen = 2,
+		_AlertDevInGame = 4
 	}
 
 	/// <summary>The game's log: entries meant only for the developer log stay out of the player's console.</summary>
@@ -26,5 +27,7 @@ namespace SeltaVel.Core.Logger
 
 		/// <summary>An error: Unity's console shows it on screen in the player's build.</summary>
 		public static void LogError(this string message, LogOptions options) => Debug.LogError(message);
+
+		public static void LogException(string message, Exception exception, LogOptions options) => Debug.LogError(message + ": " + exception);
 	}
 }
