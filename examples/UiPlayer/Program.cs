@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using SeltaVel.Core;
+using SeltaVel.Core.Logger;
 using SeltaVel.Core.Text;
 using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Consoles;
@@ -14,9 +16,14 @@ using SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers;
 using SeltaVel.Ui.Consoles.Styles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
+using SeltaVel.Ui.Examples.IntegrationTests;
+using SeltaVel.Ui.Examples.Log;
+using SeltaVel.Ui.Examples.LogFileEmailing;
 using SeltaVel.Ui.Special.Darkening;
 using SeltaVel.Ui.Special.PopUps;
 using SeltaVel.Ui.Tips;
+using SeltaVel.Profiling;
+using Ui.Consoles.Examples;
 using UnityEngine;
 
 namespace UiPlayer
@@ -48,7 +55,17 @@ namespace UiPlayer
             ["text"] = (data, type) => Popup(new PopupTextInput("Name", "Name the vehicle", "Boat", "Name:", (s, b) => Say("text '" + s + "' " + b)) { CharacterCount = 8 }),
             ["colour"] = (data, type) => Popup(new PopupColor("Colour", new Color(0.2f, 0.4f, 0.6f, 1f), c => Say("colour " + c), c => Say("live " + c))),
             ["keybinder"] = (data, type) => Popup(new PopupKeyBinder("Bind", "Press the key for Fire", 5f, (k, m) => Say("key " + k + " " + m), () => Say("cancelled"))),
+            ["log"] = (data, type) => new LogUi(LogFinder(data ?? Path.Combine(AppContext.BaseDirectory, "data", "logs"))).ActivateGui(type),
+            ["emaillog"] = (data, type) => new EmailLogUi(new EmailLog()).ActivateGui(type),
+            ["integrationtests"] = (data, type) => new IntegrationTestRunnerUi(new Runner(TesterId, ProfileManager.Instance.GetProfileName())).ActivateGui(type),
+            ["profiler"] = (data, type) => new ProfilingUi(Entry.CurrentProfile).ActivateGui(type),
         };
+
+        /// <summary>The tester the example's integration-test results are kept for.</summary>
+        public static readonly Guid TesterId = new Guid("6f1c2a40-0000-4000-8000-0000000000aa");
+
+        /// <summary>A folder's logs, with this session's log as the current one, or a single log file.</summary>
+        private static ILogFinder LogFinder(string path) => Directory.Exists(path) ? new LogFinderDirectory(new DirectoryInfo(path), AdvLogger.CurrentLogFile) : new LogFinderList(new[] { new FileInfo(path) });
 
         public static int Main(string[] args)
         {

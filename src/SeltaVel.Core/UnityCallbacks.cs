@@ -1,4 +1,5 @@
 using SeltaVel.Core.Constants;
+using SeltaVel.Core.Logger;
 using SeltaVel.Core.Timing;
 using SeltaVel.Core.Unity;
 using SeltaVel.Ui.Displayer;
@@ -16,6 +17,7 @@ namespace SeltaVel.Core
 		{
 			Get.IsInGame = true;
 			GuiDisplayer.GetSingleton();
+			AdvLogger.LogInfo("Game started, version " + Get.Game.Version, LogOptions.OnlyInDeveloperLog);
 			GameEvents.AwakeEvent.Raise();
 		}
 

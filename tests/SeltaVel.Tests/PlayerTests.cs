@@ -16,6 +16,7 @@ namespace SeltaVel.Tests
         static PlayerTests()
         {
             Environment.SetEnvironmentVariable("SELTAVEL_PROFILE_DIR", Path.Combine(Path.GetTempPath(), "SeltaVelTests" + Guid.NewGuid()));
+            Environment.SetEnvironmentVariable("SELTAVEL_PERMANENT_DIR", Path.Combine(Path.GetTempPath(), "SeltaVelTests" + Guid.NewGuid()));
         }
 
         private static bool _started;

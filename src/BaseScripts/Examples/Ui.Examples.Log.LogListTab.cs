@@ -29,7 +29,7 @@ namespace SeltaVel.Ui.Examples.Log {
             Version version = default;
             foreach (var logFile in _focus.GetLogFiles()) {
                 if (WrittenLogHelper.GetInfoFromFilename(logFile.Name, ref time, ref version))
-                    standardSegment.AddInterpretter(SubjectiveButton<FileInfo>.Quick(logFile, $"{version}{time.ToString()}", new ToolTip(_locFile.Get("Button_Open_Tip", "Open this log file"), 200.0f), new Action<FileInfo>(I => OpenLog(logFile))));
+                    standardSegment.AddInterpretter(SubjectiveButton<FileInfo>.Quick(logFile, $"{version} {time.ToString()}", new ToolTip(_locFile.Get("Button_Open_Tip", "Open this log file"), 200.0f), new Action<FileInfo>(I => OpenLog(logFile))));
             }
         }
 

@@ -8,6 +8,10 @@ namespace SeltaVel.Core.Constants
 		public static bool IsInGame { get; set; }
 
 		public static UserInput UserInput { get; } = new UserInput();
+
+		public static PermanentPaths PermanentPaths { get; } = new PermanentPaths();
+
+		public static GameInfo Game { get; } = new GameInfo();
 	}
 
 	public class UserInput

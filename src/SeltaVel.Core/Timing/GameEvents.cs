@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SeltaVel.Profiling;
 
 namespace SeltaVel.Core.Timing
 {
@@ -8,6 +9,9 @@ namespace SeltaVel.Core.Timing
 	{
 		private readonly List<TAction> _handlers = new List<TAction>();
 		private bool _raised;
+
+		/// <summary>The group the profiler times this event's handlers in while P.Active; null for an event it does not time.</summary>
+		public string ProfileName;
 
 		public void RegWithEvent(TAction handler, bool callNowIfRaised = false)
 		{
@@ -22,7 +26,12 @@ namespace SeltaVel.Core.Timing
 		{
 			_raised = true;
 			foreach (var handler in _handlers.ToArray())
-				call(handler);
+			{
+				if (P.Active && ProfileName != null)
+					Entry.CurrentProfile.Time(ProfileName, handler, () => call(handler));
+				else
+					call(handler);
+			}
 		}
 	}
 
@@ -51,10 +60,10 @@ namespace SeltaVel.Core.Timing
 	{
 		public static readonly GameEvent AwakeEvent = new GameEvent();
 		public static readonly GameEvent StartEvent = new GameEvent();
-		public static readonly GameEventOf<ITimeStep> UpdateEvent = new GameEventOf<ITimeStep>();
-		public static readonly GameEventOf<ITimeStep> FixedUpdateEvent = new GameEventOf<ITimeStep>();
-		public static readonly GameEvent LateUpdate = new GameEvent();
-		public static readonly GameEvent OnGui = new GameEvent();
+		public static readonly GameEventOf<ITimeStep> UpdateEvent = new GameEventOf<ITimeStep> { ProfileName = "Update" };
+		public static readonly GameEventOf<ITimeStep> FixedUpdateEvent = new GameEventOf<ITimeStep> { ProfileName = "FixedUpdate" };
+		public static readonly GameEvent LateUpdate = new GameEvent { ProfileName = "LateUpdate" };
+		public static readonly GameEvent OnGui = new GameEvent { ProfileName = "OnGui" };
 		public static readonly GameEvent SceneChange = new GameEvent();
 		public static readonly GameEvent ProfileChange = new GameEvent();
 		public static readonly GameEvent LocalisationUpdated = new GameEvent();

@@ -69,10 +69,10 @@ namespace Ui.Consoles.Examples
             ScreenSegmentNewlineWhenYouWantIt screenSegmentNewlineWhenYouWantIt = window.Screen.CreateNewLineWhenYouWantItSegment();
             screenSegmentNewlineWhenYouWantIt.SpaceBelow = 30f;
             screenSegmentNewlineWhenYouWantIt.SpaceAbove = 30f;
-            screenSegmentNewlineWhenYouWantIt.AddInterpretter(SubjectiveFloatClamped<ProfileCollection>.Quick(_focus, 0f, 500f, 0.1f, m(I => I.minTimeFilter * 1000f), _locFile.Get("Bar_FilterMs", "Filter {0}ms"), (I, f) => I.minTimeFilter = f / 1000f, _locFile.Get("Bar_FilterMs_Tip", "Hide entries with max time below this value")));
+            screenSegmentNewlineWhenYouWantIt.AddInterpretter(SubjectiveFloatClamped<ProfileCollection>.Quick(_focus, 0f, 500f, 0.1f, m<ProfileCollection>(I => I.minTimeFilter * 1000f), _locFile.Get("Bar_FilterMs", "Filter {0}ms"), (I, f) => I.minTimeFilter = f / 1000f, _locFile.Get("Bar_FilterMs_Tip", "Hide entries with max time below this value")));
             screenSegmentNewlineWhenYouWantIt.NewLine();
-            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m(_locFile.Get("Button_Reset", "Reset")), m(new ToolTip(_locFile.Get("Button_Reset_Tip", "Reset the profiles"), 200f)), null, (System.Action<ProfileCollection>) (I => I.ResetNow())));
-            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m(_locFile.Get("Button_NewProfile", "New profile")), m(new ToolTip(_locFile.Get("Button_NewProfile_Tip", "Create a new profile collection"), 200f)), null, (System.Action<ProfileCollection>) (I =>
+            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m<ProfileCollection>(_locFile.Get("Button_Reset", "Reset")), m<ProfileCollection>(new ToolTip(_locFile.Get("Button_Reset_Tip", "Reset the profiles"), 200f)), null, (System.Action<ProfileCollection>) (I => I.ResetNow())));
+            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m<ProfileCollection>(_locFile.Get("Button_NewProfile", "New profile")), m<ProfileCollection>(new ToolTip(_locFile.Get("Button_NewProfile_Tip", "Create a new profile collection"), 200f)), null, (System.Action<ProfileCollection>) (I =>
                 {
                     Entry.CreateNewProfile();
                     ProfilingUi ui = new ProfilingUi(Entry.CurrentProfile);
@@ -80,7 +80,7 @@ namespace Ui.Consoles.Examples
 
                     GuiDisplayer.GetSingleton().EvenOutUisAcrossTheScreen();
                 })));
-            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m(_locFile.Get("Button_ExportProfile", "Export profile")), m(new ToolTip(_locFile.Get("Button_ExportProfile_Tip", "Export the profile data as plain text copied to your system clipboard."), 200f)), null, (System.Action<ProfileCollection>) (I =>
+            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m<ProfileCollection>(_locFile.Get("Button_ExportProfile", "Export profile")), m<ProfileCollection>(new ToolTip(_locFile.Get("Button_ExportProfile_Tip", "Export the profile data as plain text copied to your system clipboard."), 200f)), null, (System.Action<ProfileCollection>) (I =>
                 {
                     System.Text.StringBuilder stringBuilder = new StringBuilder();
                     Entry.Export(stringBuilder);
@@ -103,23 +103,23 @@ namespace Ui.Consoles.Examples
                 leadingString += "\t";
             }
 
-            table.AddInterpretter(new SubjectiveDisplay<IProfile>(profile, mEvalOnce<IProfile>(I => leadingString + profile.ProfileName), m(new ToolTip(_locFile.Get("Display_ProfileName_Tip", "The name of the profile"), 200f)))
+            table.AddInterpretter(new SubjectiveDisplay<IProfile>(profile, mEvalOnce<IProfile>(I => leadingString + profile.ProfileName), m<IProfile>(new ToolTip(_locFile.Get("Display_ProfileName_Tip", "The name of the profile"), 200f)))
             {
                 Justify = new UnityEngine.TextAnchor?(UnityEngine.TextAnchor.MiddleLeft),
-                TextColor = m(I => I.FirstCalledOnMainThread ? UnityEngine.Color.white : UnityEngine.Color.red),
+                TextColor = m<IProfile>(I => I.FirstCalledOnMainThread ? UnityEngine.Color.white : UnityEngine.Color.red),
                 WrapText = false,
             }).SetConditionalDisplayFunction(() => VisibleProfile(profile, level));
             if (profile.DisplayType == DisplayType.None)
             {
-                table.AddInterpretter(new SubjectiveDisplay<IProfile>(profile, m(I => _locFile.Format("Display_MsMax", "{0}ms ({1}ms max)", Rounding.R3(profile.AverageCallDuration*1000f), Rounding.R3(profile.MaxCallDuration*1000f))), m(new ToolTip(_locFile.Get("Display_MsMax_Tip", "The time taken for the last call"), 200f)))
+                table.AddInterpretter(new SubjectiveDisplay<IProfile>(profile, m<IProfile>(I => _locFile.Format("Display_MsMax", "{0}ms ({1}ms max)", Rounding.R3(profile.AverageCallDuration*1000f), Rounding.R3(profile.MaxCallDuration*1000f))), m<IProfile>(new ToolTip(_locFile.Get("Display_MsMax_Tip", "The time taken for the last call"), 200f)))
                 {
                     Justify = new UnityEngine.TextAnchor?(UnityEngine.TextAnchor.MiddleLeft)
                 }).SetConditionalDisplayFunction(() => VisibleProfile(profile, level));
-                table.AddInterpretter(new SubjectiveDisplay<IProfile>(profile, m(I => string.Format("{0}", (object) profile.Calls)), m(new ToolTip(_locFile.Get("Display_NumberOfCalls_Tip", "The number of calls"), 200f)))
+                table.AddInterpretter(new SubjectiveDisplay<IProfile>(profile, m<IProfile>(I => string.Format("{0}", (object) profile.Calls)), m<IProfile>(new ToolTip(_locFile.Get("Display_NumberOfCalls_Tip", "The number of calls"), 200f)))
                 {
                     Justify = new UnityEngine.TextAnchor?(UnityEngine.TextAnchor.MiddleLeft)
                 }).SetConditionalDisplayFunction(() => VisibleProfile(profile, level));
-                SubjectiveFloatClampedWithBar<IProfile> subjectiveFloatClampedWithBar = table.AddInterpretter(new SubjectiveFloatClampedWithBar<IProfile>(m(0f), m(1f), m(I => I.TotalTime/I.RealTimeSinceReset), m(0f), profile, m(I => _locFile.Format("Bar_TimePercentage", "{0}s ({1}%)", Rounding.R2(I.TotalTime), Rounding.R1(100f*I.TotalTime/I.RealTimeSinceReset))), null, null, m(new ToolTip(_locFile.Get("Bar_TimePercentage_Tip", "The total time, and the fraction of time for all code"), 200f))));
+                SubjectiveFloatClampedWithBar<IProfile> subjectiveFloatClampedWithBar = table.AddInterpretter(new SubjectiveFloatClampedWithBar<IProfile>(m<IProfile>(0f), m<IProfile>(1f), m<IProfile>(I => I.TotalTime/I.RealTimeSinceReset), m<IProfile>(0f), profile, m<IProfile>(I => _locFile.Format("Bar_TimePercentage", "{0}s ({1}%)", Rounding.R2(I.TotalTime), Rounding.R1(100f*I.TotalTime/I.RealTimeSinceReset))), null, null, m<IProfile>(new ToolTip(_locFile.Get("Bar_TimePercentage_Tip", "The total time, and the fraction of time for all code"), 200f))));
                 subjectiveFloatClampedWithBar.DisplayTextBox = false;
                 subjectiveFloatClampedWithBar.SetConditionalDisplayFunction(() => VisibleProfile(profile, level));
             }

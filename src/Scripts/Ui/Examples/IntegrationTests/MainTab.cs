@@ -70,7 +70,7 @@ namespace SeltaVel.Ui.Examples.IntegrationTests
                 new SubjectiveButton<Runner>(_focus,
                     M.m<Runner>(I => _locFile.Format("Button_LaunchQueueOfTests", "Launch queue of {0} tests", I.TestQueue.Count)),
                     M.m<Runner>(new ToolTip(_locFile.Get("Button_LaunchQueueOfTests_Tip", "Start execution of test queue"), 200f)),
-                    fnEffect: I =>
+                    null, fnEffect: I =>
                     {
                         if (!I.RunQueue())
                         {
@@ -85,7 +85,7 @@ namespace SeltaVel.Ui.Examples.IntegrationTests
             var clearLog = buttons.AddInterpretter(new SubjectiveButton<Runner>(_focus,
                 M.m<Runner>(I => _locFile.Get("Button_WipeLog", "Wipe log")),
                 M.m<Runner>(new ToolTip(_locFile.Get("Button_WipeLog_Tip2", "Clear the log"), 200f)),
-                fnEffect: I => I.TestManager.Logger.Wipe()));
+                null, fnEffect: I => I.TestManager.Logger.Wipe()));
             clearLog.FadeOut = M.m<Runner>(I => !I.TestManager.Logger.HasAnything);
 
             var moreButtons = CreateTableSegment(2, 100);
@@ -108,7 +108,7 @@ namespace SeltaVel.Ui.Examples.IntegrationTests
                     new ToolTip(
                         _locFile.Format("Button_NrightClick", "{0}\n{1}\n<color=magenta>Right click to add to queue</color>",
                             I.Description, _focus.DescribeResults(I)), 200f)),
-                fnEffect: I => _focus.RunTest(test.GetType()));
+                null, fnEffect: I => _focus.RunTest(test.GetType()));
             button.fnEffectRightClick = I => _focus.AddToQueue(I.GetType());
             button.Color = M.m<IIntegrationTest>(I => _focus.TestQueue.Any(t => t.GetType() == I.GetType()) ? Color.green : Color.white);
             button.TextColor = M.m<IIntegrationTest>(_focus.GlobalResults.HasTestPassed(test));

@@ -69,7 +69,7 @@ namespace SeltaVel.Ui.Examples.IntegrationTests
                 if (GlobalResults.GetMasterResult(guid, ref mr))
                 {
                     MasterResult.VersionResult latest = mr.GetLatestVersion();
-                    b.Append(_locFile.Format("String_Passed", "passed {0} out of {1}", latest.Passes, latest.Runs));
+                    b.AppendLine(_locFile.Format("String_Passed", "passed {0} out of {1}", latest.Passes, latest.Runs));
                 }
             }
 

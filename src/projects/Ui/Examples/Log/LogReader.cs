@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using SeltaVel.Core.Logger;
 using SeltaVel.Core.Logger.Consumers;
-using SeltaVel.Ui.Consoles.Interpretters.Subjective.Profiles;
 using SeltaVel.Ui.Tips;
 
 namespace SeltaVel.Ui.Examples.Log
@@ -26,7 +25,7 @@ namespace SeltaVel.Ui.Examples.Log
 
         public int Entries => Reader.Contents.Logs.Count;
 
-        public int Pages => (int) Math.Ceiling(Entries / (float) EntriesPerPage);
+        public int Pages => Math.Max(1, (int) Math.Ceiling(Entries / (float) EntriesPerPage));
 
         private string GetColor(LogPriority priority)
         {

@@ -4,7 +4,6 @@ using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Consoles.Getters;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons;
 using SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers;
-using SeltaVel.Ui.Consoles.Interpretters.Subjective.Profiles;
 using SeltaVel.Ui.Consoles.Segments;
 using SeltaVel.Ui.Tips;
 

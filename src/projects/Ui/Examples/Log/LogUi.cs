@@ -51,7 +51,7 @@ namespace SeltaVel.Ui.Examples.Log
             ConsoleUiScreen screen = window.AllScreens.FirstOrDefault(t =>
             {
                 if (t is LogTab tab)
-                    return tab.File == logFile;
+                    return tab.File.FullName == logFile.FullName;
                 return false;
             });
 

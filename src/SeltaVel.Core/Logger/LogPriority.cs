@@ -1,0 +1,11 @@
+namespace SeltaVel.Core.Logger
+{
+	public enum LogPriority
+	{
+		Trivial,
+		Info,
+		Concern,
+		Error,
+		Exception
+	}
+}
