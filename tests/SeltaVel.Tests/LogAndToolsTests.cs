@@ -44,6 +44,14 @@ namespace SeltaVel.Tests
 
 			Run("click Log selector", "click " + new Version(0, 9, 3) + " " + new DateTime(2026, 11, 20, 9, 0, 0));
 			Assert.True(Drawn("Page 1 of 1"));
+
+			GuiDisplayer.GetSingleton().CloseAllUis();
+			Assert.True(Program.Screens["log"](AdvLogger.CurrentLogFile.DirectoryName, GuiActivateType.Standard));
+			DateTime time = default;
+			Version version = null;
+			WrittenLogHelper.GetInfoFromFilename(AdvLogger.CurrentLogFile.Name, ref time, ref version);
+			Run("click Log selector", "click " + version + " " + time);
+			Assert.Single(StandIn.Drawn, t => t.Text == AdvLogger.CurrentLogFile.Name);
 		}
 
 		[Fact]
@@ -51,6 +59,15 @@ namespace SeltaVel.Tests
 		{
 			var mailDir = Environment.GetEnvironmentVariable("SELTAVEL_MAIL_DIR");
 			Assert.False(string.IsNullOrEmpty(mailDir), "start the mail server as .ci/run does and set SELTAVEL_SMTP_PORT and SELTAVEL_MAIL_DIR");
+			try
+			{
+				throw new IOException("disk gone");
+			}
+			catch (IOException e)
+			{
+				AdvLogger.LogException("Saving failed", e, LogOptions._AlertDevInGame);
+			}
+			"Camera missing".LogError(LogOptions.ToScreen);
 			Open("emaillog");
 			Assert.Contains(StandIn.Drawn, t => t.Text.Contains(AdvLogger.CurrentLogFile.FullName));
 			var subject = "Log file from Default " + Guid.NewGuid();
@@ -62,7 +79,11 @@ namespace SeltaVel.Tests
 			var attachment = mail.SkipWhile(t => t != "Content-Disposition: attachment").Skip(2).TakeWhile(t => !t.StartsWith("--"));
 			var sent = Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(attachment)));
 			Assert.Contains("Game started", sent);
-			Assert.Equal(File.ReadAllText(Path.Combine(AdvLogger.CurrentLogFile.DirectoryName, "Emailed.txt")), sent);
+			var emailed = new FileInfo(Path.Combine(AdvLogger.CurrentLogFile.DirectoryName, "Emailed.txt"));
+			Assert.Equal(File.ReadAllText(emailed.FullName), sent);
+			var logs = new WrittenLogReader(emailed).Contents.Logs;
+			Assert.Contains(logs, t => t.Priority == LogPriority.Exception && t.Message == "Saving failed" && t.Options == LogOptions._AlertDevInGame && t.ErrorMessage == "IOException: disk gone" && t.StackTrace.Contains(nameof(EmailLog_SendsSubjectMessageAndLogToTheMailServerThenCloses)));
+			Assert.Contains(logs, t => t.Priority == LogPriority.Error && t.Message == "Camera missing" && t.Options == LogOptions.ToScreen && t.StackTrace != "");
 		}
 
 		[Fact]
