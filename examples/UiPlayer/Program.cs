@@ -15,6 +15,7 @@ using SeltaVel.Core.Enumerations;
 using SeltaVel.Core.Faults;
 using SeltaVel.Core.FilesAndFolders;
 using SeltaVel.Core.Id;
+using SeltaVel.Core.Logger;
 using SeltaVel.Core.Text;
 using SeltaVel.Core.Timing;
 using SeltaVel.Core.UnityCallbacks;
@@ -33,6 +34,9 @@ using SeltaVel.Ui.Displayer.Types;
 using SeltaVel.Ui.Elements;
 using SeltaVel.Ui.Examples.Credits;
 using SeltaVel.Ui.Examples.Feeds;
+using SeltaVel.Ui.Examples.IntegrationTests;
+using SeltaVel.Ui.Examples.Log;
+using SeltaVel.Ui.Examples.LogFileEmailing;
 using SeltaVel.Ui.Examples.PatchNotes;
 using SeltaVel.Ui.Examples.Pids;
 using SeltaVel.Ui.HudSystem;
@@ -52,7 +56,9 @@ using SeltaVel.Ui.Special.ScrollingMessages;
 using SeltaVel.Ui.Special.Tips;
 using SeltaVel.Ui.Special.ViewingProduction;
 using SeltaVel.Ui.Tips;
+using SeltaVel.Profiling;
 using SeltaVel.Ui.TreeSelection;
+using Ui.Consoles.Examples;
 using UnityEngine;
 using Ui.Displayer.Types.Examples;
 
@@ -117,7 +123,17 @@ namespace UiPlayer
             ["options"] = (data, type) => new FsOptionsMenuUi(new OptionsMenu()).ActivateGui(type),
             ["optionsftd"] = (data, type) => new FtdOptionsMenuUi(new OptionsMenu()).ActivateGui(type),
             ["gameconfig"] = (data, type) => GameConfig(data ?? Path.Combine(AppContext.BaseDirectory, "data", "gameconfig.json")).ActivateGui(type),
+            ["log"] = (data, type) => new LogUi(LogFinder(data ?? Path.Combine(AppContext.BaseDirectory, "data", "logs"))).ActivateGui(type),
+            ["emaillog"] = (data, type) => new EmailLogUi(new EmailLog()).ActivateGui(type),
+            ["integrationtests"] = (data, type) => new IntegrationTestRunnerUi(new Runner(TesterId, ProfileManager.Instance.GetProfileName())).ActivateGui(type),
+            ["profiler"] = (data, type) => new ProfilingUi(Entry.CurrentProfile).ActivateGui(type),
         };
+
+        /// <summary>The tester the example's integration-test results are kept for.</summary>
+        public static readonly Guid TesterId = new Guid("6f1c2a40-0000-4000-8000-0000000000aa");
+
+        /// <summary>A folder's logs, with this session's log as the current one, or a single log file.</summary>
+        private static ILogFinder LogFinder(string path) => Directory.Exists(path) ? new LogFinderDirectory(new DirectoryInfo(path), AdvLogger.CurrentLogFile) : new LogFinderList(new[] { new FileInfo(path) });
 
         public static int Main(string[] args)
         {

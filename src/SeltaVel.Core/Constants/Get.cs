@@ -14,6 +14,8 @@ namespace SeltaVel.Core.Constants
 		public static ProfilePaths ProfilePaths { get; } = new ProfilePaths();
 
 		public static PermanentPaths PermanentPaths { get; } = new PermanentPaths();
+
+		public static GameInfo Game { get; } = new GameInfo();
 	}
 
 	public class UserInput

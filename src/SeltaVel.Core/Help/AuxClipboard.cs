@@ -2,7 +2,7 @@ using System;
 using SeltaVel.Core.Id;
 using UnityEngine;
 
-namespace SeltaVel.Core
+namespace SeltaVel.Core.Help
 {
 	/// <summary>What the player copied for pasting elsewhere: a component's id, a guid, text on the system clipboard.</summary>
 	public static class Aux
@@ -11,6 +11,7 @@ namespace SeltaVel.Core
 
 		public static Guid CopiedGuid_Guid { get; set; }
 
+		/// <summary>Puts the text on the system clipboard.</summary>
 		public static void CopyToClipboard(string text)
 		{
 			GUIUtility.systemCopyBuffer = text;
