@@ -226,8 +226,8 @@ namespace SeltaVel.Ui.Elements
                 foreach (ITexSource source in _extraLayers)
                 {
                     GUIStyle gs = new GUIStyle();
-                    gs.hover.background  = source.Texture;
-                    gs.normal.background = source.TextureMouseOver;
+                    gs.hover.background  = source.TextureMouseOver;
+                    gs.normal.background = source.Texture;
 
                     GUI.Label(r, new GUIContent("", _tooltipId), gs);
                 }
