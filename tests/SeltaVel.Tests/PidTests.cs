@@ -100,12 +100,12 @@ namespace SeltaVel.Tests
         public void Tuner_LowersTheErrorOfItsStartValues_AndNothingAppliesBeforeTuning()
         {
             var model = new AccelerationSystemModel(new[] { new DriveAcceleration(-1f, -20f), new DriveAcceleration(0f, 0f), new DriveAcceleration(1f, 20f) });
-            var tuner = new Tuner(model);
-            tuner.Tune(0.05f, 45f, 0.1f, out var kp, out var kd, out var ki);
-            Assert.True(tuner.Error < 0.8f * tuner.StartError);
+            new Tuner(model).Tune(0.05f, 45f, 0.1f, out var kp, out var kd, out var ki);
+            var start = new TuningModel(model, 1f / 45f, 1f, PidController.IntegralOff, 0.1f);
             var tuned = new TuningModel(model, kp, kd, ki, 0.1f);
+            start.RunTuning(0.05f, 45f);
             tuned.RunTuning(0.05f, 45f);
-            Assert.Equal(tuner.Error, tuned.Error);
+            Assert.True(tuned.Error < 0.8f * start.Error);
 
             var options = new AutotuningOptions(Master);
             var before = Master.Pid.kP.Us;

@@ -116,15 +116,11 @@ namespace SeltaVel.Core.Control.Tuning
 			_model = model;
 		}
 
-		/// <summary>The error of the values the search starts from: full drive at the ramp's error, 1 s derivative time, no integral.</summary>
-		public float StartError { get; private set; }
-
-		public float Error { get; private set; }
-
+		/// <summary>Searches from full drive at the ramp's error, 1 s derivative time and no integral.</summary>
 		public void Tune(float dt, float ramp, float errWeight, out float kp, out float kd, out float ki)
 		{
 			float[] best = { 1f / ramp, 1f, PidController.IntegralOff };
-			Error = StartError = Run(best, dt, ramp, errWeight);
+			float least = Run(best, dt, ramp, errWeight);
 			float scale = 1f;
 			for (int iteration = 0; iteration < 200 && scale > 0.01f; iteration++)
 			{
@@ -137,9 +133,9 @@ namespace SeltaVel.Core.Control.Tuning
 						// the derivative time moves in seconds, the gain and integral time by factors
 						trial[i] = Mathf.Clamp(i == 1 ? best[i] + direction * scale : best[i] * Mathf.Pow(2f, direction * scale), Lowest[i], Highest[i]);
 						float error = Run(trial, dt, ramp, errWeight);
-						if (error < Error)
+						if (error < least)
 						{
-							Error = error;
+							least = error;
 							best = trial;
 							improved = true;
 						}
