@@ -136,6 +136,10 @@ namespace SeltaVel.Tests
         {
             var output = Capture();
             Open("layouts");
+            var row = StandIn.Find("Speed").Rect.height;
+            Run("fontsize 24");
+            Assert.True(StandIn.Find("Speed").Rect.height > row);
+            Run("fontsize 14");
             Run("click 12", "type 5");
             Assert.Equal(125f, Program.Speed);
             Press(0, kind: "toggle");

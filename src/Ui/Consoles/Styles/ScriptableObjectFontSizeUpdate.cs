@@ -18,10 +18,10 @@ namespace SeltaVel.Ui.Consoles.Styles
 
         private void ChangeFontSize(int fontSize)
         {
-            PropertyInfo[] properties = GetType().GetProperties();
-            foreach (PropertyInfo property in properties)
+            FieldInfo[] properties = GetType().GetFields();
+            foreach (FieldInfo property in properties)
             {
-                if (property.PropertyType == typeof(GUIStyle))
+                if (property.FieldType == typeof(GUIStyle))
                 {
                     ((GUIStyle)property.GetValue(this)).fontSize = fontSize;
                 }
