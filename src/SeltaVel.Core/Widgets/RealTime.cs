@@ -11,7 +11,7 @@ namespace SeltaVel.Core.Widgets
 
 		public bool NeverSet() => !_time.HasValue;
 
-		public float Since => Time.realtimeSinceStartup - (_time ?? 0f);
+		public float Since => _time.HasValue ? Time.realtimeSinceStartup - _time.Value : float.MaxValue;
 	}
 
 	public interface ITicker
