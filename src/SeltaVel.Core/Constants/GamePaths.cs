@@ -1,6 +1,5 @@
 using System.IO;
 using SeltaVel.PlayerProfiles;
-using UnityEngine;
 
 namespace SeltaVel.Core.Constants
 {
