@@ -105,7 +105,7 @@ namespace UiPlayer
             ["feedbugs"] = (data, type) => new FeedUi(Feed(data), true).ActivateGui(type),
             ["patchnotes"] = (data, type) => new PatchNotesUi(Read<ConfigurationManagement>(data, "changes.json")).ActivateGui(type),
             ["messages"] = (data, type) => Messages(),
-            ["loading"] = (data, type) => Loading(data ?? Path.Combine(AppContext.BaseDirectory, "data", "tips.txt")),
+            ["loading"] = (data, type) => Loading(DataFile(data, "tips.txt")),
             ["production"] = (data, type) => Production(),
             ["overlay"] = (data, type) => Overlay(type),
             ["benchmark"] = (data, type) => new GameObject("Benchmarker").AddComponent<Benchmarker>(),
@@ -122,8 +122,8 @@ namespace UiPlayer
             ["edgescroll"] = (data, type) => new EdgeScrollGui().ActivateGui(type),
             ["options"] = (data, type) => new FsOptionsMenuUi(new OptionsMenu()).ActivateGui(type),
             ["optionsftd"] = (data, type) => new FtdOptionsMenuUi(new OptionsMenu()).ActivateGui(type),
-            ["gameconfig"] = (data, type) => GameConfig(data ?? Path.Combine(AppContext.BaseDirectory, "data", "gameconfig.json")).ActivateGui(type),
-            ["log"] = (data, type) => new LogUi(LogFinder(data ?? Path.Combine(AppContext.BaseDirectory, "data", "logs"))).ActivateGui(type),
+            ["gameconfig"] = (data, type) => GameConfig(data).ActivateGui(type),
+            ["log"] = (data, type) => new LogUi(LogFinder(DataFile(data, "logs"))).ActivateGui(type),
             ["emaillog"] = (data, type) => new EmailLogUi(new EmailLog()).ActivateGui(type),
             ["integrationtests"] = (data, type) => new IntegrationTestRunnerUi(new Runner(TesterId, ProfileManager.Instance.GetProfileName())).ActivateGui(type),
             ["profiler"] = (data, type) => new ProfilingUi(Entry.CurrentProfile).ActivateGui(type),
@@ -243,10 +243,13 @@ namespace UiPlayer
             return true;
         }
 
+        /// <summary>The data file the caller named, or else the example's own of that name under data/.</summary>
+        private static string DataFile(string data, string name) => data ?? Path.Combine(AppContext.BaseDirectory, "data", name);
+
         /// <summary>A data file as the game would hand it in (JSON mapping onto the classes); by default the example's own under data/.</summary>
         private static T Read<T>(string data, string name)
         {
-            return JsonSerializer.Deserialize<T>(File.ReadAllText(data ?? Path.Combine(AppContext.BaseDirectory, "data", name)), new JsonSerializerOptions { IncludeFields = true });
+            return JsonSerializer.Deserialize<T>(File.ReadAllText(DataFile(data, name)), new JsonSerializerOptions { IncludeFields = true });
         }
 
         /// <summary>The developer feed as the game hands it in: the items the player dismissed before are marked.</summary>
@@ -591,7 +594,7 @@ namespace UiPlayer
         /// <summary>The game-constant editor at the middle stage (a campaign's), after the first stage's constants (a planet's) read from the data file.</summary>
         public static GameConfigEditUiFtd GameConfig(string data)
         {
-            ConfigurableConstantsNow.Instance.Initial = JsonSerializer.Deserialize<GameConstantsConfiguration>(File.ReadAllText(data), new JsonSerializerOptions { IncludeFields = true });
+            ConfigurableConstantsNow.Instance.Initial = Read<GameConstantsConfiguration>(data, "gameconfig.json");
             ConfigurableConstantsNow.Instance.Middle = new GameConstantsConfiguration();
             return new GameConfigEditUiFtd(ConfigurableConstantsNow.Instance.Middle, ChangeStage.Middle);
         }

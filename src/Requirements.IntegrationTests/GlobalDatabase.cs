@@ -57,10 +57,11 @@ namespace Requirements.IntegrationTests.GlobalDatabase
 			var versions = new SortedDictionary<Version, MasterResult.VersionResult>();
 			foreach (var r in _byCreator.Values.SelectMany(t => t).Where(t => t.StepId == stepId))
 			{
-				versions.TryGetValue(Version.Parse(r.Version), out var v);
+				var version = Version.Parse(r.Version);
+				versions.TryGetValue(version, out var v);
 				v.Runs++;
 				v.Passes += r.Passed ? 1 : 0;
-				versions[Version.Parse(r.Version)] = v;
+				versions[version] = v;
 			}
 
 			if (versions.Count == 0)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using UnityEngine;
+using SeltaVel.Core.Help;
 
 namespace SeltaVel.Core.ChangeControl
 {
@@ -70,7 +70,7 @@ namespace SeltaVel.Core.ChangeControl
 			{
 				sb.AppendLine($"{change.Version} {change.DateOfRelease.ToShortDateString()} {change.Type} [{change.Tag}] {change.Description}");
 			}
-			GUIUtility.systemCopyBuffer = sb.ToString();
+			Aux.CopyToClipboard(sb.ToString());
 		}
 
 		private static void Set<T>(HashSet<T> filter, T value, bool show, bool only)
