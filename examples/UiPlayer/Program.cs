@@ -187,6 +187,7 @@ namespace UiPlayer
                     StandIn.Frame();
                     keys.ForEach(StandIn.KeyUp);
                     break;
+                case "open" when !Screens.ContainsKey(words[1]): Say("unknown screen: " + words[1]); return;
                 case "open": Say("opened " + Screens[words[1]](null, words.Length > 2 && words[2] == "stack" ? GuiActivateType.Stack : GuiActivateType.Standard)); break;
                 case "fontsize":
                     ProfileManager.Instance.GetModule<MUi>().UiOverrides.FontSize = (int)Number(words[1]);

@@ -302,6 +302,10 @@ namespace SeltaVel.Ui.Elements
                     result = InputType.LeftClick;
 
                 }
+                else if (Event.current.button == 2)
+                {
+                    result = InputType.MiddleClick;
+                }
                 else
                 {
                     result = InputType.RightClick;
@@ -440,7 +444,7 @@ namespace SeltaVel.Ui.Elements
         {
             FindTextures();
 
-            GUIStyle gs = UiDefStaticHelp.GetBackgroundStyle(BackgroundType, Selected);
+            GUIStyle gs = new GUIStyle(UiDefStaticHelp.GetBackgroundStyle(BackgroundType, Selected));
             gs.alignment            = TextAnchor.MiddleCenter;
             gs.richText             = true;
             gs.wordWrap             = true;

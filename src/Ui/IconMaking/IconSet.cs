@@ -95,7 +95,7 @@ namespace SeltaVel.Ui.IconMaking
                 Variants.TryGetValue(Variant.Normal, out ret))
                 return ret;
 
-            return Variants[Variant.Normal];
+            return null;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace SeltaVel.Ui.IconMaking
 
         public Rgba MakeLowAlpha(Rgba color)
         {
-            if (color.A < 40)
+            if (color.A < 50)
             {
                 return new Rgba(color.R, color.G, color.B, color.A);
             }

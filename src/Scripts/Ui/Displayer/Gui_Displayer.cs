@@ -24,9 +24,11 @@ namespace SeltaVel.Ui.Displayer
 			_locFile = Loc.GetFile("UI_Displayer_GUI");
 		}
 
+		private readonly System.Action _f9Pressed;
+
 		private GuiDisplayer()
 		{
-			KeyPressEvents._F9.KeyPressed += delegate
+			KeyPressEvents._F9.KeyPressed += _f9Pressed = delegate
 			{
 				if (!displayGUIs)
 				{
@@ -47,6 +49,7 @@ namespace SeltaVel.Ui.Displayer
 		protected override void TearDown()
 		{
 			base.TearDown();
+			KeyPressEvents._F9.KeyPressed -= _f9Pressed;
 			_singleton = null;
 		}
 

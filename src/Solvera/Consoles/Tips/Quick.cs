@@ -148,7 +148,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			{
 				display2 = M.m<Var<int>>((Var<int> I) => string.Format(slider.Name, I.Us));
 			}
-			return new SubjectiveFloatClampedWithBar<Var<int>>(M.m<Var<int>>(slider.Min), M.m<Var<int>>(slider.Max), M.m<Var<int>>((Var<int> I) => I.Us), M.m<Var<int>>(1f), var2, display2, delegate(Var<int> I, float f)
+			return new SubjectiveFloatClampedWithBar<Var<int>>(M.m<Var<int>>(slider.Min), M.m<Var<int>>(slider.Max), M.m<Var<int>>((Var<int> I) => I.Us), M.m<Var<int>>(slider.Increment), var2, display2, delegate(Var<int> I, float f)
 			{
 				I.Us = (int)f;
 			}, (Var<int> I, float f) => Quick._locFile.Format("Bar_Change6", "Change from {0} to {1}", new object[]

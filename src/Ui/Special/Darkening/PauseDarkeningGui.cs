@@ -103,6 +103,7 @@ public class PauseDarkeningGui : IDarkeningGui
 	{
 		_instance = null;
 		GameEvents.UpdateEvent.UnregWithEvent(Update);
+		GameEvents.UiSettingsRedefined.UnregWithEvent(GameEvents_UiSettingsRedefined);
 	}
 
 	private void MakeTexAndStyles()

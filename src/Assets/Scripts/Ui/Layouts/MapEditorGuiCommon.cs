@@ -36,7 +36,7 @@ namespace SeltaVel.Ui.Layouts
 			GUILayout.FlexibleSpace();
 			GUILayout.Box(new GUIContent(faction.ToString("0"), contentTooltip), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
 			GUILayout.FlexibleSpace();
-			GUILayout.Box(new GUIContent("Object Id", text), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
+			GUILayout.Box(new GUIContent("Object Id", contentTooltip), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
 			GUILayout.FlexibleSpace();
 			GUILayout.Box(new GUIContent(obj.ToString("0"), contentTooltip), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
 			GUILayout.EndHorizontal();

@@ -124,6 +124,8 @@ namespace SeltaVel.Ui.Layouts.DropDowns
             {
                 GUILayout.BeginVertical(ListStyle);
                 if (useAScrollView) _scrollPosition = GUILayout.BeginScrollView(_scrollPosition, ListStyle);
+                var changedBefore = GUI.changed;
+                GUI.changed = false;
                 selectedItemIndex = GUILayout.SelectionGrid(selectedItemIndex, ItemGuiContents(), 1, BoxStyle);
                 if (useAScrollView) GUILayout.EndScrollView();
                 GUILayout.EndVertical();
@@ -143,6 +145,8 @@ namespace SeltaVel.Ui.Layouts.DropDowns
                     Items[selectedItemIndex].SelectFn(ThingToActOn);
                     current = null;
                 }
+
+                GUI.changed |= changedBefore;
             }
 
             if (current == this)

@@ -51,7 +51,7 @@ namespace SeltaVel.Ui.Consoles.Segments
 
                     GUILayout.EndHorizontal();
                     GUILayout.BeginHorizontal(Styles.ConsoleStyles.Instance.Styles.Segments.HorizontalAreaForMeasurement.Style);
-                    count = 1;
+                    count = 0;
                 }
             }
 

@@ -232,11 +232,11 @@ namespace SeltaVel.Ui.Layouts
                 float axis = Input.GetAxis("Mouse ScrollWheel");
                 if (axis > 0.01f)
                 {
-                    val += 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                    val += TheToggles != null ? 1f : 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
                 }
                 else if (axis < -0.01f)
                 {
-                    val -= 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                    val -= TheToggles != null ? 1f : 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
                 }
             }
             val = Mathf.Clamp(val, min, max);

@@ -112,7 +112,7 @@ namespace SeltaVel.Ui.Layouts
 
         public static bool DisplayCloseButton(Rect panel)
         {
-            panel.x = panel.width - 29f;
+            panel.x += panel.width - 29f;
             panel.y += 5f;
             panel.width = 25f;
             panel.height = 25f;

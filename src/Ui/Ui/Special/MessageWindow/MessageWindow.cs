@@ -54,7 +54,8 @@ namespace SeltaVel.Ui.Special.MessageWindow
         public void Display()
         {
             GUILayout.BeginArea(DisplayRectangle);
-            ScrollTheWindow();
+            if (Event.current.type == EventType.Repaint)
+                ScrollTheWindow();
             GUILayout.BeginArea(MovingRectangle);
             {
                 if (HorizontalLayout)

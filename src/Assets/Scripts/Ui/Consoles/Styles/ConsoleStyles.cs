@@ -98,7 +98,7 @@ namespace SeltaVel.Ui.Consoles.Styles
         {
             get
             {
-                if (!(_resourceDirty == false && _masterResources.Dirty == false) || _masterResources.Dirty)
+                if (!(_resourceDirty == false && _masterResources.Dirty == false) || _playerAdjustedResources.Dirty)
                     RunStyleBuild();
                 return _styles;
             }

@@ -95,7 +95,9 @@ namespace SeltaVel.Ui.Tips
                     s.Draw(new Rect(startPoint.x, startPoint.y, vector2.x, vector2.y));
             }
 
-            if(alignment != TipAlignment.Custom)
+            if (alignment == TipAlignment.Row)
+                startPoint.x += vector2.x;
+            else if(alignment != TipAlignment.Custom)
                 startPoint.y += vector2.y;
         }
 

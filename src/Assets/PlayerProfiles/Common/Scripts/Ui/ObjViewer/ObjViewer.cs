@@ -79,6 +79,7 @@ namespace SeltaVel.Ui.ObjViewer
             }
 
             _currentItem = item;
+            _fnDisplayFinished = null;
             _objectToDisplay = item.BuildASimpleRender().transform;
             _objectToDisplay.parent = _objectHolder;
             _objectToDisplay.localPosition = Vector3.zero;

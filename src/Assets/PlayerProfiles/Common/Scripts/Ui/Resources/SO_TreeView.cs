@@ -71,6 +71,9 @@ namespace SeltaVel.Ui.Resources
         {
             STYLE_SaveButton.fontSize           = fontSize;
             favouriteButton.fontSize            = fontSize;
+            favouriteNowButton.fontSize         = fontSize;
+            currentProjectButton.fontSize       = fontSize;
+            currentProjectNowButton.fontSize    = fontSize;
 
             folderStyle.fontSize                = fontSize;
             upOneLevelStyle.fontSize            = fontSize;

@@ -38,7 +38,7 @@ namespace SeltaVel.Ui.Consoles.Styles.Definitions
 
         static N_Hud() { _locFile = Loc.GetFile("UI_Consoles_NHud"); }
 
-        public int RimPlusBorder => this.RimPixels + this.SpacingPixels;
+        public int RimPlusBorder => this.RimPixels + this.BorderPixels;
 
         public void Build(M_Hud built, RectOffset commonMargin, RectOffset commonPadding, int fontSize, float hudCharacteristicSize)
         {

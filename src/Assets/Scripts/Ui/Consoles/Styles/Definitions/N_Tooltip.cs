@@ -24,12 +24,12 @@ namespace SeltaVel.Ui.Consoles.Styles.Definitions
         {
             this.BoxStyle.Build(built.BoxStyle, null, null, fontSize);
             this.TextStyle.Build(built.TextStyle, commonMargin, null, fontSize);
-            this.BarFull.Build(built.BarFull, null, commonMargin, fontSize);
             this.BarFull.WordWrap = true;
-            this.BarFullWhite.Build(built.BarFullWhite, null, commonMargin, fontSize);
+            this.BarFull.Build(built.BarFull, null, commonMargin, fontSize);
             this.BarFullWhite.WordWrap = true;
-            this.BarEmpty.Build(built.BarEmpty, null, commonMargin, fontSize);
+            this.BarFullWhite.Build(built.BarFullWhite, null, commonMargin, fontSize);
             this.BarEmpty.WordWrap = true;
+            this.BarEmpty.Build(built.BarEmpty, null, commonMargin, fontSize);
 
             this.ActionPrompt.Build(built.ActionPrompt, commonMargin, commonPadding, fontSize);
 

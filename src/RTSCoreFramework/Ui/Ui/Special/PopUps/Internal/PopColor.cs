@@ -117,6 +117,10 @@ namespace SeltaVel.Ui.Special.PopUps.Internal
         public void Paste()
         {
             AdjustingColor = _copiedColor;
+            if (HandleRFlag)
+            {
+                RFlag = Colors.DecodeFlag(AdjustingColor.r);
+            }
 
             IntermediateColorAction?.Invoke(AdjustingColor);
         }

@@ -129,7 +129,7 @@ namespace SeltaVel.Ui.Examples.Pids
             bar1.FadeOut = M.m<VariableControllerMaster>(I => !I.PidAvailability.Okay);
             var bar2 = toDisplay2.AddInterpretter(
                 new SubjectiveFloatClampedWithBar<VariableControllerMaster>(
-                    M.m<VariableControllerMaster>(0f),
+                    M.m<VariableControllerMaster>(0.1f),
                     M.m<VariableControllerMaster>(250),
                     M.m<VariableControllerMaster>(I => I.Pid.kI),
                     M.m<VariableControllerMaster>(0.1f),

@@ -37,6 +37,11 @@ namespace SeltaVel.Ui.Special.Benchmarkers
             SeltaVel.Core.Unity.KeyPressEvents.Benchmarker.KeyPressed += Toggle;
         }
 
+        public void OnDestroy()
+        {
+            SeltaVel.Core.Unity.KeyPressEvents.Benchmarker.KeyPressed -= Toggle;
+        }
+
         private void Toggle()
         {
             if (!Running)
