@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using SeltaVel.Core.Timing;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
 using SeltaVel.Ui.Special.PopUps;
@@ -111,6 +112,16 @@ namespace SeltaVel.Tests
             Run("fontsize 24");
             Assert.True(StandIn.Find("Beep").Rect.height > small);
             Run("fontsize 14");
+        }
+
+        [Fact]
+        public void GameEvents_AHandlerCalledNowGetsTheLastRaisedValue()
+        {
+            float deltaTime = 0f;
+            Action<ITimeStep> handler = t => deltaTime = t.DeltaTime;
+            GameEvents.UpdateEvent.RegWithEvent(handler, true);
+            GameEvents.UpdateEvent.UnregWithEvent(handler);
+            Assert.Equal(1f / 60f, deltaTime, 5);
         }
 
         [Fact]

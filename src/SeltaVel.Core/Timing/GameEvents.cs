@@ -9,6 +9,7 @@ namespace SeltaVel.Core.Timing
 	{
 		private readonly List<TAction> _handlers = new List<TAction>();
 		private bool _raised;
+		private Action<TAction> _lastCall;
 
 		/// <summary>The group the profiler times this event's handlers in while P.Active; null for an event it does not time.</summary>
 		public string ProfileName;
@@ -17,7 +18,7 @@ namespace SeltaVel.Core.Timing
 		{
 			_handlers.Add(handler);
 			if (callNowIfRaised && _raised)
-				handler.DynamicInvoke();
+				_lastCall(handler);
 		}
 
 		public void UnregWithEvent(TAction handler) => _handlers.Remove(handler);
@@ -25,6 +26,7 @@ namespace SeltaVel.Core.Timing
 		protected void Each(Action<TAction> call)
 		{
 			_raised = true;
+			_lastCall = call;
 			foreach (var handler in _handlers.ToArray())
 			{
 				if (P.Active && ProfileName != null)
