@@ -143,6 +143,11 @@ namespace SeltaVel.Tests
             Assert.Equal(2, windows.Count);
             Assert.Equal(windows[0].width, windows[1].width, 1);
             Assert.NotEqual(windows[0].x, windows[1].x);
+
+            Run("click New profile", "click New profile", "click New profile");
+            windows = StandIn.Drawn.Where(t => t.Text == "Profiler").Select(t => t.Rect).ToList();
+            Assert.Equal(5, windows.Count);
+            Assert.All(windows, t => Assert.True(t.width > 300f));
         }
 
         [Fact]

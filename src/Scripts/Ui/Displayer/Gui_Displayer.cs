@@ -103,6 +103,15 @@ namespace SeltaVel.Ui.Displayer
 				layout[2] = new Rect(640f, 10f, 630f, 390f);
 				layout[3] = new Rect(640f, 400f, 630f, 390f);
 			}
+			else if (count > 4)
+			{
+				var columns = Mathf.CeilToInt(Mathf.Sqrt(count));
+				var rows = Mathf.CeilToInt(count / (float)columns);
+				for (var i = 0; i < count; i++)
+				{
+					layout[i] = new Rect(10f + i % columns * 1260f / columns, 10f + i / columns * 780f / rows, 1260f / columns, 780f / rows);
+				}
+			}
 			for (var i = 0; i < layout.Length; i++)
 			{
 				layout[i] = new Rect(layout[i].x + 5f, layout[i].y + 5f, layout[i].width - 10f, layout[i].height - 10f);
