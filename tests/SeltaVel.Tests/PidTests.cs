@@ -4,6 +4,7 @@ using SeltaVel.Core.Control;
 using SeltaVel.Core.Control.Tuning;
 using SeltaVel.Core.Serialisation.Parameters.Prototypes;
 using SeltaVel.Core.Timing;
+using SeltaVel.Ui.Consoles.Segments;
 using SeltaVel.Ui.Displayer;
 using UiPlayer;
 using UnityEngine;
@@ -41,6 +42,13 @@ namespace SeltaVel.Tests
             Assert.Contains(StandIn.Drawn, t => t.Text.StartsWith("Output") && t.Text.Contains("Set point " + setPoint.ToString("0.00")));
             Assert.True(Drawn("<color=#ff0000>Desired (set point)</color>"));
             Assert.True(StandIn.Drawn.Count(t => t.Kind == "texture") > 500);
+
+            var graph = ((SeltaVel.Ui.Consoles.IConsoleUi)GuiDisplayer.GetSingleton().ActiveGuis[0]).Windows[0].Screen.Segments.OfType<ScreenSegmentGraph>().Single();
+            var type = StandIn.Find("Type:").Rect;
+            graph.DisplayAxis = true;
+            StandIn.Frames(2);
+            Assert.Equal(type, StandIn.Find("Type:").Rect);
+            graph.DisplayAxis = false;
             Master.FakeSetPointInUse.Us = false;
         }
 

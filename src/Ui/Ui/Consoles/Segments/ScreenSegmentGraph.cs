@@ -81,13 +81,13 @@ namespace SeltaVel.Ui.Consoles.Segments
 
             if (DisplayAxis)
             {
-                var G = GUIStyle.none;
+                var G = new GUIStyle(GUIStyle.none);
                 G.margin = new RectOffset(42, 42, 15, 15);
                 GUILayout.BeginArea(_plotter.GetRect(), G);
 
                 GUILayout.BeginVertical();
 
-                var style = GUIStyle.none;
+                var style = new GUIStyle(GUIStyle.none);
                 style.alignment = TextAnchor.MiddleLeft;
                 style.font = ConsoleStyles.Instance.Styles.Segments.GraphKey.Style.font;
                 style.fontSize = ConsoleStyles.Instance.Styles.Segments.GraphKey.Style.fontSize;
