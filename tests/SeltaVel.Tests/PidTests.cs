@@ -48,6 +48,7 @@ namespace SeltaVel.Tests
             graph.DisplayAxis = true;
             StandIn.Frames(2);
             Assert.Equal(type, StandIn.Find("Type:").Rect);
+            Assert.True(Drawn("1000.00") && Drawn("-1.00"));
             graph.DisplayAxis = false;
             Master.FakeSetPointInUse.Us = false;
         }

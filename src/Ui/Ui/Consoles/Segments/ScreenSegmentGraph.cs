@@ -24,7 +24,7 @@ namespace SeltaVel.Ui.Consoles.Segments
         // ReSharper disable once SuggestBaseTypeForParameter
         public ScreenSegmentGraph(ConsoleUiScreen ourScreen, Vector2 xLims, Vector2 yLims) : base(ourScreen)
         {
-            _plotter.SetLims(xLims, yLims);
+            SetLimts(xLims, yLims);
             TextForGraph = "";
             _toolTipString = "graph" + UnityEngine.Random.Range(0, 1000).ToString();
         }
