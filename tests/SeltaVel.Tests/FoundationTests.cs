@@ -94,6 +94,12 @@ namespace SeltaVel.Tests
             window.Process("volume x");
             StandIn.Frame();
             Assert.Contains(StandIn.Drawn, t => t.Text != null && t.Text.Contains("not a command"));
+
+            var hidden = false;
+            window.Screen.AddSegment(new SeltaVel.Ui.Consoles.Segments.ScreenSegmentColumns(window.Screen, 2)).AddInterpretter(new SeltaVel.Ui.Consoles.Interpretters.Simple.Hidden(
+                SeltaVel.Ui.Consoles.Getters.M.m("Hide"), () => hidden = true, SeltaVel.Ui.Consoles.Getters.M.m(new SeltaVel.Ui.Tips.ToolTip("Hide")), "hide"), 1);
+            window.Process("hide");
+            Assert.True(hidden);
         }
 
         [Fact]

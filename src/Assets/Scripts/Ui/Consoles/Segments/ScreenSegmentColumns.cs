@@ -58,6 +58,7 @@ namespace SeltaVel.Ui.Consoles.Segments
         public override T AddInterpretter<T>(T newInterpretter, int column)
         {
             this.CurrentColumn = column;
+            this.Interpretters.Add((IInterpretter)newInterpretter);
             this._arrayOfLists[this.CurrentColumn].Add((IInterpretter)newInterpretter);
             return newInterpretter;
         }
