@@ -103,6 +103,13 @@ namespace SeltaVel.Tests
             Assert.Equal(7f, master.LastSetPoint);
             Assert.Same(master.Default, master.GetCurrentController());
             Assert.Equal(0.7f, master.LastControlVariable, 4);
+
+            var noUpperLimit = new VarFloatClamp(-5f, 0f, 1f, NoLimitMode.Max);
+            Assert.Equal(0f, noUpperLimit.Us);
+            noUpperLimit.Us = 5f;
+            Assert.Equal(5f, noUpperLimit.Us);
+            var noLowerLimit = new VarFloatClamp(0f, 0f, 1f, NoLimitMode.Min) { Us = 5f };
+            Assert.Equal(1f, noLowerLimit.Us);
         }
 
         [Fact]

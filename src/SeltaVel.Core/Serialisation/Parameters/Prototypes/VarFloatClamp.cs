@@ -21,13 +21,14 @@ namespace SeltaVel.Core.Serialisation.Parameters.Prototypes
 		private readonly float _max;
 		private readonly NoLimitMode _mode;
 
-		public VarFloatClamp(float value, float min, float max, NoLimitMode mode) : base(mode == NoLimitMode.Clamp ? Mathf.Clamp(value, min, max) : value)
+		public VarFloatClamp(float value, float min, float max, NoLimitMode mode) : base(value)
 		{
 			_min = min;
 			_max = max;
 			_mode = mode;
+			ControlSyncType(value, ChangeResponseType.DoNothing);
 		}
 
-		protected override float Limit(float value) => _mode == NoLimitMode.Clamp ? Mathf.Clamp(value, _min, _max) : value;
+		protected override float Limit(float value) => _mode == NoLimitMode.Clamp ? Mathf.Clamp(value, _min, _max) : _mode == NoLimitMode.Max ? Mathf.Max(value, _min) : _mode == NoLimitMode.Min ? Mathf.Min(value, _max) : value;
 	}
 }
