@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using SeltaVel.Core.Timing;
+using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
 using SeltaVel.Ui.Special.PopUps;
@@ -117,6 +118,9 @@ namespace SeltaVel.Tests
             var small = StandIn.Find("Beep").Rect.height;
             Run("fontsize 24");
             Assert.True(StandIn.Find("Beep").Rect.height > small);
+            var width = new PixelSizingScaledToFontSize(100f, Dimension.Width);
+            width.Add(new PixelSizing(12f, Dimension.Width));
+            Assert.Equal(100f * 24f / 20f + 12f, width.Pixels, 3);
             Run("fontsize 14");
         }
 

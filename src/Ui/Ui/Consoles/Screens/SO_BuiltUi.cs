@@ -22,7 +22,7 @@ namespace SeltaVel.Ui.Consoles
 
         public override void Add(ISizing additionalSize)
         {
-            _pixelsAtFontSize += additionalSize.Pixels;
+            _pixelsAtFontSize += additionalSize.Pixels / FontSizeFactor;
         }
     }
 
