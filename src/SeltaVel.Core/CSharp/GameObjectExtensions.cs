@@ -21,7 +21,8 @@ namespace SeltaVel.Core.CSharp
 		public static T EnsureChildWithComponent<T>(this GameObject parent, string name) where T : Component
 		{
 			var child = parent.EnsureChild(name);
-			return child.GetComponent<T>() ?? child.AddComponent<T>();
+			var component = child.GetComponent<T>();
+			return component != null ? component : child.AddComponent<T>();
 		}
 	}
 }
