@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using SeltaVel.Core.Timing;
+using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Displayer.Types;
 using SeltaVel.Ui.Special.PopUps;
@@ -93,6 +95,12 @@ namespace SeltaVel.Tests
             window.Process("volume x");
             StandIn.Frame();
             Assert.Contains(StandIn.Drawn, t => t.Text != null && t.Text.Contains("not a command"));
+
+            var hidden = false;
+            window.Screen.AddSegment(new SeltaVel.Ui.Consoles.Segments.ScreenSegmentColumns(window.Screen, 2)).AddInterpretter(new SeltaVel.Ui.Consoles.Interpretters.Simple.Hidden(
+                SeltaVel.Ui.Consoles.Getters.M.m("Hide"), () => hidden = true, SeltaVel.Ui.Consoles.Getters.M.m(new SeltaVel.Ui.Tips.ToolTip("Hide")), "hide"), 1);
+            window.Process("hide");
+            Assert.True(hidden);
         }
 
         [Fact]
@@ -110,7 +118,20 @@ namespace SeltaVel.Tests
             var small = StandIn.Find("Beep").Rect.height;
             Run("fontsize 24");
             Assert.True(StandIn.Find("Beep").Rect.height > small);
+            var width = new PixelSizingScaledToFontSize(100f, Dimension.Width);
+            width.Add(new PixelSizing(12f, Dimension.Width));
+            Assert.Equal(100f * 24f / 20f + 12f, width.Pixels, 3);
             Run("fontsize 14");
+        }
+
+        [Fact]
+        public void GameEvents_AHandlerCalledNowGetsTheLastRaisedValue()
+        {
+            float deltaTime = 0f;
+            Action<ITimeStep> handler = t => deltaTime = t.DeltaTime;
+            GameEvents.UpdateEvent.RegWithEvent(handler, true);
+            GameEvents.UpdateEvent.UnregWithEvent(handler);
+            Assert.Equal(1f / 60f, deltaTime, 5);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using SeltaVel.Core.Control;
 using SeltaVel.Core.Control.Tuning;
 using SeltaVel.Core.Serialisation.Parameters.Prototypes;
 using SeltaVel.Core.Timing;
+using SeltaVel.Ui.Consoles.Segments;
 using SeltaVel.Ui.Displayer;
 using UiPlayer;
 using UnityEngine;
@@ -41,6 +42,14 @@ namespace SeltaVel.Tests
             Assert.Contains(StandIn.Drawn, t => t.Text.StartsWith("Output") && t.Text.Contains("Set point " + setPoint.ToString("0.00")));
             Assert.True(Drawn("<color=#ff0000>Desired (set point)</color>"));
             Assert.True(StandIn.Drawn.Count(t => t.Kind == "texture") > 500);
+
+            var graph = ((SeltaVel.Ui.Consoles.IConsoleUi)GuiDisplayer.GetSingleton().ActiveGuis[0]).Windows[0].Screen.Segments.OfType<ScreenSegmentGraph>().Single();
+            var type = StandIn.Find("Type:").Rect;
+            graph.DisplayAxis = true;
+            StandIn.Frames(2);
+            Assert.Equal(type, StandIn.Find("Type:").Rect);
+            Assert.True(Drawn("1000.00") && Drawn("-1.00"));
+            graph.DisplayAxis = false;
             Master.FakeSetPointInUse.Us = false;
         }
 
@@ -94,6 +103,13 @@ namespace SeltaVel.Tests
             Assert.Equal(7f, master.LastSetPoint);
             Assert.Same(master.Default, master.GetCurrentController());
             Assert.Equal(0.7f, master.LastControlVariable, 4);
+
+            var noUpperLimit = new VarFloatClamp(-5f, 0f, 1f, NoLimitMode.Max);
+            Assert.Equal(0f, noUpperLimit.Us);
+            noUpperLimit.Us = 5f;
+            Assert.Equal(5f, noUpperLimit.Us);
+            var noLowerLimit = new VarFloatClamp(0f, 0f, 1f, NoLimitMode.Min) { Us = 5f };
+            Assert.Equal(1f, noLowerLimit.Us);
         }
 
         [Fact]

@@ -24,7 +24,7 @@ namespace SeltaVel.Ui.Consoles.Segments
         // ReSharper disable once SuggestBaseTypeForParameter
         public ScreenSegmentGraph(ConsoleUiScreen ourScreen, Vector2 xLims, Vector2 yLims) : base(ourScreen)
         {
-            _plotter.SetLims(xLims, yLims);
+            SetLimts(xLims, yLims);
             TextForGraph = "";
             _toolTipString = "graph" + UnityEngine.Random.Range(0, 1000).ToString();
         }
@@ -81,13 +81,13 @@ namespace SeltaVel.Ui.Consoles.Segments
 
             if (DisplayAxis)
             {
-                var G = GUIStyle.none;
+                var G = new GUIStyle(GUIStyle.none);
                 G.margin = new RectOffset(42, 42, 15, 15);
                 GUILayout.BeginArea(_plotter.GetRect(), G);
 
                 GUILayout.BeginVertical();
 
-                var style = GUIStyle.none;
+                var style = new GUIStyle(GUIStyle.none);
                 style.alignment = TextAnchor.MiddleLeft;
                 style.font = ConsoleStyles.Instance.Styles.Segments.GraphKey.Style.font;
                 style.fontSize = ConsoleStyles.Instance.Styles.Segments.GraphKey.Style.fontSize;
