@@ -67,6 +67,12 @@ namespace SeltaVel.Tests
             Run("click these settings to the PID");
             Assert.Equal(options.kP.Us, Master.Pid.kP.Us);
             Assert.Equal(options.kD.Us, Master.Pid.kD.Us);
+
+            var tweaked = options.ManualTweakModel;
+            Run("click gather acceleration", "drag " + StandIn.Drawn.First(t => t.Text.StartsWith("Gain ")).Text + " 300", "frames 1");
+            Assert.True(Drawn("In progress... please wait"));
+            Assert.Same(tweaked, options.ManualTweakModel);
+            StandIn.Frames(200);
         }
 
         [Fact]

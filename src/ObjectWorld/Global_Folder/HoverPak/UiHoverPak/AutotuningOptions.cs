@@ -44,6 +44,8 @@ namespace SeltaVel.Ai.Uis.Autotuning
         }
         private void OnChangeOfPidParameters(float newVal, float oldVal, ChangeFunctionCallType changeType)
         {
+            if (!ReadyForAutotune)
+                return;
             AccelerationSystemModel model = DataCollector.GetSystemModel();
             ManualTweakModel = new TuningModel(model, kP.Us, kD.Us, kI.Us, OneErrorUnitSecond.Us);
             ManualTweakModel.AllowLogging();
