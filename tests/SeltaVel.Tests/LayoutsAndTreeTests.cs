@@ -101,6 +101,7 @@ namespace SeltaVel.Tests
             Assert.True(GuiPopUp.Instance.InUse);
             Assert.DoesNotContain("saved lost", output.ToString());
             Run("click Cancel");
+            Assert.Contains("> saved  False", output.ToString());
         }
 
         [Fact]

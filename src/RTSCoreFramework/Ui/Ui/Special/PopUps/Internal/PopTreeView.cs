@@ -30,12 +30,15 @@ namespace SeltaVel.Ui.Special.PopUps.Internal
         {
             if ( this.Tree.HasSelection )
                 _stringAction.Invoke( this.Tree.GetLocationFromRootFolder( ds => string.IsNullOrEmpty( ds.Name ) ? "" : ds.Name + "/" ) + Tree.SelectionName, true );
+            else
+                _stringAction.Invoke( "", false );
 
             Done = true;
         }
 
         public void Cancel()
         {
+            _stringAction.Invoke( "", false );
             Done = true;
         }
     }
