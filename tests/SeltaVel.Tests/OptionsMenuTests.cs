@@ -124,6 +124,11 @@ namespace SeltaVel.Tests
             Assert.Equal(KeyCode.Space, Module<FsKeyMap>().GetKeyDef(KeyInputs.Jump).Key);
             Run("click Inventory", "key Mouse0", "click Yes", "click Reset to defaults");
             Assert.Equal(KeyCode.I, Module<FsKeyMap>().GetKeyDef(KeyInputs.Inventory).Key);
+
+            Run("click Jump", "key J", "key Escape");
+            Open("options");
+            Run("click Key mapping", "click Reset to defaults", "click Revert changes");
+            Assert.Equal(KeyCode.J, Module<FsKeyMap>().GetKeyDef(KeyInputs.Jump).Key);
         }
 
         [Fact]

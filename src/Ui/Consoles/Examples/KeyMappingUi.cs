@@ -97,7 +97,15 @@ namespace Ui.Consoles.Examples
                 _focus, m<IKeyMap<T>>(_locFile.Get("Button_ResetToDefaults", "Reset to defaults")),
                 m<IKeyMap<T>>(new ToolTip(_locFile.Get("Button_ResetToDefaults_Tip", "Reset all to defaults"), 200f)),
                 m<IKeyMap<T>>(_locFile.Get("Button_ResetTheDefaults", "Reset the defaults")),
-                (System.Action<IKeyMap<T>>) (I => I.ResetToDefaults()), "reset"));
+                (System.Action<IKeyMap<T>>) (I =>
+                    {
+                        if (!hasBackup)
+                        {
+                            hasBackup = true;
+                            _focus.Backup();
+                        }
+                        I.ResetToDefaults();
+                    }), "reset"));
             screenSegmentStandardHorizontal.AddInterpretter(Button.Quick(_locFile.Get("Button_RevertChanges", "Revert changes"), _locFile.Get("Button_RevertChanges_Tip", "Revert changes made after you opened this window"), () => _focus.RevertToLastBackup()));
 
 
