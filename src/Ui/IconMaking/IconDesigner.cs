@@ -140,7 +140,7 @@ namespace SeltaVel.Ui.IconMaking
         {
             for (var x = xStart; x <= xFinish; x++)
             {
-                for (var y = yStart; y < yFinish; y++)
+                for (var y = yStart; y <= yFinish; y++)
                 {
                     Set(x, y, toCopyIn.GetColor(x, y));
                 }

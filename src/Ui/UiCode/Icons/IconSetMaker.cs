@@ -303,7 +303,7 @@ namespace SeltaVel.Ui.IconMaking
             IconDesigner partialCurtain = new IconDesigner(32, 32);
             partialCurtain.Fill(p.Transparent);
             partialCurtain.Border(p.BorderColor, false, false, true, true);
-            tabFull.CopyIn(partialCurtain, 0, 31, 0, 16);
+            tabFull.CopyIn(partialCurtain, 0, 31, 0, 15);
             set.SetIcon(Style.TabSelected, Variant.Normal, tabFull.Save());
 
 
