@@ -61,6 +61,8 @@ namespace SeltaVel.Ui.IconMaking
         {
             get
             {
+                x = System.Math.Min(x, H - 1);
+                y = System.Math.Min(y, V - 1);
                 var X = (int) System.Math.Floor(x);
                 var x1 = (int) System.Math.Ceiling(x);
                 var Y = (int) System.Math.Floor(y);
@@ -82,7 +84,7 @@ namespace SeltaVel.Ui.IconMaking
                     {
                         x1++;
                     }
-                    else
+                    else if (X > 0)
                     {
                         X--;
                     }
@@ -94,16 +96,16 @@ namespace SeltaVel.Ui.IconMaking
                     {
                         y1++;
                     }
-                    else
+                    else if (Y > 0)
                     {
                         Y--;
                     }
                 }
 
                 var x0 = (float) X;
-                var xM = (float) x1;
+                var xM = x0 + 1;
                 var y0 = (float) Y;
-                var yM = (float) y1;
+                var yM = y0 + 1;
 
                 var diffYM = System.Math.Max(x - x0, 0);
                 var diff0Y = System.Math.Max(xM - x, 0);
