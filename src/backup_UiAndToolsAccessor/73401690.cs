@@ -111,6 +111,7 @@ namespace SeltaVel.Ui.TreeSelection
             else
                 guiFrames.UpdateFontSize(guiFrames.UnscaledFontSize);
 
+            Action<TData> registeredCallback = this.fnSelectionChanged;
             if (fnSelectionChanged != null)
                 this.fnSelectionChanged = fnSelectionChanged;
 
@@ -255,7 +256,7 @@ namespace SeltaVel.Ui.TreeSelection
                 SelectionHasChanged();
 
             if (fnSelectionChanged != null)
-                this.fnSelectionChanged = null;
+                this.fnSelectionChanged = registeredCallback;
         }
 
         public void SimulateClick(TData data)
@@ -336,6 +337,7 @@ namespace SeltaVel.Ui.TreeSelection
                         return true;
                     CurrentSource = _treeStack.Pop();
                     Refresh();
+                    SourceHasChanged();
                 }
             }
             else
