@@ -28,7 +28,7 @@ namespace SeltaVel.Ui.IconMaking
                 _styles[style] = icons;
             }
 
-            icons.Border = border;
+            icons.Border = border ?? icons.Border;
             icons.AddVariant(variant, tex);
             return icons;
         }
