@@ -8,7 +8,6 @@ namespace SeltaVel.Core.Timing
 	public class GameEvent<TAction> where TAction : Delegate
 	{
 		private readonly List<TAction> _handlers = new List<TAction>();
-		private bool _raised;
 		private Action<TAction> _lastCall;
 
 		/// <summary>The group the profiler times this event's handlers in while P.Active; null for an event it does not time.</summary>
@@ -17,7 +16,7 @@ namespace SeltaVel.Core.Timing
 		public void RegWithEvent(TAction handler, bool callNowIfRaised = false)
 		{
 			_handlers.Add(handler);
-			if (callNowIfRaised && _raised)
+			if (callNowIfRaised && _lastCall != null)
 				_lastCall(handler);
 		}
 
@@ -25,7 +24,6 @@ namespace SeltaVel.Core.Timing
 
 		protected void Each(Action<TAction> call)
 		{
-			_raised = true;
 			_lastCall = call;
 			foreach (var handler in _handlers.ToArray())
 			{

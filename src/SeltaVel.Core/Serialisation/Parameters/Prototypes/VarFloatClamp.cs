@@ -29,6 +29,12 @@ namespace SeltaVel.Core.Serialisation.Parameters.Prototypes
 			ControlSyncType(value, ChangeResponseType.DoNothing);
 		}
 
-		protected override float Limit(float value) => _mode == NoLimitMode.Clamp ? Mathf.Clamp(value, _min, _max) : _mode == NoLimitMode.Max ? Mathf.Max(value, _min) : _mode == NoLimitMode.Min ? Mathf.Min(value, _max) : value;
+		protected override float Limit(float value) => _mode switch
+		{
+			NoLimitMode.Clamp => Mathf.Clamp(value, _min, _max),
+			NoLimitMode.Max => Mathf.Max(value, _min),
+			NoLimitMode.Min => Mathf.Min(value, _max),
+			_ => value
+		};
 	}
 }
