@@ -12,8 +12,8 @@ namespace SeltaVel.Ui.Consoles.BackgroundDisplays
       int headerHeight = ConsoleStyles.Instance.Styles.Windows.HeaderHeight;
       Rect rectangle = masterRect;
       rectangle.x = 0f;
-      rectangle.y = (float) headerHeight;
-      rectangle.height -= (float) headerHeight;
+      rectangle.y = headerHeight;
+      rectangle.height -= headerHeight;
       float result;
       this._alpha.Run (rectangle.Contains (Event.current.mousePosition), out result);
       return result;
@@ -28,10 +28,10 @@ namespace SeltaVel.Ui.Consoles.BackgroundDisplays
         ImagerySelector.GetImage (out tex, backgroundMode.HasAFlagNoGarbage (UiBackgroundMode.RequirePersonalImageryTag));
         this._image = tex;
       }
-      return (Object) this._image != (Object) null;
+      return this._image != null;
     }
 
-    private Texture2D _image = (Texture2D) null;
+    private Texture2D _image = null;
 
     private readonly SignalGen _gen = new SignalGen();
 
@@ -64,33 +64,33 @@ namespace SeltaVel.Ui.Consoles.BackgroundDisplays
 
     private float DrawCommon (Rect masterRect, float scrollY, UiBackgroundMode backgroundMode)
     {
-      float alp = this.MouseOverLowerAlpha && backgroundMode.HasAFlagNoGarbage (UiBackgroundMode.AlphaOnMouseOver) ? this.GetAlphaFromMouseOVer (masterRect) : 1f;
-      float num1 = (float) this._image.width;
-      float num2 = (float) this._image.height;
-      float num3 = (float) Screen.width;
-      float num4 = (float) Screen.height;
-      float num5 = Mathf.Max (masterRect.height / num2, masterRect.width / num1);
-      Rect rect = new Rect (-masterRect.x, -masterRect.y + scrollY, num1 * num5, num2 * num5);
-      float num6 = rect.width - num3;
-      float num7 = rect.height - num4;
-      float x = masterRect.x;
-      float num8 = -(num3 - (masterRect.x + masterRect.width) + num6);
-      float y = masterRect.y;
-      float num11 = -(num4 - (masterRect.y + masterRect.height) + num7);
-      float num13 = y - num11;
-      float num14;
-      this._x.Run (out num14, num8, x);
-      float num15 = 0.0f;
-      if ((double) num13 > 200.0)
-        this._y.Run (out num15, num11, y);
-      float num16 = Core.Help.Clamping.Clamp (num14, num8, x);
-      float num17 = Core.Help.Clamping.Clamp (num15, num11, y);
-      rect.x += num16;
-      rect.y += num17;
-      GUI.color = new Color (1f, 1f, 1f, alp);
-      GUI.DrawTexture (rect, (Texture) this._image, ScaleMode.ScaleToFit, true);
+      float alpha = this.MouseOverLowerAlpha && backgroundMode.HasAFlagNoGarbage (UiBackgroundMode.AlphaOnMouseOver) ? this.GetAlphaFromMouseOVer (masterRect) : 1f;
+      float imageWidth = this._image.width;
+      float imageHeight = this._image.height;
+      float screenWidth = Screen.width;
+      float screenHeight = Screen.height;
+      float scale = Mathf.Max (masterRect.height / imageHeight, masterRect.width / imageWidth);
+      Rect rect = new Rect (-masterRect.x, -masterRect.y + scrollY, imageWidth * scale, imageHeight * scale);
+      float excessWidth = rect.width - screenWidth;
+      float excessHeight = rect.height - screenHeight;
+      float maxX = masterRect.x;
+      float minX = -(screenWidth - (masterRect.x + masterRect.width) + excessWidth);
+      float maxY = masterRect.y;
+      float minY = -(screenHeight - (masterRect.y + masterRect.height) + excessHeight);
+      float yTravel = maxY - minY;
+      float xOffset;
+      this._x.Run (out xOffset, minX, maxX);
+      float yOffset = 0.0f;
+      if (yTravel > 200.0)
+        this._y.Run (out yOffset, minY, maxY);
+      float clampedXOffset = Core.Help.Clamping.Clamp (xOffset, minX, maxX);
+      float clampedYOffset = Core.Help.Clamping.Clamp (yOffset, minY, maxY);
+      rect.x += clampedXOffset;
+      rect.y += clampedYOffset;
+      GUI.color = new Color (1f, 1f, 1f, alpha);
+      GUI.DrawTexture (rect, this._image, ScaleMode.ScaleToFit, true);
       GUI.color = Color.white;
-      return alp;
+      return alpha;
     }
 
     bool _pickedOnce = false;

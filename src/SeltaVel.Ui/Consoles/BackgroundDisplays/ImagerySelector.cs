@@ -14,10 +14,9 @@ namespace SeltaVel.Ui.Consoles.BackgroundDisplays
       List<IImage> assets;
       if (AssetFinder<IImageSource, IImage>.FindTag ("#background", personalOnly, out assets) && assets.Count > 0)
       {
-        int index = ImagerySelector._rnd.Next (assets.Count);
-        return assets[index].GetBaseType (out tex);
+        return assets[ImagerySelector._rnd.Next (assets.Count)].GetBaseType (out tex);
       }
-      tex = (Texture2D) null;
+      tex = null;
       return false;
     }
   }
