@@ -21,14 +21,14 @@ namespace SeltaVel.Ui.Consoles.BackgroundDisplays
             if (this._lastFrame != GameTimer.Instance.FrameCounterUpdate)
             {
                 this._lastFrame = GameTimer.Instance.FrameCounterUpdate;
-                float num = 0.025f;
+                float fadeStep = 0.025f;
                 if (over)
                 {
-                    this._alpha -= num * 3f;
+                    this._alpha -= fadeStep * 3f;
                 }
                 else
                 {
-                    this._alpha += num;
+                    this._alpha += fadeStep;
                 }
                 this._alpha = Clamping.Clamp01(this._alpha);
             }

@@ -7,17 +7,17 @@ namespace SeltaVel.Ui.Consoles.BackgroundDisplays
   {
     public void Run (ref float x, ref float y)
     {
-      if ((double) this._lastFrame == 0.0)
+      if (this._lastFrame == 0)
       {
         this._x = x;
         this._y = y;
       }
-      if ((double) this._lastFrame != (double) GameTimer.Instance.FrameCounterUpdate)
+      if (this._lastFrame != GameTimer.Instance.FrameCounterUpdate)
       {
         this._lastFrame = GameTimer.Instance.FrameCounterUpdate;
-        float num = (double) GameTimer.Instance.TimeScaleCache != 0.0 && (double) GameTimer.Instance.TimeScaleCache <= 1.0 ? GameTimer.Instance.DeltaTimeCache : 0.01f;
-        this._x = Mathf.Lerp (this._x, x, num * 1f);
-        this._y = Mathf.Lerp (this._y, y, num * 1f);
+        float deltaTime = GameTimer.Instance.TimeScaleCache != 0.0 && GameTimer.Instance.TimeScaleCache <= 1.0 ? GameTimer.Instance.DeltaTimeCache : 0.01f;
+        this._x = Mathf.Lerp (this._x, x, deltaTime * 1f);
+        this._y = Mathf.Lerp (this._y, y, deltaTime * 1f);
       }
       x = this._x;
       y = this._y;

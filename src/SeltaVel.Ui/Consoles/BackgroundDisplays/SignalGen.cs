@@ -16,12 +16,12 @@ namespace SeltaVel.Ui.Consoles.BackgroundDisplays
 
     public void Run (float xRange, float yRange, out float x, out float y)
     {
-      if ((double) this._lastFrame != (double) GameTimer.Instance.FrameCounterUpdate)
+      if (this._lastFrame != GameTimer.Instance.FrameCounterUpdate)
       {
         this._lastFrame = GameTimer.Instance.FrameCounterUpdate;
-        float num = (double) GameTimer.Instance.TimeScaleCache != 0.0 && (double) GameTimer.Instance.TimeScaleCache <= 1.0 ? GameTimer.Instance.DeltaTimeCache : 0.01f;
-        this._xTime += num / xRange;
-        this._yTime += num / yRange;
+        float deltaTime = GameTimer.Instance.TimeScaleCache != 0.0 && GameTimer.Instance.TimeScaleCache <= 1.0 ? GameTimer.Instance.DeltaTimeCache : 0.01f;
+        this._xTime += deltaTime / xRange;
+        this._yTime += deltaTime / yRange;
         this._x = this.Modulate (this._xTime);
         this._y = this.Modulate (this._yTime);
       }
@@ -31,8 +31,8 @@ namespace SeltaVel.Ui.Consoles.BackgroundDisplays
 
     private float Modulate (float sig)
     {
-      float num = sig % 4f;
-      return (double) num <= 3.0 ? ((double) num <= 2.0 ? ((double) num <= 1.0 ? num : 2f - num) : 2f - num) : num - 4f;
+      float phase = sig % 4f;
+      return phase <= 3.0 ? (phase <= 2.0 ? (phase <= 1.0 ? phase : 2f - phase) : 2f - phase) : phase - 4f;
     }
   }
 }
