@@ -63,21 +63,21 @@ namespace SeltaVel.Ui.Consoles.Examples
 				screenSegmentTable.AddInterpretter<SubjectiveToggle<Vector2i>>(toggle);
 			}
 			CreateHeader(GraphicsPanel._locFile.Get("Section_Quality", "Quality options", true), new ToolTip(GraphicsPanel._locFile.Get("Section_Quality_Tip", "Select from a range of predefined quality options", true), 200f), InsertPosition.OnCursor);
-			ScreenSegmentTable screenSegmentTable2 = CreateTableSegment(4, 1);
-			screenSegmentTable2.SqueezeTable = false;
-            screenSegmentTable2.AddInterpretter<SubjectiveToggle<int>>(SubjectiveToggle<int>.Quick(0, GraphicsPanel._locFile.Get("Preset_Half", "Half texture resolution", true), new ToolTip(GraphicsPanel._locFile.Get("Preset_Half_Tip", "Simplest graphics option. Uses half texture resolution", true), 200f), delegate(int I, bool b)
+			ScreenSegmentTable qualityTable = CreateTableSegment(4, 1);
+			qualityTable.SqueezeTable = false;
+            qualityTable.AddInterpretter<SubjectiveToggle<int>>(SubjectiveToggle<int>.Quick(0, GraphicsPanel._locFile.Get("Preset_Half", "Half texture resolution", true), new ToolTip(GraphicsPanel._locFile.Get("Preset_Half_Tip", "Simplest graphics option. Uses half texture resolution", true), 200f), delegate(int I, bool b)
 			{
 				QualitySettings.SetQualityLevel(I);
 			}, (int I) => QualitySettings.GetQualityLevel() == I));
-			screenSegmentTable2.AddInterpretter<SubjectiveToggle<int>>(SubjectiveToggle<int>.Quick(1, GraphicsPanel._locFile.Get("Preset_Simple", "Simple", true), new ToolTip(GraphicsPanel._locFile.Get("Preset_Simple_Tip", "Simple settings but full texture resolution", true), 200f), delegate(int I, bool b)
+			qualityTable.AddInterpretter<SubjectiveToggle<int>>(SubjectiveToggle<int>.Quick(1, GraphicsPanel._locFile.Get("Preset_Simple", "Simple", true), new ToolTip(GraphicsPanel._locFile.Get("Preset_Simple_Tip", "Simple settings but full texture resolution", true), 200f), delegate(int I, bool b)
 			{
 				QualitySettings.SetQualityLevel(I);
 			}, (int I) => QualitySettings.GetQualityLevel() == I));
-			screenSegmentTable2.AddInterpretter<SubjectiveToggle<int>>(SubjectiveToggle<int>.Quick(2, GraphicsPanel._locFile.Get("Preset_Full", "Full", true), new ToolTip(GraphicsPanel._locFile.Get("Preset_Full_Tip", "Full settings.. but minus shadows", true), 200f), delegate(int I, bool b)
+			qualityTable.AddInterpretter<SubjectiveToggle<int>>(SubjectiveToggle<int>.Quick(2, GraphicsPanel._locFile.Get("Preset_Full", "Full", true), new ToolTip(GraphicsPanel._locFile.Get("Preset_Full_Tip", "Full settings.. but minus shadows", true), 200f), delegate(int I, bool b)
 			{
 				QualitySettings.SetQualityLevel(I);
 			}, (int I) => QualitySettings.GetQualityLevel() == I));
-			screenSegmentTable2.AddInterpretter<SubjectiveToggle<int>>(SubjectiveToggle<int>.Quick(3, GraphicsPanel._locFile.Get("Preset_FullShadows", "Full with shadows", true), new ToolTip(GraphicsPanel._locFile.Get("Preset_FullShadows_Tip", "Full settings.. and with shadows", true), 200f), delegate(int I, bool b)
+			qualityTable.AddInterpretter<SubjectiveToggle<int>>(SubjectiveToggle<int>.Quick(3, GraphicsPanel._locFile.Get("Preset_FullShadows", "Full with shadows", true), new ToolTip(GraphicsPanel._locFile.Get("Preset_FullShadows_Tip", "Full settings.. and with shadows", true), 200f), delegate(int I, bool b)
 			{
 				QualitySettings.SetQualityLevel(I);
 			}, (int I) => QualitySettings.GetQualityLevel() == I));
