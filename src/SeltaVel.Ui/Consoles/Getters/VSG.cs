@@ -8,8 +8,8 @@ namespace SeltaVel.Ui.Consoles.Getters
         {
             this._string = "";
             this._givenValue = givenValue;
-            T givenValue2 = this._givenValue;
-            this._string = ((givenValue2 != null) ? givenValue2.ToString() : null);
+            T value = this._givenValue;
+            this._string = ((value != null) ? value.ToString() : null);
         }
 
         public string String
