@@ -49,21 +49,21 @@ namespace Ui.Consoles.Examples
 
             foreach (string category in _focus.GetAllCategories())
             {
-                var list = _focus.GetInputsInCategory(category);
-                if (list != null && list.Count > 0)
+                var inputs = _focus.GetInputsInCategory(category);
+                if (inputs != null && inputs.Count > 0)
                 {
                     var segment = CreateStandardSegment(InsertPosition.OnCursor);
                     segment.SpaceAbove = 20f;
                     segment.AddInterpretter(StringDisplay.Quick(category));
-                    var tableSegment = CreateTableSegment(3, list.Count);
+                    var tableSegment = CreateTableSegment(3, inputs.Count);
                     tableSegment.SqueezeTable = false;
                     tableSegment.SpaceBelow = 20f;
-                    foreach (var input in list)
+                    foreach (var input in inputs)
                     {
                         tableSegment.AddInterpretter(new SubjectiveButton<IKeyMap<T>>(
                             _focus, m<IKeyMap<T>>(I => I.DescribeKeyInput(input)),
                             m<IKeyMap<T>>(I => (IToolTip) new ToolTip(I.GetRemappingTip(input), 200f)),
-                            null, (System.Action<IKeyMap<T>>) (I =>
+                            null, I =>
                                 {
                                     if (!hasBackup)
                                     {
@@ -87,7 +87,7 @@ namespace Ui.Consoles.Examples
                                             I.MapKey(input, key, mod);
                                         }
                                     }, null));
-                                })));
+                                }));
                     }
                 }
             }
@@ -97,7 +97,7 @@ namespace Ui.Consoles.Examples
                 _focus, m<IKeyMap<T>>(_locFile.Get("Button_ResetToDefaults", "Reset to defaults")),
                 m<IKeyMap<T>>(new ToolTip(_locFile.Get("Button_ResetToDefaults_Tip", "Reset all to defaults"), 200f)),
                 m<IKeyMap<T>>(_locFile.Get("Button_ResetTheDefaults", "Reset the defaults")),
-                (System.Action<IKeyMap<T>>) (I =>
+                I =>
                     {
                         if (!hasBackup)
                         {
@@ -105,7 +105,7 @@ namespace Ui.Consoles.Examples
                             _focus.Backup();
                         }
                         I.ResetToDefaults();
-                    }), "reset"));
+                    }, "reset"));
             screenSegmentStandardHorizontal.AddInterpretter(Button.Quick(_locFile.Get("Button_RevertChanges", "Revert changes"), _locFile.Get("Button_RevertChanges_Tip", "Revert changes made after you opened this window"), () => _focus.RevertToLastBackup()));
 
 

@@ -71,21 +71,20 @@ namespace Ui.Consoles.Examples
             screenSegmentNewlineWhenYouWantIt.SpaceAbove = 30f;
             screenSegmentNewlineWhenYouWantIt.AddInterpretter(SubjectiveFloatClamped<ProfileCollection>.Quick(_focus, 0f, 500f, 0.1f, m<ProfileCollection>(I => I.minTimeFilter * 1000f), _locFile.Get("Bar_FilterMs", "Filter {0}ms"), (I, f) => I.minTimeFilter = f / 1000f, _locFile.Get("Bar_FilterMs_Tip", "Hide entries with max time below this value")));
             screenSegmentNewlineWhenYouWantIt.NewLine();
-            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m<ProfileCollection>(_locFile.Get("Button_Reset", "Reset")), m<ProfileCollection>(new ToolTip(_locFile.Get("Button_Reset_Tip", "Reset the profiles"), 200f)), null, (System.Action<ProfileCollection>) (I => I.ResetNow())));
-            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m<ProfileCollection>(_locFile.Get("Button_NewProfile", "New profile")), m<ProfileCollection>(new ToolTip(_locFile.Get("Button_NewProfile_Tip", "Create a new profile collection"), 200f)), null, (System.Action<ProfileCollection>) (I =>
+            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m<ProfileCollection>(_locFile.Get("Button_Reset", "Reset")), m<ProfileCollection>(new ToolTip(_locFile.Get("Button_Reset_Tip", "Reset the profiles"), 200f)), null, I => I.ResetNow()));
+            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m<ProfileCollection>(_locFile.Get("Button_NewProfile", "New profile")), m<ProfileCollection>(new ToolTip(_locFile.Get("Button_NewProfile_Tip", "Create a new profile collection"), 200f)), null, I =>
                 {
                     Entry.CreateNewProfile();
-                    ProfilingUi ui = new ProfilingUi(Entry.CurrentProfile);
-                    ui.ActivateGui(GuiActivateType.Add);
+                    new ProfilingUi(Entry.CurrentProfile).ActivateGui(GuiActivateType.Add);
 
                     GuiDisplayer.GetSingleton().EvenOutUisAcrossTheScreen();
-                })));
-            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m<ProfileCollection>(_locFile.Get("Button_ExportProfile", "Export profile")), m<ProfileCollection>(new ToolTip(_locFile.Get("Button_ExportProfile_Tip", "Export the profile data as plain text copied to your system clipboard."), 200f)), null, (System.Action<ProfileCollection>) (I =>
+                }));
+            screenSegmentNewlineWhenYouWantIt.AddInterpretter(new SubjectiveButton<ProfileCollection>(_focus, m<ProfileCollection>(_locFile.Get("Button_ExportProfile", "Export profile")), m<ProfileCollection>(new ToolTip(_locFile.Get("Button_ExportProfile_Tip", "Export the profile data as plain text copied to your system clipboard."), 200f)), null, I =>
                 {
                     System.Text.StringBuilder stringBuilder = new StringBuilder();
                     Entry.Export(stringBuilder);
                     Aux.CopyToClipboard(stringBuilder.ToString());
-                })));
+                }));
 
             return window;
         }
