@@ -50,16 +50,16 @@ namespace SeltaVel.Ui.Consoles.Segments
 
         public override T AddInterpretter<T>(T newInterpretter)
         {
-            this.Interpretters.Add((IInterpretter)newInterpretter);
-            this._arrayOfLists[this.CurrentColumn].Add((IInterpretter)newInterpretter);
+            this.Interpretters.Add(newInterpretter);
+            this._arrayOfLists[this.CurrentColumn].Add(newInterpretter);
             return newInterpretter;
         }
 
         public override T AddInterpretter<T>(T newInterpretter, int column)
         {
             this.CurrentColumn = column;
-            this.Interpretters.Add((IInterpretter)newInterpretter);
-            this._arrayOfLists[this.CurrentColumn].Add((IInterpretter)newInterpretter);
+            this.Interpretters.Add(newInterpretter);
+            this._arrayOfLists[this.CurrentColumn].Add(newInterpretter);
             return newInterpretter;
         }
     }
