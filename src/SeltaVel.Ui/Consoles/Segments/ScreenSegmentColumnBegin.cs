@@ -6,7 +6,7 @@ namespace SeltaVel.Ui.Consoles.Segments
     {
         public ScreenSegmentColumnBegin(ConsoleUiScreen screen) : base(screen) { }
 
-        protected override void UiEntry(ScreenSegmentDisplayOptions _s)
+        protected override void UiEntry(ScreenSegmentDisplayOptions options)
         {
             GUILayout.BeginHorizontal();
             GUILayout.FlexibleSpace();

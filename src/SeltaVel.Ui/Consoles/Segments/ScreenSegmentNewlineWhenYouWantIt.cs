@@ -14,7 +14,7 @@ namespace SeltaVel.Ui.Consoles.Segments
             I.Add(new List<IInterpretter>());
         }
 
-        protected override void UiEntry(ScreenSegmentDisplayOptions _s)
+        protected override void UiEntry(ScreenSegmentDisplayOptions options)
         {
             GUILayout.BeginVertical(NameWhereApplicable, BackgroundStyleWhereApplicable);
 
@@ -25,7 +25,7 @@ namespace SeltaVel.Ui.Consoles.Segments
 
                 foreach (var t in list.Where(t => t.ShouldIDisplay()))
                 {
-                    t.Draw(_s._s);
+                    t.Draw(options._s);
                 }
 
                 if (SqueezeSides) GUILayout.FlexibleSpace();

@@ -11,7 +11,7 @@ namespace SeltaVel.Ui.Consoles.Segments
         {
         }
 
-        protected override void UiEntry(ScreenSegmentDisplayOptions _s)
+        protected override void UiEntry(ScreenSegmentDisplayOptions options)
         {
             if (BackgroundStyleWhereApplicable != null)
             {
@@ -24,13 +24,13 @@ namespace SeltaVel.Ui.Consoles.Segments
                 {
                     GUILayout.BeginHorizontal();
                     GUILayout.FlexibleSpace();
-                    t.Draw(_s._s);
+                    t.Draw(options._s);
                     GUILayout.FlexibleSpace();
                     GUILayout.EndHorizontal();
                 }
                 else
                 {
-                    t.Draw(_s._s);
+                    t.Draw(options._s);
                 }
             }
 

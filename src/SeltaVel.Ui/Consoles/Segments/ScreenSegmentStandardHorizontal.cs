@@ -11,7 +11,7 @@ namespace SeltaVel.Ui.Consoles.Segments
         {
         }
 
-        protected override void UiEntry(ScreenSegmentDisplayOptions _s)
+        protected override void UiEntry(ScreenSegmentDisplayOptions options)
         {
             GUILayout.BeginHorizontal(new GUIContent(NameWhereApplicable), BackgroundStyleWhereApplicable);
 
@@ -22,7 +22,7 @@ namespace SeltaVel.Ui.Consoles.Segments
 
             foreach (var t in this.Interpretters.Where(t => t.ShouldIDisplay()))
             {
-                t.Draw(_s._s);
+                t.Draw(options._s);
             }
 
             if (SqueezeSides)

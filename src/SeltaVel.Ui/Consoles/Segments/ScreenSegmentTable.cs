@@ -142,15 +142,15 @@ namespace SeltaVel.Ui.Consoles.Segments
             return newInterpretter;
         }
 
-        protected override void UiEntry(ScreenSegmentDisplayOptions _s)
+        protected override void UiEntry(ScreenSegmentDisplayOptions options)
         {
             if (eTableOrder == TableOrder.Columns)
             {
-                _DrawColumns(_s);
+                _DrawColumns(options);
             }
             else
             {
-                _DrawRows(_s);
+                _DrawRows(options);
             }
         }
 
@@ -171,7 +171,7 @@ namespace SeltaVel.Ui.Consoles.Segments
             }
         }
 
-        private void _DrawRows(ScreenSegmentDisplayOptions _s)
+        private void _DrawRows(ScreenSegmentDisplayOptions options)
         {
             GUILayout.BeginVertical(new GUIContent(NameWhereApplicable), BackgroundStyleWhereApplicable);
 
@@ -202,14 +202,14 @@ namespace SeltaVel.Ui.Consoles.Segments
 
                         if (!SqueezeTable)
                         {
-                            toDisp.PrescribedWidth = new PixelSizing(WidthOfColumnInPixels(x, _s.MasterRect.width), Dimension.Width);
+                            toDisp.PrescribedWidth = new PixelSizing(WidthOfColumnInPixels(x, options.MasterRect.width), Dimension.Width);
                         }
-                        toDisp.Draw(_s._s);
+                        toDisp.Draw(options._s);
 
                     }
                     else if (UseEmptyPlaceholders)
                     {
-                        _placeholder.Draw(_s._s);
+                        _placeholder.Draw(options._s);
                     }
                 }
                 GUILayout.EndHorizontal();
@@ -224,7 +224,7 @@ namespace SeltaVel.Ui.Consoles.Segments
             GUILayout.EndVertical();
         }
 
-        private void _DrawColumns(ScreenSegmentDisplayOptions _s)
+        private void _DrawColumns(ScreenSegmentDisplayOptions options)
         {
             GUILayout.BeginHorizontal(new GUIContent(NameWhereApplicable), BackgroundStyleWhereApplicable);
 
@@ -234,7 +234,7 @@ namespace SeltaVel.Ui.Consoles.Segments
             {
                 if (!SqueezeTable)
                 {
-                    GUILayout.BeginVertical(WidthOfColumn(x, _s.MasterRect.width));
+                    GUILayout.BeginVertical(WidthOfColumn(x, options.MasterRect.width));
                 }
                 else
                 {
@@ -266,11 +266,11 @@ namespace SeltaVel.Ui.Consoles.Segments
 
                     if (toDisp.ShouldIDisplay())
                     {
-                        toDisp.Draw(_s._s);
+                        toDisp.Draw(options._s);
                     }
                     else if (UseEmptyPlaceholders)
                     {
-                        _placeholder.Draw(_s._s);
+                        _placeholder.Draw(options._s);
                     }
                 }
 
