@@ -6,19 +6,19 @@ namespace SeltaVel.Ui.Consoles.Segments
 
     public class ScreenSegmentNewlineWhenYouWantIt : ScreenSegmentAbstract
     {
-        public List<List<IInterpretter>> I = new List<List<IInterpretter>>();
+        public List<List<IInterpretter>> Lines = new List<List<IInterpretter>>();
         public bool SqueezeSides = false;
 
         public ScreenSegmentNewlineWhenYouWantIt(ConsoleUiScreen screen) : base(screen)
         {
-            I.Add(new List<IInterpretter>());
+            Lines.Add(new List<IInterpretter>());
         }
 
         protected override void UiEntry(ScreenSegmentDisplayOptions options)
         {
             GUILayout.BeginVertical(NameWhereApplicable, BackgroundStyleWhereApplicable);
 
-            foreach (var list in this.I)
+            foreach (var list in this.Lines)
             {
                 GUILayout.BeginHorizontal();
                 if (SqueezeSides) GUILayout.FlexibleSpace();
@@ -38,13 +38,13 @@ namespace SeltaVel.Ui.Consoles.Segments
         public override T AddInterpretter<T>(T newInterpretter)
         {
             this.Interpretters.Add(newInterpretter);
-            I.Last().Add(newInterpretter);
+            Lines.Last().Add(newInterpretter);
             return newInterpretter;
         }
 
         public void NewLine()
         {
-            I.Add(new List<IInterpretter>());
+            Lines.Add(new List<IInterpretter>());
         }
     }
 }
