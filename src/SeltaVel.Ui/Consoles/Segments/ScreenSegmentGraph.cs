@@ -61,8 +61,7 @@ namespace SeltaVel.Ui.Consoles.Segments
 
             if (Event.current.type == EventType.Repaint)
             {
-                var r = UiHelp.GetLastRectOnScreen();
-                _plotter.SetRect(r, false);
+                _plotter.SetRect(UiHelp.GetLastRectOnScreen(), false);
             }
         }
 
@@ -81,9 +80,9 @@ namespace SeltaVel.Ui.Consoles.Segments
 
             if (DisplayAxis)
             {
-                var G = new GUIStyle(GUIStyle.none);
-                G.margin = new RectOffset(42, 42, 15, 15);
-                GUILayout.BeginArea(_plotter.GetRect(), G);
+                var areaStyle = new GUIStyle(GUIStyle.none);
+                areaStyle.margin = new RectOffset(42, 42, 15, 15);
+                GUILayout.BeginArea(_plotter.GetRect(), areaStyle);
 
                 GUILayout.BeginVertical();
 
@@ -161,13 +160,13 @@ namespace SeltaVel.Ui.Consoles.Segments
 
             for (int index = 0; index < list.Count; index++)
             {
-                var phase = list[index];
-                Xs[index] = fnX(phase);
-                Ys[index] = fnY(phase);
-                Colors[index] = fnColor(phase);
+                var item = list[index];
+                Xs[index] = fnX(item);
+                Ys[index] = fnY(item);
+                Colors[index] = fnColor(item);
                 Widths[index] = width;
-                sizes[index] = EqualityComparer<T>.Default.Equals(seletcted, phase) ? size * 2 : size;
-                Actions[index] = () => action(phase);
+                sizes[index] = EqualityComparer<T>.Default.Equals(seletcted, item) ? size * 2 : size;
+                Actions[index] = () => action(item);
             }
 
             _plotter.Squares(Xs, Ys, Colors, Widths, sizes, Actions);
