@@ -27,9 +27,9 @@ namespace SeltaVel.Ui.Consoles.Segments
 
             GUILayout.BeginHorizontal(Styles.ConsoleStyles.Instance.Styles.Segments.HorizontalAreaForMeasurement.Style);
 
-            foreach (var i in Interpretters.Where(t => t.ShouldIDisplay()))
+            foreach (var interpretter in Interpretters.Where(t => t.ShouldIDisplay()))
             {
-                i.Draw(options._s);
+                interpretter.Draw(options._s);
                 count++;
 
                 if (count >= itemsPerRow)
