@@ -55,7 +55,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons
 
         public override void Draw(SO_BuiltUi styles)
         {
-            var string1 = ToolTipCode;
+            var toolTipCode = ToolTipCode;
 
             StylePlus style = Style.GetFromSubject(Subject);
             style.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
@@ -65,7 +65,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons
             
             FadeOutThese(style);
 
-            InputType toggled = style.LayoutButton(GetDisplayString(), string1, GetOptions());
+            InputType toggled = style.LayoutButton(GetDisplayString(), toolTipCode, GetOptions());
 
             if (toggled != InputType.None)
             {
@@ -79,13 +79,13 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons
                 }
             }
 
-            if (GUI.tooltip == string1)
+            if (GUI.tooltip == toolTipCode)
             {
                 TipDisplayer.Instance.SetTip(GetToolTip);
                 MouseOverFunction?.Invoke(Subject);
             }
      
-            if (TutorialSettings.CheckThis.ThisObject_NotByReference(string1))
+            if (TutorialSettings.CheckThis.ThisObject_NotByReference(toolTipCode))
             {
                 TutorialSettings.Highlight.ThisRect(GUILayoutUtility.GetLastRect());
             }

@@ -59,9 +59,9 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons
 
         public override void Draw(SO_BuiltUi styles)
         {
-            StylePlus msic = ConsoleStyles.Instance.Styles.Buttons.ButtonJustIcon;
-            msic.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
-            msic.TextTintOnceOff = TextColor.GetFromSubject(Subject);
+            StylePlus iconStyle = ConsoleStyles.Instance.Styles.Buttons.ButtonJustIcon;
+            iconStyle.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
+            iconStyle.TextTintOnceOff = TextColor.GetFromSubject(Subject);
 
             StylePlus style = Style.GetFromSubject(Subject);
             style.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
@@ -70,32 +70,32 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons
             int left = style.Style.margin.left;
             style.Style.margin.left = 2;
 
-            FadeOutThese(msic, style);
+            FadeOutThese(iconStyle, style);
 
             GUILayout.BeginHorizontal();
 
-            msic.Texture = _texture;
-            var outc = msic.LayoutButton("", ToolTipCode, GetOptions());
+            iconStyle.Texture = _texture;
+            var iconInputType = iconStyle.LayoutButton("", ToolTipCode, GetOptions());
 
-            InputType implicitconv;
+            InputType inputType;
 
             if (GetDisplayString() != null)
             {
-                implicitconv = style.LayoutButton(GetDisplayString(), ToolTipCode, GetHeightOptionsOnly());
+                inputType = style.LayoutButton(GetDisplayString(), ToolTipCode, GetHeightOptionsOnly());
 
                 GUILayout.EndHorizontal();
 
-                implicitconv = InputTypeMerge.Merge(outc, implicitconv);
+                inputType = InputTypeMerge.Merge(iconInputType, inputType);
             }
             else
             {
                 GUILayout.EndHorizontal();
-                implicitconv = outc;
+                inputType = iconInputType;
             }
 
-            if (implicitconv != InputType.None)
+            if (inputType != InputType.None)
             {
-                if ((implicitconv == InputType.LeftClick) || (fnEffectRightClick == null))
+                if ((inputType == InputType.LeftClick) || (fnEffectRightClick == null))
                 {
                     _fnEffect(Subject);
                 }

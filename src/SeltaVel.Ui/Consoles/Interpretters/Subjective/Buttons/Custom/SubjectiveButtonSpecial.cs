@@ -79,11 +79,11 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Buttons.Custom
             StylePlus style = Style.GetFromSubject(Subject);
             style.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
             style.TextTintOnceOff = TextColor.GetFromSubject(Subject);
-            var implicitconv = style.LayoutButton(GetDisplayString(), ToolTipCode, GetOptions());
+            var inputType = style.LayoutButton(GetDisplayString(), ToolTipCode, GetOptions());
 
-            if (implicitconv != InputType.None)
+            if (inputType != InputType.None)
             {
-                if ((implicitconv == InputType.LeftClick) || (FnEffectRightClick == null))
+                if ((inputType == InputType.LeftClick) || (FnEffectRightClick == null))
                 {
                     _fnEffect(Subject);
                 }
