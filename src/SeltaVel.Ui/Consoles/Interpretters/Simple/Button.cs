@@ -44,13 +44,13 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Simple
 
         public override void Draw(SO_BuiltUi styles)
         {
-            var modif = Style.Get();
+            var style = Style.Get();
 
-            modif.BackgroundTintOnceOff = Color.Get();
-            modif.TextTintOnceOff = TextColor.Get();
-            modif.JustifyOnceOff = Justify;
+            style.BackgroundTintOnceOff = Color.Get();
+            style.TextTintOnceOff = TextColor.Get();
+            style.JustifyOnceOff = Justify;
 
-            var button = modif.LayoutButton(GetDisplayString(), ToolTipCode, GetOptions());
+            var button = style.LayoutButton(GetDisplayString(), ToolTipCode, GetOptions());
 
             if (button != InputType.None)
             {

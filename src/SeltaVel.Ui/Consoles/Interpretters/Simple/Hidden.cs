@@ -35,7 +35,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Simple
             return true;
         }
 
-        public override void Draw(SO_BuiltUi s)
+        public override void Draw(SO_BuiltUi styles)
         {
         }
     }
