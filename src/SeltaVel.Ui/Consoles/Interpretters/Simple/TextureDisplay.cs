@@ -57,7 +57,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Simple
 
                 GUI.backgroundColor = Color.Get();
                 
-                var width = Mathf.Min((float)tex.width, styles.MasterRect.width * WidthFactor);
+                var width = Mathf.Min(tex.width, styles.MasterRect.width * WidthFactor);
                 var height = width / ratio;
                 
                 GUILayout.Label(new GUIContent("", tex, ToolTipCode), style, GUILayout.Width(width), GUILayout.Height(height));
