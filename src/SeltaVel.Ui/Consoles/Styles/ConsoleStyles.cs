@@ -50,22 +50,22 @@ namespace SeltaVel.Ui.Consoles.Styles
         /// Returns an absolute rectangle starting at a particular position. Useful for HUD
         /// </summary>
         /// <param name="position"></param>
-        /// <param name="x">Width</param>
-        /// <param name="y">Height</param>
+        /// <param name="width">Width</param>
+        /// <param name="height">Height</param>
         /// <returns></returns>
-        public Rect GetRect(RectPosition position, float x, float y)
+        public Rect GetRect(RectPosition position, float width, float height)
         {
-            int other = RimPlusBorderPixels;
+            int rimPlusBorder = RimPlusBorderPixels;
             switch (position)
             {
                 case RectPosition.TopLeft:
-                    return new Rect(other, other, x, y);
+                    return new Rect(rimPlusBorder, rimPlusBorder, width, height);
                 case RectPosition.TopRight:
-                    return new Rect(Screen.width - other - x, other, x, y);
+                    return new Rect(Screen.width - rimPlusBorder - width, rimPlusBorder, width, height);
                 case RectPosition.BottomLeft:
-                    return new Rect(other, Screen.height - other - y, x, y);
+                    return new Rect(rimPlusBorder, Screen.height - rimPlusBorder - height, width, height);
                 default:
-                    return new Rect(Screen.width - other - x, Screen.height - other - y, x, y);
+                    return new Rect(Screen.width - rimPlusBorder - width, Screen.height - rimPlusBorder - height, width, height);
             }
         }
 
@@ -120,8 +120,8 @@ namespace SeltaVel.Ui.Consoles.Styles
         private ConsoleStyles()
         {
             _masterResources = new LoaderSimple<SO_UiResources>("R_Console/SO_UiResources").Get();
-            MkPlayerRz();
-            AdjPlayerRz();
+            MakePlayerResources();
+            AdjustPlayerResources();
             _styles = new LoaderSimple<SO_BuiltUi>("R_Console/SO_BuiltUi").Get();
             
             new UiBuilder(_playerAdjustedResources, _styles).Run();
@@ -132,14 +132,14 @@ namespace SeltaVel.Ui.Consoles.Styles
             GameEvents.ProfileChange.RegWithEvent(() => PlayerPrefChanged(true, true), false);
         }
 
-        private void MkPlayerRz()
+        private void MakePlayerResources()
         {
             if(_playerAdjustedResources != null)
                 Object.Destroy(_playerAdjustedResources);
             _playerAdjustedResources = Object.Instantiate(_masterResources);
         }
 
-        private void AdjPlayerRz()
+        private void AdjustPlayerResources()
         {
             //apply profile
             var uIProfile = ProfileManager.Instance.GetModule<MUi>();
@@ -154,8 +154,8 @@ namespace SeltaVel.Ui.Consoles.Styles
             if (_masterResources.Dirty)
             {
                 AdvLogger.LogInfo("Copying master resources to player resources as master was dirty.", LogOptions.None);
-                MkPlayerRz();
-                AdjPlayerRz();
+                MakePlayerResources();
+                AdjustPlayerResources();
             }
 
             new UiBuilder(_playerAdjustedResources, _styles).Run();

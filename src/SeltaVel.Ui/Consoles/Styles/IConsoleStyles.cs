@@ -39,6 +39,6 @@ namespace SeltaVel.Ui.Consoles.Styles
 
     float HudButtonSize (int element);
 
-    Rect GetRect (RectPosition position, float x, float y);
+    Rect GetRect (RectPosition position, float width, float height);
   }
 }
