@@ -18,12 +18,12 @@ namespace SeltaVel.Ui.Consoles.Styles
 
         private void ChangeFontSize(int fontSize)
         {
-            FieldInfo[] properties = GetType().GetFields();
-            foreach (FieldInfo property in properties)
+            FieldInfo[] fields = GetType().GetFields();
+            foreach (FieldInfo field in fields)
             {
-                if (property.FieldType == typeof(GUIStyle))
+                if (field.FieldType == typeof(GUIStyle))
                 {
-                    ((GUIStyle)property.GetValue(this)).fontSize = fontSize;
+                    ((GUIStyle)field.GetValue(this)).fontSize = fontSize;
                 }
             }
         }
