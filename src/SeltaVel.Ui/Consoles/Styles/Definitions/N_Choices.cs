@@ -22,9 +22,9 @@ namespace SeltaVel.Ui.Consoles.Styles.Definitions
 
         public void Build(M_Choices built, RectOffset commonMargin, RectOffset commonPadding, int fontSize)
         {
-            RectOffset temp = new RectOffset(this.LeftPad, commonPadding.right, commonPadding.top, commonPadding.bottom);
-            this.Toggle.Build(built.Toggle, commonMargin, temp, fontSize);
-            this.ToggleActive.Build(built.ToggleActive, commonMargin, temp, fontSize);
+            RectOffset togglePadding = new RectOffset(this.LeftPad, commonPadding.right, commonPadding.top, commonPadding.bottom);
+            this.Toggle.Build(built.Toggle, commonMargin, togglePadding, fontSize);
+            this.ToggleActive.Build(built.ToggleActive, commonMargin, togglePadding, fontSize);
             this.DropDownClosed.Build(built.DropDownClosed, commonMargin, commonPadding, fontSize);
             this.DropDownButton.Build(built.DropDownButton, commonMargin, commonPadding, fontSize);
             this.DropDownList.Build(built.DropDownList, commonMargin, commonPadding, fontSize);

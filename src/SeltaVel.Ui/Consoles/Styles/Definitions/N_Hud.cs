@@ -42,12 +42,12 @@ namespace SeltaVel.Ui.Consoles.Styles.Definitions
 
         public void Build(M_Hud built, RectOffset commonMargin, RectOffset commonPadding, int fontSize, float hudCharacteristicSize)
         {
-            RectOffset rect = new RectOffset(this.SpacingPixels, this.SpacingPixels, this.SpacingPixels, this.SpacingPixels);
+            RectOffset spacingMargin = new RectOffset(this.SpacingPixels, this.SpacingPixels, this.SpacingPixels, this.SpacingPixels);
 
             this.ScrollBorder.Build(built.ScrollBorder, fontSize);
-            this.Text.Build(built.Text, rect, commonPadding, fontSize);
+            this.Text.Build(built.Text, spacingMargin, commonPadding, fontSize);
 
-            this.VehicleControls.Build(built.VehicleControls, rect, commonPadding, fontSize);
+            this.VehicleControls.Build(built.VehicleControls, spacingMargin, commonPadding, fontSize);
 
             this.ButtonGroupDescription.Build(built.ButtonGroupDescription, null, null, fontSize);
 
@@ -57,7 +57,7 @@ namespace SeltaVel.Ui.Consoles.Styles.Definitions
                 new GUIContent(_locFile.Get("GUI_CitizenOptionsCont", "Citizen Options Cont.", true)))
                 .x;
 
-            this.Key.Build(built.Key, rect, commonPadding, fontSize);
+            this.Key.Build(built.Key, spacingMargin, commonPadding, fontSize);
 
             built.BorderPixels = this.BorderPixels;
             built.SpacingPixels = this.SpacingPixels;
@@ -68,17 +68,17 @@ namespace SeltaVel.Ui.Consoles.Styles.Definitions
                 commonPadding.right,
                 commonPadding.top,
                 commonPadding.bottom);
-            this.Text.Build(built.TextWithPadding, rect, tempPadding, fontSize);
+            this.Text.Build(built.TextWithPadding, spacingMargin, tempPadding, fontSize);
 
-            this.InfoHeader.Build(built.InfoHeader, rect, commonPadding, fontSize);
+            this.InfoHeader.Build(built.InfoHeader, spacingMargin, commonPadding, fontSize);
 
-            this.MouseButtonMiddle.Build(built.MouseButtonMiddle, rect, commonPadding, fontSize);
+            this.MouseButtonMiddle.Build(built.MouseButtonMiddle, spacingMargin, commonPadding, fontSize);
 
-            this.MouseButtonLeft.Build(built.MouseButtonLeft, rect, commonPadding, fontSize);
+            this.MouseButtonLeft.Build(built.MouseButtonLeft, spacingMargin, commonPadding, fontSize);
 
-            this.MouseButtonRight.Build(built.MouseButtonRight, rect, commonPadding, fontSize);
+            this.MouseButtonRight.Build(built.MouseButtonRight, spacingMargin, commonPadding, fontSize);
 
-            this.Dot.Build(built.Dot, rect, commonPadding, fontSize);
+            this.Dot.Build(built.Dot, spacingMargin, commonPadding, fontSize);
         }
     }
 }

@@ -39,10 +39,10 @@ namespace SeltaVel.Ui.Consoles.Styles.Definitions
 
             this.CentreMarker.Build(built.CentreMarker, commonMargin, commonPadding, fontSize);
 
-            RectOffset rect = new RectOffset(hudPixels, hudPixels, hudPixels, hudPixels);
+            RectOffset hudMargin = new RectOffset(hudPixels, hudPixels, hudPixels, hudPixels);
 
-            this.HudBar.Build(built.HudBar, rect, commonPadding, fontSize);
-            this.HudBarFill.Build(built.HudBarFill, rect, commonPadding, fontSize);
+            this.HudBar.Build(built.HudBar, hudMargin, commonPadding, fontSize);
+            this.HudBarFill.Build(built.HudBarFill, hudMargin, commonPadding, fontSize);
             this.TextInput.Build(built.TextInput, commonMargin, commonPadding, fontSize);
             built.TextInput.Style.margin.left = 0;
             built.Fill.Style.margin.right = 0;
