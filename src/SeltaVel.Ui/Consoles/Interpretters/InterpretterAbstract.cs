@@ -40,8 +40,8 @@ namespace SeltaVel.Ui.Consoles.Interpretters
             Keys = new List<string>();
             if (keys != null)
             {
-                foreach (string i in keys) {
-					Keys.Add(i.ToLowerInvariant()); 
+                foreach (string key in keys) {
+					Keys.Add(key.ToLowerInvariant()); 
 				}
             }
         }
@@ -50,47 +50,44 @@ namespace SeltaVel.Ui.Consoles.Interpretters
 
         public GUILayoutOption[] GetOptions()
         {
-            int num = ((PrescribedWidth != null) ? 1 : 0);
-            int num2 = num + ((PrescribedHeight != null) ? 1 : 0);
-            int num3 = num2 + ((PrescribedMinWidth != null) ? 1 : 0);
-            int num4 = num3 + ((PrescribedMinHeight != null) ? 1 : 0);
-            if (_options.Length != num4)
+            int optionCount = ((PrescribedWidth != null) ? 1 : 0) + ((PrescribedHeight != null) ? 1 : 0) + ((PrescribedMinWidth != null) ? 1 : 0) + ((PrescribedMinHeight != null) ? 1 : 0);
+            if (_options.Length != optionCount)
             {
-                _options = new GUILayoutOption[num4];
+                _options = new GUILayoutOption[optionCount];
             }
 
-            var j2 = 0;
+            var optionIndex = 0;
             if (PrescribedWidth != null) {
-				_options[j2++] = GUILayout.Width(PrescribedWidth.Pixels); 
+				_options[optionIndex++] = GUILayout.Width(PrescribedWidth.Pixels); 
 			}
             if (PrescribedHeight != null)
 			{
-				_options[j2++] = GUILayout.Height(PrescribedHeight.Pixels); 
+				_options[optionIndex++] = GUILayout.Height(PrescribedHeight.Pixels); 
 			}
             if (PrescribedMinWidth != null) {
-				_options[j2++] = GUILayout.MinWidth(PrescribedMinWidth.Pixels); 
+				_options[optionIndex++] = GUILayout.MinWidth(PrescribedMinWidth.Pixels); 
 			}
             if (PrescribedMinHeight != null)
 			{
-				_options[j2++] = GUILayout.MinHeight(PrescribedMinHeight.Pixels); 
+				_options[optionIndex++] = GUILayout.MinHeight(PrescribedMinHeight.Pixels); 
 			}
             return _options;
         }
 
         public GUILayoutOption[] GetHeightOptionsOnly()
         {
-            var list = new List<GUILayoutOption>();
+            var heightOptions = new List<GUILayoutOption>();
             if (PrescribedHeight != null)
             {
-                list.Add(GUILayout.Height(PrescribedHeight.Pixels));
+                heightOptions.Add(GUILayout.Height(PrescribedHeight.Pixels));
             }
 
             if (PrescribedMinHeight != null)
             {
-                list.Add(GUILayout.MinHeight(PrescribedMinHeight.Pixels));
+                heightOptions.Add(GUILayout.MinHeight(PrescribedMinHeight.Pixels));
             }
 
-            return list.ToArray();
+            return heightOptions.ToArray();
         }
 
 
@@ -138,16 +135,16 @@ namespace SeltaVel.Ui.Consoles.Interpretters
         public string GetDisplayString()
         {
 
-            var str = FormDisplayString();
-            if (str == null)
+            var displayString = FormDisplayString();
+            if (displayString == null)
                 return null;
-            str = str.Replace("<<", "<color=cyan><i>");
-            str = str.Replace(">>", "</i></color>");
-            str = str.Replace("<!", "<color=red><i>");
-            str = str.Replace("!>", "</i></color>");
-            str = str.Replace("<~", "<b>");
-            str = str.Replace("~>", "</b>");
-            return str;
+            displayString = displayString.Replace("<<", "<color=cyan><i>");
+            displayString = displayString.Replace(">>", "</i></color>");
+            displayString = displayString.Replace("<!", "<color=red><i>");
+            displayString = displayString.Replace("!>", "</i></color>");
+            displayString = displayString.Replace("<~", "<b>");
+            displayString = displayString.Replace("~>", "</b>");
+            return displayString;
         }
 
         /// <summary>
@@ -186,15 +183,15 @@ namespace SeltaVel.Ui.Consoles.Interpretters
 
         protected virtual bool ProcessAParticularKey(string key, string input, bool apply, ref string outcome)
         {
-            var list = (from t in input.Split(' ')
+            var words = (from t in input.Split(' ')
                         where t.Length > 0
                         select t).ToList();
-            if (list.Count > 0)
+            if (words.Count > 0)
             {
-                if (string.Equals(list[0], key, StringComparison.CurrentCultureIgnoreCase))
+                if (string.Equals(words[0], key, StringComparison.CurrentCultureIgnoreCase))
                 {
-                    list.RemoveAt(0);
-                    if (ProcessInputOnceKeyFound(list, apply, ref outcome))
+                    words.RemoveAt(0);
+                    if (ProcessInputOnceKeyFound(words, apply, ref outcome))
                     {
                         return true;
                     }
