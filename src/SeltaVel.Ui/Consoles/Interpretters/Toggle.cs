@@ -36,8 +36,8 @@ namespace SeltaVel.Ui.Consoles.Interpretters
 		{
 			if (wordsInInputExcludingKey.Count > 0)
 			{
-				bool newValue = fnCurrentValue();
-				if (wordsInInputExcludingKey[0] == "on" && !newValue)
+				bool currentValue = fnCurrentValue();
+				if (wordsInInputExcludingKey[0] == "on" && !currentValue)
 				{
 					outcome = fnResult(arg: true);
 					if (apply)
@@ -46,7 +46,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters
 					}
 					return true;
 				}
-				else if (wordsInInputExcludingKey[0] == "off" && newValue)
+				else if (wordsInInputExcludingKey[0] == "off" && currentValue)
 				{
 					outcome = fnResult(arg: false);
 					if (apply)
@@ -65,7 +65,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters
 			bool currentValue = fnCurrentValue();
 			StylePlus style = ((!currentValue) ? ConsoleStyles.Instance.Styles.Choices.Toggle : ConsoleStyles.Instance.Styles.Choices.ToggleActive);
 			InputType input = style.LayoutButton(GetDisplayString(), ToolTipCode);
-			if (input != 0)
+			if (input != InputType.None)
 			{
 				if (input == InputType.LeftClick || fnEffectRightClick == null)
 				{
