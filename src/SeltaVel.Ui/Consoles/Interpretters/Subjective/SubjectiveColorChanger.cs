@@ -24,7 +24,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
 
 		private readonly StylePlus _style;
 
-        public IVS<bool, T> DoSomething { get; set; }
+        public IVS<bool, T> OpenPickerOnClick { get; set; }
 
         public bool UseIntermediateUpdate = false;
 
@@ -33,7 +33,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
 			_fnGetColor = colorGetter;
 			_fnSetColor = setColor;
 			_style = ConsoleStyles.Instance.Styles.Display.ColorDisplayer;
-            DoSomething = M.m<T>(true);
+            OpenPickerOnClick = M.m<T>(true);
 		}
 
 		public override string GetKeyString(string key)
@@ -48,7 +48,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
 			_style.BackgroundTintOnceOff = col;
 			_style.TextTintOnceOff = col.ContrastColor();
 			InputType inputType = _style.LayoutButton(text, ToolTipCode, GetOptions());
-			if (inputType != 0 && DoSomething.GetFromSubject(Subject))
+			if (inputType != InputType.None && OpenPickerOnClick.GetFromSubject(Subject))
 			{
                 if (UseIntermediateUpdate)
                 {
@@ -73,12 +73,12 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
         {
             if (wordsInInputExcludingKey.Count == 3)
             {
-                if (float.TryParse(wordsInInputExcludingKey[0], out float num) && float.TryParse(wordsInInputExcludingKey[1], out float num2) && float.TryParse(wordsInInputExcludingKey[2], out float num3))
+                if (float.TryParse(wordsInInputExcludingKey[0], out float red) && float.TryParse(wordsInInputExcludingKey[1], out float green) && float.TryParse(wordsInInputExcludingKey[2], out float blue))
                 {
                     if (apply) {
-						_fnSetColor(Subject, new Color(num, num2, num3));
+						_fnSetColor(Subject, new Color(red, green, blue));
                     }
-                    outcome = _locFile.Format("String_ChangeColor", "Change color to red = {0}, green = {1}, blue = {2}, alpha = 1",num,num2,num3);
+                    outcome = _locFile.Format("String_ChangeColor", "Change color to red = {0}, green = {1}, blue = {2}, alpha = 1",red,green,blue);
                     return true;
                 }
 

@@ -73,7 +73,7 @@ namespace SeltaVel.Ui.Special.PopUps
 			{
 			})
 			{
-				DoSomething = M.m<PopColor>(false),
+				OpenPickerOnClick = M.m<PopColor>(false),
 				PrescribedHeight = new PixelSizing(60f, Dimension.Height)
 			});
 			if (_focus.CamoControl != null)
