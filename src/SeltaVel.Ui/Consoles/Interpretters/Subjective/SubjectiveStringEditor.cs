@@ -51,7 +51,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
             if (OnPressed != null)
             {
                 InputType input = styles.Display.DisplayText.LayoutButton(GetDisplayString(), ToolTipCode);
-                if (input != 0)
+                if (input != InputType.None)
                 {
                     OnPressed();
                 }
@@ -71,17 +71,17 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
         protected override bool ProcessAParticularKey(string key, string input, bool apply, ref string outcome)
         {
             input = input.TrimStart(' ');
-            int num = input.IndexOf(' ');
-            if (num == -1)
+            int spaceIndex = input.IndexOf(' ');
+            if (spaceIndex == -1)
             {
                 return false;
             }
 
-            var text = input.Substring(0, num);
-            var msg = input.Substring(num + 1);
-            if (string.Equals(text, key, StringComparison.CurrentCultureIgnoreCase) && ProcessInputOnceKeyFound(new List<string>
+            var firstWord = input.Substring(0, spaceIndex);
+            var restOfInput = input.Substring(spaceIndex + 1);
+            if (string.Equals(firstWord, key, StringComparison.CurrentCultureIgnoreCase) && ProcessInputOnceKeyFound(new List<string>
             {
-                msg
+                restOfInput
             }, apply, ref outcome))
             {
                 return true;
