@@ -19,7 +19,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
 
 
 
-        public IconSelect(IUiElement subject, Action<IUiElement> fnApply, Func<IUiElement, bool> fnIsSelected, IVS<string, IUiElement> str, IVS<IToolTip, IUiElement> tooltip, params string[] keys) : base(subject, str, tooltip, keys)
+        public IconSelect(IUiElement subject, Action<IUiElement> fnApply, Func<IUiElement, bool> fnIsSelected, IVS<string, IUiElement> displayString, IVS<IToolTip, IUiElement> tooltip, params string[] keys) : base(subject, displayString, tooltip, keys)
         {
             _fnApply = fnApply;
             _fnIsSelected = fnIsSelected;

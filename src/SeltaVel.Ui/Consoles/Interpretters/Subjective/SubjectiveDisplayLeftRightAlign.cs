@@ -31,19 +31,19 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective
 
 		public override void Draw(SO_BuiltUi styles)
 		{
-			StylePlus fromSubject = Style.GetFromSubject(Subject);
+			StylePlus stylePlus = Style.GetFromSubject(Subject);
 			GUILayout.BeginHorizontal();
-			fromSubject.TextTintOnceOff = TextColor.GetFromSubject(Subject);
-			fromSubject.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
-			fromSubject.WrapOnceOff = WrapText;
-			fromSubject.JustifyOnceOff = Justify;
-			fromSubject.Layout(GetDisplayString(), ToolTipCode, GetOptions());
+			stylePlus.TextTintOnceOff = TextColor.GetFromSubject(Subject);
+			stylePlus.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
+			stylePlus.WrapOnceOff = WrapText;
+			stylePlus.JustifyOnceOff = Justify;
+			stylePlus.Layout(GetDisplayString(), ToolTipCode, GetOptions());
 			GUILayout.FlexibleSpace();
-			fromSubject.TextTintOnceOff = TextColor.GetFromSubject(Subject);
-			fromSubject.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
-			fromSubject.WrapOnceOff = WrapText;
-			fromSubject.JustifyOnceOff = Justify;
-			fromSubject.Layout(_rightHandSide.GetFromSubject(Subject), ToolTipCode, GetOptions());
+			stylePlus.TextTintOnceOff = TextColor.GetFromSubject(Subject);
+			stylePlus.BackgroundTintOnceOff = Color.GetFromSubject(Subject);
+			stylePlus.WrapOnceOff = WrapText;
+			stylePlus.JustifyOnceOff = Justify;
+			stylePlus.Layout(_rightHandSide.GetFromSubject(Subject), ToolTipCode, GetOptions());
 			GUILayout.EndHorizontal();
 			if (GUI.tooltip == ToolTipCode)
 			{
