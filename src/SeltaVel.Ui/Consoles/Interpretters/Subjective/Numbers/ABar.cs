@@ -62,10 +62,9 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 		{
 			if (_clicked && Event.current.type == EventType.Repaint)
 			{
-				Vector2 vector = Mouse.MousePositionToGuiCoords_GuiOnly();
-				float num = (vector.x - rectInScreen.x) / rectInScreen.width;
-				num = Clamping.Clamp01(num);
-				theValue = m + (M - m) * num;
+				float fraction = (Mouse.MousePositionToGuiCoords_GuiOnly().x - rectInScreen.x) / rectInScreen.width;
+				fraction = Clamping.Clamp01(fraction);
+				theValue = m + (M - m) * fraction;
 				theValue = Rounding.RIncrement(theValue, increment);
 				_clicked = false;
 				return true;
@@ -83,12 +82,12 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			if (_anyHeldDown && _lastWidthUsed != -1f)
 			{
 				styleForBar.Layout(displayString, tipCode, GUILayout.MinWidth(_lastWidthUsed), GUILayout.MaxWidth(_lastWidthUsed));
-				Rect lastRect2 = GUILayoutUtility.GetLastRect();
+				Rect heldRect = GUILayoutUtility.GetLastRect();
 				if (Event.current.type == EventType.Repaint)
 				{
-					_lastWidthUsed = lastRect2.width;
+					_lastWidthUsed = heldRect.width;
 				}
-				return lastRect2;
+				return heldRect;
 			}
 			if (_lastWidthUsed == -1f)
 			{
@@ -108,8 +107,8 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 
 		public void MarkALine(Rect rectInScreen, float value, float m, float M, float width, StylePlus style)
 		{
-			float num = (value - m) / (M - m);
-			Rect position = new Rect(x: rectInScreen.x + rectInScreen.width * num - width / 2f, y: rectInScreen.y, width: width, height: rectInScreen.height);
+			float fraction = (value - m) / (M - m);
+			Rect position = new Rect(x: rectInScreen.x + rectInScreen.width * fraction - width / 2f, y: rectInScreen.y, width: width, height: rectInScreen.height);
 			style.Rect(position, "");
 		}
 
@@ -121,37 +120,36 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			}
 			if (_clicked && Event.current.type == EventType.Repaint)
 			{
-				Vector2 vector = Mouse.MousePositionToGuiCoords_GuiOnly();
-				float num = (vector.x - rectInScreen.x) / rectInScreen.width;
-				num = Clamping.Clamp01(num);
-				float num2 = m + (M - m) * num;
-				num2 = Rounding.RIncrement(num2, increment);
+				float fraction = (Mouse.MousePositionToGuiCoords_GuiOnly().x - rectInScreen.x) / rectInScreen.width;
+				fraction = Clamping.Clamp01(fraction);
+				float newValue = m + (M - m) * fraction;
+				newValue = Rounding.RIncrement(newValue, increment);
 				if (_currentlyMoving == CurrentlyMoving.High)
 				{
-					theValueUpper = num2;
+					theValueUpper = newValue;
 				}
 				else if (_currentlyMoving == CurrentlyMoving.Low)
 				{
-					theValueLower = num2;
+					theValueLower = newValue;
 				}
-				else if (num2 >= theValueUpper)
+				else if (newValue >= theValueUpper)
 				{
-					theValueUpper = num2;
+					theValueUpper = newValue;
 					_currentlyMoving = CurrentlyMoving.High;
 				}
-				else if (num2 <= theValueLower)
+				else if (newValue <= theValueLower)
 				{
-					theValueLower = num2;
+					theValueLower = newValue;
 					_currentlyMoving = CurrentlyMoving.Low;
 				}
-				else if (num2 > (theValueLower + theValueUpper) / 2f)
+				else if (newValue > (theValueLower + theValueUpper) / 2f)
 				{
-					theValueUpper = num2;
+					theValueUpper = newValue;
 					_currentlyMoving = CurrentlyMoving.High;
 				}
 				else
 				{
-					theValueLower = num2;
+					theValueLower = newValue;
 					_currentlyMoving = CurrentlyMoving.Low;
 				}
 				_clicked = false;
