@@ -45,14 +45,14 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 		{
 			styles.Sliders.TextInput.BackgroundTintOnceOff = backgroundColor;
 			styles.Sliders.TextInput.TextTintOnceOff = textColor;
-			string text = Composer.Make(_boxIdString, toolTipCode);
-			bool flag = GuiDisplayer.GetSingleton().EventWrapper.CheckKeyPressInTextBox(new KeyDef(KeyCode.Return, KeyMod.None), text);
-			GUI.SetNextControlName(text);
+			string controlName = Composer.Make(_boxIdString, toolTipCode);
+			bool returnPressed = GuiDisplayer.GetSingleton().EventWrapper.CheckKeyPressInTextBox(new KeyDef(KeyCode.Return, KeyMod.None), controlName);
+			GUI.SetNextControlName(controlName);
 			_myText = styles.Sliders.TextInput.TextField(_myText, GUILayout.MaxWidth(100f), GUILayout.MinWidth(60f));
-			if (text == GUI.GetNameOfFocusedControl())
+			if (controlName == GUI.GetNameOfFocusedControl())
 			{
 				_isFocused = true;
-				if (flag)
+				if (returnPressed)
 				{
 					ApplyText(subject);
 				}
@@ -69,8 +69,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 				}
 				_isFocused = false;
 			}
-			Rect lastRect = GUILayoutUtility.GetLastRect();
-			GUI.Label(lastRect, new GUIContent("", toolTipCode), GUIStyle.none);
+			GUI.Label(GUILayoutUtility.GetLastRect(), new GUIContent("", toolTipCode), GUIStyle.none);
 		}
 
 		private void ApplyText(I subject)
@@ -103,24 +102,24 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 		{
 			if (ForceRounding)
 			{
-				float fromSubject = _increment.GetFromSubject(subject);
-				if (fromSubject > 0.99f)
+				float increment = _increment.GetFromSubject(subject);
+				if (increment > 0.99f)
 				{
 					return _fnCurrentValue.GetFromSubject(subject).ToString("F0");
 				}
-				if (fromSubject > 0.099f)
+				if (increment > 0.099f)
 				{
 					return _fnCurrentValue.GetFromSubject(subject).ToString("0.#");
 				}
-				if (fromSubject > 0.0099f)
+				if (increment > 0.0099f)
 				{
 					return _fnCurrentValue.GetFromSubject(subject).ToString("0.##");
 				}
-				if (fromSubject > 0.00099f)
+				if (increment > 0.00099f)
 				{
 					return _fnCurrentValue.GetFromSubject(subject).ToString("0.###");
 				}
-				if (fromSubject > 9.9E-05f)
+				if (increment > 0.000099f)
 				{
 					return _fnCurrentValue.GetFromSubject(subject).ToString("0.####");
 				}
