@@ -30,13 +30,13 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
         {
             M = _max.GetFromSubject(Subject);
             m = _min.GetFromSubject(Subject);
-            float num = fnCurrentValue.GetFromSubject(Subject);
-            if (num > M || num < m)
+            float value = fnCurrentValue.GetFromSubject(Subject);
+            if (value > M || value < m)
             {
-                num = Clamping.Clamp(num, m, M);
-                fnEffect?.Invoke(Subject, num);
+                value = Clamping.Clamp(value, m, M);
+                fnEffect?.Invoke(Subject, value);
             }
-            return num;
+            return value;
         }
 
         protected void ActionClick(Rect rectInScreen, ref float theValue, float m, float M)
