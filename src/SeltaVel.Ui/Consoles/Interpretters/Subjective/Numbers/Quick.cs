@@ -28,9 +28,9 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
 			ISlider slider = propertyStub.Attribute as ISlider;
-			Var<float> var = propertyStub.GetVar<float>(obj);
+			Var<float> variable = propertyStub.GetVar<float>(obj);
 			IVS<string, Var<float>> display = M.m<Var<float>>((Var<float> I) => string.Format(slider.Name, I.Us * 100f));
-			return new SubjectiveFloatClampedWithBar<Var<float>>(M.m<Var<float>>(slider.Min * 100f), M.m<Var<float>>(slider.Max * 100f), M.m<Var<float>>((Var<float> I) => I.Us * 100f), M.m<Var<float>>(slider.Increment * 100f), var, display, (Var<float> I, float f) => I.Us = f / 100f, (Var<float> I, float f) => Quick._locFile.Format("Bar_Change", "Change from {0} to {1}", new object[]
+			return new SubjectiveFloatClampedWithBar<Var<float>>(M.m<Var<float>>(slider.Min * 100f), M.m<Var<float>>(slider.Max * 100f), M.m<Var<float>>((Var<float> I) => I.Us * 100f), M.m<Var<float>>(slider.Increment * 100f), variable, display, (Var<float> I, float f) => I.Us = f / 100f, (Var<float> I, float f) => Quick._locFile.Format("Bar_Change", "Change from {0} to {1}", new object[]
 			{
 				I.Us,
 				f
@@ -43,7 +43,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
 			ISlider slider = propertyStub.Attribute as ISlider;
-			Var<float> var = propertyStub.GetVar<float>(obj);
+			Var<float> variable = propertyStub.GetVar<float>(obj);
 			IVS<string, Var<float>> display;
 			if (displayString != null)
 			{
@@ -53,7 +53,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			{
 				display = M.m<Var<float>>((Var<float> I) => string.Format(slider.Name, I.Us));
 			}
-			return new SubjectiveFloatClampedWithBar<Var<float>>(M.m<Var<float>>(slider.Min), M.m<Var<float>>(slider.Max), M.m<Var<float>>((Var<float> I) => I.Us), M.m<Var<float>>(slider.Increment), var, display, (Var<float> I, float f) => I.Us = f, (Var<float> I, float f) => Quick._locFile.Format("Bar_Change2", "Change from {0} to {1}", new object[]
+			return new SubjectiveFloatClampedWithBar<Var<float>>(M.m<Var<float>>(slider.Min), M.m<Var<float>>(slider.Max), M.m<Var<float>>((Var<float> I) => I.Us), M.m<Var<float>>(slider.Increment), variable, display, (Var<float> I, float f) => I.Us = f, (Var<float> I, float f) => Quick._locFile.Format("Bar_Change2", "Change from {0} to {1}", new object[]
 			{
 				I.Us,
 				f
@@ -68,7 +68,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
 			ISlider slider = propertyStub.Attribute as ISlider;
-			Var<float> var = propertyStub.GetVar<float>(obj);
+			Var<float> variable = propertyStub.GetVar<float>(obj);
 			IVS<string, Var<float>> display;
 			if (displayString != null)
 			{
@@ -78,7 +78,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			{
 				display = M.m<Var<float>>((Var<float> I) => string.Format(slider.Name, I.ToString()));
 			}
-			return new SubjectiveFloatClampedWithNub<Var<float>>(M.m<Var<float>>(slider.Min), M.m<Var<float>>(slider.Max), M.m<Var<float>>((Var<float> I) => I.Us), M.m<Var<float>>(slider.Increment), var, display, (Var<float> I, float f) => I.Us = f, (Var<float> I, float f) => Quick._locFile.Format("Bar_Change3", "Change from {0} to {1}", new object[]
+			return new SubjectiveFloatClampedWithNub<Var<float>>(M.m<Var<float>>(slider.Min), M.m<Var<float>>(slider.Max), M.m<Var<float>>((Var<float> I) => I.Us), M.m<Var<float>>(slider.Increment), variable, display, (Var<float> I, float f) => I.Us = f, (Var<float> I, float f) => Quick._locFile.Format("Bar_Change3", "Change from {0} to {1}", new object[]
 			{
 				I.Us,
 				f
@@ -90,7 +90,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			string propertyName = fn(obj);
 			IAttrib propertyStub = ProtoSync.Gather(typeof(T)).Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
 			IIntSlider intSlider = propertyStub.Attribute as IIntSlider;
-			Var<int> var = propertyStub.GetVar<int>(obj);
+			Var<int> variable = propertyStub.GetVar<int>(obj);
 			IVS<string, Var<int>> display;
 			if (displayString != null)
 			{
@@ -100,7 +100,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			{
 				display = M.m<Var<int>>((Var<int> I) => string.Format(intSlider.Name, I.ToString()));
 			}
-			return new SubjectiveFloatClampedWithNub<Var<int>>(M.m<Var<int>>(intSlider.Min), M.m<Var<int>>(intSlider.Max), M.m<Var<int>>((Var<int> I) => I.Us), M.m<Var<int>>(intSlider.Increment), var, display, delegate(Var<int> I, float f)
+			return new SubjectiveFloatClampedWithNub<Var<int>>(M.m<Var<int>>(intSlider.Min), M.m<Var<int>>(intSlider.Max), M.m<Var<int>>((Var<int> I) => I.Us), M.m<Var<int>>(intSlider.Increment), variable, display, delegate(Var<int> I, float f)
 			{
 				I.Us = (int)f;
 			}, (Var<int> I, float f) => Quick._locFile.Format("Bar_Change4", "Change from {0} to {1}", new object[]
@@ -115,47 +115,47 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 		{
 			string propertyName = fn(obj);
 			IAttrib propertyStub = ProtoSync.Gather(typeof(T)).Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
-			ISlider gs = propertyStub.Attribute as ISlider;
-			if (gs != null)
+			ISlider floatSlider = propertyStub.Attribute as ISlider;
+			if (floatSlider != null)
 			{
-				Var<int> var = propertyStub.GetVar<int>(obj);
+				Var<int> variable = propertyStub.GetVar<int>(obj);
 				IVS<string, Var<int>> display;
 				if (displayString != null)
 				{
-					display = M.m<Var<int>>((Var<int> I) => string.Format(gs.Name, displayString(I.Us)));
+					display = M.m<Var<int>>((Var<int> I) => string.Format(floatSlider.Name, displayString(I.Us)));
 				}
 				else
 				{
-					display = M.m<Var<int>>((Var<int> I) => string.Format(gs.Name, I.Us));
+					display = M.m<Var<int>>((Var<int> I) => string.Format(floatSlider.Name, I.Us));
 				}
-				return new SubjectiveFloatClampedWithBar<Var<int>>(M.m<Var<int>>(gs.Min), M.m<Var<int>>(gs.Max), M.m<Var<int>>((Var<int> I) => I.Us), M.m<Var<int>>(gs.Increment), var, display, delegate(Var<int> I, float f)
+				return new SubjectiveFloatClampedWithBar<Var<int>>(M.m<Var<int>>(floatSlider.Min), M.m<Var<int>>(floatSlider.Max), M.m<Var<int>>((Var<int> I) => I.Us), M.m<Var<int>>(floatSlider.Increment), variable, display, delegate(Var<int> I, float f)
 				{
 					I.Us = (int)f;
 				}, (Var<int> I, float f) => Quick._locFile.Format("Bar_Change5", "Change from {0} to {1}", new object[]
 				{
 					I.Us,
 					f
-				}), M.m<Var<int>>(new ToolTip(gs.Description, 200f)), Array.Empty<string>());
+				}), M.m<Var<int>>(new ToolTip(floatSlider.Description, 200f)), Array.Empty<string>());
 			}
-			IIntSlider slider = propertyStub.Attribute as IIntSlider;
-			Var<int> var2 = propertyStub.GetVar<int>(obj);
-			IVS<string, Var<int>> display2;
+			IIntSlider intSlider = propertyStub.Attribute as IIntSlider;
+			Var<int> intVariable = propertyStub.GetVar<int>(obj);
+			IVS<string, Var<int>> intDisplay;
 			if (displayString != null)
 			{
-				display2 = M.m<Var<int>>((Var<int> I) => string.Format(slider.Name, displayString(I.Us)));
+				intDisplay = M.m<Var<int>>((Var<int> I) => string.Format(intSlider.Name, displayString(I.Us)));
 			}
 			else
 			{
-				display2 = M.m<Var<int>>((Var<int> I) => string.Format(slider.Name, I.Us));
+				intDisplay = M.m<Var<int>>((Var<int> I) => string.Format(intSlider.Name, I.Us));
 			}
-			return new SubjectiveFloatClampedWithBar<Var<int>>(M.m<Var<int>>(slider.Min), M.m<Var<int>>(slider.Max), M.m<Var<int>>((Var<int> I) => I.Us), M.m<Var<int>>(slider.Increment), var2, display2, delegate(Var<int> I, float f)
+			return new SubjectiveFloatClampedWithBar<Var<int>>(M.m<Var<int>>(intSlider.Min), M.m<Var<int>>(intSlider.Max), M.m<Var<int>>((Var<int> I) => I.Us), M.m<Var<int>>(intSlider.Increment), intVariable, intDisplay, delegate(Var<int> I, float f)
 			{
 				I.Us = (int)f;
 			}, (Var<int> I, float f) => Quick._locFile.Format("Bar_Change6", "Change from {0} to {1}", new object[]
 			{
 				I.Us,
 				f
-			}), M.m<Var<int>>(new ToolTip(slider.Description, 200f)), Array.Empty<string>());
+			}), M.m<Var<int>>(new ToolTip(intSlider.Description, 200f)), Array.Empty<string>());
 		}
 		
 		public static SubjectiveFloatClampedWithBarFromMiddle<Var<float>> SliderFromMiddle<T>(T obj, Func<T, string> fn, Func<float, string> displayString = null)
@@ -164,7 +164,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
 			ISlider slider = propertyStub.Attribute as ISlider;
-			Var<float> var = propertyStub.GetVar<float>(obj);
+			Var<float> variable = propertyStub.GetVar<float>(obj);
 			IVS<string, Var<float>> display;
 			if (displayString != null)
 			{
@@ -174,7 +174,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			{
 				display = M.m<Var<float>>((Var<float> I) => string.Format(slider.Name, I.Us));
 			}
-			return new SubjectiveFloatClampedWithBarFromMiddle<Var<float>>(M.m<Var<float>>(slider.Min), M.m<Var<float>>(slider.Max), M.m<Var<float>>((Var<float> I) => I.Us), M.m<Var<float>>(slider.Increment), M.m<Var<float>>(slider.Middle), var, display, delegate(Var<float> I, float f)
+			return new SubjectiveFloatClampedWithBarFromMiddle<Var<float>>(M.m<Var<float>>(slider.Min), M.m<Var<float>>(slider.Max), M.m<Var<float>>((Var<float> I) => I.Us), M.m<Var<float>>(slider.Increment), M.m<Var<float>>(slider.Middle), variable, display, delegate(Var<float> I, float f)
 			{
 				I.Us = f;
 			}, (Var<float> I, float f) => Quick._locFile.Format("Bar_Change7", "Change from {0} to {1}", new object[]
@@ -212,7 +212,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
 			ISlider slider = propertyStub.Attribute as ISlider;
-			VarVector2PairClamp vVar = (VarVector2PairClamp)(object)propertyStub.GetVar<UnityEngine.Vector2>(obj);
+			VarVector2PairClamp vVar = (VarVector2PairClamp)propertyStub.GetVar<UnityEngine.Vector2>(obj);
 			toolTip = toolTip ?? slider.Description;
 			IVS<string, VarVector2PairClamp> display;
 			if (displayString != null)
@@ -240,7 +240,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
 			ISlider slider = propertyStub.Attribute as ISlider;
-			VarVector2PairClamp vVar = (VarVector2PairClamp)(object)propertyStub.GetVar<UnityEngine.Vector2>(obj);
+			VarVector2PairClamp vVar = (VarVector2PairClamp)propertyStub.GetVar<UnityEngine.Vector2>(obj);
 			toolTip = toolTip ?? slider.Description;
 			IVS<string, VarVector2PairClamp> display;
 			if (displayString != null)
@@ -266,9 +266,9 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			AttribSet attribs = ProtoSync.Gather(typeof(T));
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
-			IVariable slider = propertyStub.Attribute;
-			Var<bool> var = propertyStub.GetVar<bool>(obj);
-			return new SubjectiveToggle<Var<bool>>(var, M.m<Var<bool>>(slider.Name), M.m<Var<bool>>(new ToolTip(slider.Description, 200f)), delegate(Var<bool> I, bool f)
+			IVariable attribute = propertyStub.Attribute;
+			Var<bool> variable = propertyStub.GetVar<bool>(obj);
+			return new SubjectiveToggle<Var<bool>>(variable, M.m<Var<bool>>(attribute.Name), M.m<Var<bool>>(new ToolTip(attribute.Description, 200f)), delegate(Var<bool> I, bool f)
 			{
 				I.Us = f;
 			}, (Var<bool> I, bool f) => Quick._locFile.Format("Bar_Change", "Change from {0} to {1}", new object[]
@@ -283,9 +283,9 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			AttribSet attribs = ProtoSync.Gather(typeof(T));
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
-			IVariable slider = propertyStub.Attribute;
-			Var<string> var = propertyStub.GetVar<string>(obj);
-			return new TextInput<Var<string>>(var, M.m<Var<string>>((Var<string> I) => I.Us), M.m<Var<string>>(slider.Name), M.m<Var<string>>(new ToolTip(slider.Description, 200f)), delegate(Var<string> I, string f)
+			IVariable attribute = propertyStub.Attribute;
+			Var<string> variable = propertyStub.GetVar<string>(obj);
+			return new TextInput<Var<string>>(variable, M.m<Var<string>>((Var<string> I) => I.Us), M.m<Var<string>>(attribute.Name), M.m<Var<string>>(new ToolTip(attribute.Description, 200f)), delegate(Var<string> I, string f)
 			{
 				I.Us = f;
 			}, null, (string s) => s, (Var<string> I, string s) => null, Array.Empty<string>());
@@ -296,9 +296,9 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			AttribSet attribs = ProtoSync.Gather(typeof(T));
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
-			IVariable slider = propertyStub.Attribute;
-			Var<float> var = propertyStub.GetVar<float>(obj);
-			return new SubjectiveDisplay<Var<float>>(var, M.m<Var<float>>((Var<float> I) => string.Format(slider.Name, (I.Us >= 100000f) ? I.Us.ToLargeReadable() : Rounding.R2(I.Us).ToString())), M.m<Var<float>>(new ToolTip(slider.Description, 200f)));
+			IVariable attribute = propertyStub.Attribute;
+			Var<float> variable = propertyStub.GetVar<float>(obj);
+			return new SubjectiveDisplay<Var<float>>(variable, M.m<Var<float>>((Var<float> I) => string.Format(attribute.Name, (I.Us >= 100000f) ? I.Us.ToLargeReadable() : Rounding.R2(I.Us).ToString())), M.m<Var<float>>(new ToolTip(attribute.Description, 200f)));
 		}
 		[SuppressMessage("ReSharper", "PossibleNullReferenceException")]
 		public static PairOfFloatsWithBar<VarVector2PairClamp> DoubleNubBar<T>(T obj, Func<T, string> fn, Func<float, string> displayString = null)
@@ -307,7 +307,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
 			ISlider slider = propertyStub.Attribute as ISlider;
-			VarVector2PairClamp vVar = (VarVector2PairClamp)(object)propertyStub.GetVar<UnityEngine.Vector2>(obj);
+			VarVector2PairClamp vVar = (VarVector2PairClamp)propertyStub.GetVar<UnityEngine.Vector2>(obj);
 			string tooltip = slider.Description;
 			string name = slider.Name;
 			IVS<string, VarVector2PairClamp> display;
@@ -335,7 +335,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Numbers
 			string propertyName = fn(obj);
 			IAttrib propertyStub = attribs.Attributes.FirstOrDefault((IAttrib t) => t.Property.Name == propertyName);
 			ISlider slider = propertyStub.Attribute as ISlider;
-			VarVector2PairClamp vVar = (VarVector2PairClamp)(object)propertyStub.GetVar<UnityEngine.Vector2>(obj);
+			VarVector2PairClamp vVar = (VarVector2PairClamp)propertyStub.GetVar<UnityEngine.Vector2>(obj);
 			string tooltip = slider.Description;
 			string name = slider.Name;
 			IVS<string, VarVector2PairClamp> display;
