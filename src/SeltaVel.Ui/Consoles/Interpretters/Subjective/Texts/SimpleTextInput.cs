@@ -58,16 +58,16 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts
 		protected override bool ProcessAParticularKey(string key, string input, bool apply, ref string outcome)
 		{
 			input = input.TrimStart(' ');
-			int num = input.IndexOf(' ');
-			if (num == -1)
+			int spaceIndex = input.IndexOf(' ');
+			if (spaceIndex == -1)
 			{
 				return false;
 			}
-			string text = input.Substring(0, num);
-			string text2 = input.Substring(num + 1);
-			if (string.Equals(text, key, StringComparison.CurrentCultureIgnoreCase) && ProcessInputOnceKeyFound(new List<string>
+			string firstWord = input.Substring(0, spaceIndex);
+			string restOfInput = input.Substring(spaceIndex + 1);
+			if (string.Equals(firstWord, key, StringComparison.CurrentCultureIgnoreCase) && ProcessInputOnceKeyFound(new List<string>
 			{
-				text2
+				restOfInput
 			}, apply, ref outcome))
 			{
 				return true;

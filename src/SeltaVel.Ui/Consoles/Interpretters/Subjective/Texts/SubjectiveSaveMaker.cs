@@ -13,7 +13,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts
 {
 	public class SubjectiveSaveMaker<T> : SubjectiveAbstract<T>
 	{
-		private static int ID;
+		private static int _nextId;
 
 		private static int _activeId = -1;
 
@@ -35,7 +35,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts
 			_changeText = changeText;
 			_onSave = onSave;
 			_isFilled = isFilled;
-			_id = ID++;
+			_id = _nextId++;
 			_displayStringActive = displayStringActive;
 		}
 
@@ -59,8 +59,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts
 					styles.Buttons.Button.BackgroundTintOnceOff = new Color(r, r, r, 1f);
 					styles.Buttons.Button.TextTintOnceOff = new Color(r, r, r, 1f);
 				}
-				InputType inputType = styles.Buttons.Button.LayoutButton(DisplayString.GetFromSubject(Subject), ToolTipCode, GetOptions());
-				if (inputType == InputType.LeftClick)
+				if (styles.Buttons.Button.LayoutButton(DisplayString.GetFromSubject(Subject), ToolTipCode, GetOptions()) == InputType.LeftClick)
 				{
 					if (_activeId == -1)
 					{
@@ -75,14 +74,13 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts
 			}
 			else
 			{
-				GUIStyle gUIStyle = new GUIStyle();
-				gUIStyle.margin = ConsoleStyles.Instance.CommonMargin;
-				gUIStyle.padding = ConsoleStyles.Instance.CommonPadding;
-				GUILayout.BeginHorizontal(gUIStyle, GetOptions());
+				GUIStyle panelStyle = new GUIStyle();
+				panelStyle.margin = ConsoleStyles.Instance.CommonMargin;
+				panelStyle.padding = ConsoleStyles.Instance.CommonPadding;
+				GUILayout.BeginHorizontal(panelStyle, GetOptions());
 				GUI.SetNextControlName("Saver" + _id);
 				_changeText(Subject, styles.TextEdit.TextEnter.TextField(_displayStringActive.GetFromSubject(Subject)));
-				InputType inputType2 = styles.Buttons.Button.LayoutButton("Save", ToolTipCode + "S");
-				if (inputType2 == InputType.LeftClick)
+				if (styles.Buttons.Button.LayoutButton("Save", ToolTipCode + "S") == InputType.LeftClick)
 				{
 					_onSave(Subject);
 					_activeId = -1;
