@@ -95,10 +95,10 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Choices
             for (int i = 0; i < _filteredList.Count; i++)
             {
                 var type = _filteredList[i];
-                var s = _typeToString.GetFromSubject(type);
+                var label = _typeToString.GetFromSubject(type);
                 var tip = _typeToToolTip.GetFromSubject(type);
 
-                var input = styles.Buttons.Button.LayoutButton(s, "Terp" + i);
+                var input = styles.Buttons.Button.LayoutButton(label, "Terp" + i);
                 if (GUI.tooltip == "Terp" + i)
                 {
                     TipDisplayer.Instance.SetTip(tip);

@@ -48,9 +48,9 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Choices
         {
             if (wordsInInputExcludingKey.Count > 0)
             {
-                var c = fnCurrentValue.Invoke(Subject);
+                var current = fnCurrentValue.Invoke(Subject);
 
-                if ((wordsInInputExcludingKey[0] == "on") && (!c))
+                if ((wordsInInputExcludingKey[0] == "on") && (!current))
                 {
                     outcome = fnResult.Invoke(Subject, true);
                     if (apply)
@@ -59,7 +59,7 @@ namespace SeltaVel.Ui.Consoles.Interpretters.Subjective.Choices
                     }
                     return true;
                 }
-                else if ((wordsInInputExcludingKey[0] == "off") && (c))
+                else if ((wordsInInputExcludingKey[0] == "off") && (current))
                 {
                     outcome = fnResult.Invoke(Subject, false);
                     if (apply)
