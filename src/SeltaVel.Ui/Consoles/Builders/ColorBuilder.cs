@@ -20,30 +20,30 @@ namespace SeltaVel.Ui.Consoles.Builders
 
         public void GreenAdjust<T>(T focus, IVS<float, T> fnGet, Action<T, float> fnSet)
         {
-            SubjectiveFloatClampedWithBar<T> b = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<T>>(SubjectiveFloatClampedWithBar<T>.Quick(focus, 0f, 1f, 0.01f, fnGet, ColorBuilder._locFile.Get("Bar_Green", "Green {0:0.##}", true), fnSet, new ToolTip(ColorBuilder._locFile.Get("Bar_Green_Tip", "Adjust the green", true), 200f)));
-            b.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
-            b.Color = M.m<T>((T I) => new Color(0f, fnGet.GetFromSubject(I), 0f));
+            SubjectiveFloatClampedWithBar<T> bar = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<T>>(SubjectiveFloatClampedWithBar<T>.Quick(focus, 0f, 1f, 0.01f, fnGet, ColorBuilder._locFile.Get("Bar_Green", "Green {0:0.##}", true), fnSet, new ToolTip(ColorBuilder._locFile.Get("Bar_Green_Tip", "Adjust the green", true), 200f)));
+            bar.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
+            bar.Color = M.m<T>((T I) => new Color(0f, fnGet.GetFromSubject(I), 0f));
         }
 
         public void RedAdjust<T>(T focus, IVS<float, T> fnGet, Action<T, float> fnSet)
         {
-            SubjectiveFloatClampedWithBar<T> b = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<T>>(SubjectiveFloatClampedWithBar<T>.Quick(focus, 0f, 1f, 0.01f, fnGet, ColorBuilder._locFile.Get("Bar_Red", "Red {0:0.##}", true), fnSet, new ToolTip(ColorBuilder._locFile.Get("Bar_Red_Tip", "Adjust the red", true), 200f)));
-            b.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
-            b.Color = M.m<T>((T I) => new Color(fnGet.GetFromSubject(I), 0f, 0f));
+            SubjectiveFloatClampedWithBar<T> bar = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<T>>(SubjectiveFloatClampedWithBar<T>.Quick(focus, 0f, 1f, 0.01f, fnGet, ColorBuilder._locFile.Get("Bar_Red", "Red {0:0.##}", true), fnSet, new ToolTip(ColorBuilder._locFile.Get("Bar_Red_Tip", "Adjust the red", true), 200f)));
+            bar.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
+            bar.Color = M.m<T>((T I) => new Color(fnGet.GetFromSubject(I), 0f, 0f));
         }
 
         public void BlueAdjust<T>(T focus, IVS<float, T> fnGet, Action<T, float> fnSet)
         {
-            SubjectiveFloatClampedWithBar<T> b = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<T>>(SubjectiveFloatClampedWithBar<T>.Quick(focus, 0f, 1f, 0.01f, fnGet, ColorBuilder._locFile.Get("Bar_Blue", "Blue {0:0.##}", true), fnSet, new ToolTip(ColorBuilder._locFile.Get("Bar_Blue_Tip", "Adjust the blue", true), 200f)));
-            b.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
-            b.Color = M.m<T>((T I) => new Color(0f, 0f, fnGet.GetFromSubject(I)));
+            SubjectiveFloatClampedWithBar<T> bar = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<T>>(SubjectiveFloatClampedWithBar<T>.Quick(focus, 0f, 1f, 0.01f, fnGet, ColorBuilder._locFile.Get("Bar_Blue", "Blue {0:0.##}", true), fnSet, new ToolTip(ColorBuilder._locFile.Get("Bar_Blue_Tip", "Adjust the blue", true), 200f)));
+            bar.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
+            bar.Color = M.m<T>((T I) => new Color(0f, 0f, fnGet.GetFromSubject(I)));
         }
 
         public void AlphaAdjust<T>(T focus, IVS<float, T> fnGet, Action<T, float> fnSet)
         {
-            SubjectiveFloatClampedWithBar<T> b = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<T>>(SubjectiveFloatClampedWithBar<T>.Quick(focus, 0f, 1f, 0.01f, fnGet, ColorBuilder._locFile.Get("Bar_Alpha", "Alpha {0:0.##}", true), fnSet, new ToolTip(ColorBuilder._locFile.Get("Bar_Alpha_Tip", "Adjust the alpha (opacity)", true), 200f)));
-            b.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
-            b.Color = M.m<T>((T I) => new Color(1f, 1f, 1f, fnGet.GetFromSubject(I)));
+            SubjectiveFloatClampedWithBar<T> bar = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<T>>(SubjectiveFloatClampedWithBar<T>.Quick(focus, 0f, 1f, 0.01f, fnGet, ColorBuilder._locFile.Get("Bar_Alpha", "Alpha {0:0.##}", true), fnSet, new ToolTip(ColorBuilder._locFile.Get("Bar_Alpha_Tip", "Adjust the alpha (opacity)", true), 200f)));
+            bar.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
+            bar.Color = M.m<T>((T I) => new Color(1f, 1f, 1f, fnGet.GetFromSubject(I)));
         }
 
         public void ShowColor<T>(IScreenSegment segment, T focus, IVS<Color, T> fnGet)
@@ -53,32 +53,32 @@ namespace SeltaVel.Ui.Consoles.Builders
 
         public void RgbAdjust(VarColor focus, bool withAlpha = false)
         {
-            SubjectiveFloatClampedWithBar<VarColor> c = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<VarColor>>(SubjectiveFloatClampedWithBar<VarColor>.Quick(focus, 0f, 1f, 0.01f, M.m<VarColor>((VarColor I) => I.Us.r), ColorBuilder._locFile.Get("Bar_Red", "Red {0:0.##}", true), delegate(VarColor I, float f)
+            SubjectiveFloatClampedWithBar<VarColor> redBar = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<VarColor>>(SubjectiveFloatClampedWithBar<VarColor>.Quick(focus, 0f, 1f, 0.01f, M.m<VarColor>((VarColor I) => I.Us.r), ColorBuilder._locFile.Get("Bar_Red", "Red {0:0.##}", true), delegate(VarColor I, float f)
             {
                 I.SetRed(f);
             }, new ToolTip(ColorBuilder._locFile.Get("Bar_Red_Tip2", "Adjust the red", true), 200f)));
-            c.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
-            c.Color = M.m<VarColor>((VarColor I) => new Color(I.Us.r, 0f, 0f));
-            SubjectiveFloatClampedWithBar<VarColor> b = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<VarColor>>(SubjectiveFloatClampedWithBar<VarColor>.Quick(focus, 0f, 1f, 0.01f, M.m<VarColor>((VarColor I) => I.Us.g), ColorBuilder._locFile.Get("Bar_Green", "Green {0:0.##}", true), delegate(VarColor I, float f)
+            redBar.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
+            redBar.Color = M.m<VarColor>((VarColor I) => new Color(I.Us.r, 0f, 0f));
+            SubjectiveFloatClampedWithBar<VarColor> greenBar = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<VarColor>>(SubjectiveFloatClampedWithBar<VarColor>.Quick(focus, 0f, 1f, 0.01f, M.m<VarColor>((VarColor I) => I.Us.g), ColorBuilder._locFile.Get("Bar_Green", "Green {0:0.##}", true), delegate(VarColor I, float f)
             {
                 I.SetGreen(f);
             }, new ToolTip(ColorBuilder._locFile.Get("Bar_Green_Tip2", "Adjust the green", true), 200f)));
-            b.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
-            b.Color = M.m<VarColor>((VarColor I) => new Color(0f, I.Us.g, 0f));
-            SubjectiveFloatClampedWithBar<VarColor> c2 = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<VarColor>>(SubjectiveFloatClampedWithBar<VarColor>.Quick(focus, 0f, 1f, 0.01f, M.m<VarColor>((VarColor I) => I.Us.b), ColorBuilder._locFile.Get("Bar_Blue", "Blue {0:0.##}", true), delegate(VarColor I, float f)
+            greenBar.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
+            greenBar.Color = M.m<VarColor>((VarColor I) => new Color(0f, I.Us.g, 0f));
+            SubjectiveFloatClampedWithBar<VarColor> blueBar = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<VarColor>>(SubjectiveFloatClampedWithBar<VarColor>.Quick(focus, 0f, 1f, 0.01f, M.m<VarColor>((VarColor I) => I.Us.b), ColorBuilder._locFile.Get("Bar_Blue", "Blue {0:0.##}", true), delegate(VarColor I, float f)
             {
                 I.SetBlue(f);
             }, new ToolTip(ColorBuilder._locFile.Get("Bar_Blue_Tip2", "Adjust the blue", true), 200f)));
-            c2.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
-            c2.Color = M.m<VarColor>((VarColor I) => new Color(0f, 0f, I.Us.b));
+            blueBar.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
+            blueBar.Color = M.m<VarColor>((VarColor I) => new Color(0f, 0f, I.Us.b));
             if (withAlpha)
             {
-                SubjectiveFloatClampedWithBar<VarColor> c3 = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<VarColor>>(SubjectiveFloatClampedWithBar<VarColor>.Quick(focus, 0f, 1f, 0.01f, M.m<VarColor>((VarColor I) => I.Us.a), ColorBuilder._locFile.Get("Bar_Alpha", "Alpha {0:0.##}", true), delegate(VarColor I, float f)
+                SubjectiveFloatClampedWithBar<VarColor> alphaBar = this.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<VarColor>>(SubjectiveFloatClampedWithBar<VarColor>.Quick(focus, 0f, 1f, 0.01f, M.m<VarColor>((VarColor I) => I.Us.a), ColorBuilder._locFile.Get("Bar_Alpha", "Alpha {0:0.##}", true), delegate(VarColor I, float f)
                 {
                     I.SetAlpha(f);
                 }, new ToolTip(ColorBuilder._locFile.Get("Bar_Alpha_Tip2", "Adjust the alpha", true), 200f)));
-                c3.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
-                c3.Color = M.m<VarColor>((VarColor I) => new Color(1f, 1f, 1f, I.Us.a));
+                alphaBar.Fill = ConsoleStyles.Instance.Styles.Sliders.PureWhiteFill;
+                alphaBar.Color = M.m<VarColor>((VarColor I) => new Color(1f, 1f, 1f, I.Us.a));
             }
         }
 
