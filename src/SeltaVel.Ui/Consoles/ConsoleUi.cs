@@ -138,18 +138,18 @@ namespace SeltaVel.Ui.Consoles
 
             if (target == null)
             {
-                ConsoleWindow target2 = new ConsoleWindow(this, name, id);
-                Windows.Add(target2);
+                ConsoleWindow newWindow = new ConsoleWindow(this, name, id);
+                Windows.Add(newWindow);
 
-                target2.SetSizeAndPosition(rect, true);
-                int hash = target2.CalcWindowHash();
+                newWindow.SetSizeAndPosition(rect, true);
+                int hash = newWindow.CalcWindowHash();
                 {
-                    if (ProfileManager.Instance.GetModule<MUiSizing>().GetPosition(new ScreenInfo(hash, ConsoleStyles.Instance.FontSize), out Vector4 value))
+                    if (ProfileManager.Instance.GetModule<MUiSizing>().GetPosition(new ScreenInfo(hash, ConsoleStyles.Instance.FontSize), out Vector4 position))
                     {
-                        target2.SetSizeAndPosition(new StandardFractional(value.x, value.y, value.z, value.w), false);
+                        newWindow.SetSizeAndPosition(new StandardFractional(position.x, position.y, position.z, position.w), false);
                     }
                 }
-                return target2;
+                return newWindow;
             }
 
             target.Screen.ClearAndReset();
@@ -197,20 +197,20 @@ namespace SeltaVel.Ui.Consoles
             {
                 return;
             }
-            int id = 0;
+            int index = 0;
             for (int i = 0; i < Windows.Count; i++)
             {
                 if (lastFocus == Windows[i])
                 {
-                    id = i;
+                    index = i;
                     break;
                 }
             }
 
-            id = (id + 1) % Windows.Count;
+            index = (index + 1) % Windows.Count;
         
-            GUI.FocusWindow(Windows[id].WindowId1);
-            GUI.FocusControl(Windows[id].ConsoleName);
+            GUI.FocusWindow(Windows[index].WindowId1);
+            GUI.FocusControl(Windows[index].ConsoleName);
         }
 
         public void FocusUs()
