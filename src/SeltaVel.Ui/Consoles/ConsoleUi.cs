@@ -209,13 +209,13 @@ namespace SeltaVel.Ui.Consoles
 
             index = (index + 1) % Windows.Count;
         
-            GUI.FocusWindow(Windows[index].WindowId1);
+            GUI.FocusWindow(Windows[index].WindowId);
             GUI.FocusControl(Windows[index].ConsoleName);
         }
 
         public void FocusUs()
         {
-            GUI.FocusWindow(Windows[0].WindowId1);
+            GUI.FocusWindow(Windows[0].WindowId);
             GUI.FocusControl(Windows[0].ConsoleName);
         }
 

@@ -27,9 +27,9 @@ namespace SeltaVel.Ui.Consoles
 
         public string Name { get; set; }
 
-        public int WindowId1 { get; } = _nextWindowId++;
+        public int WindowId { get; } = _nextWindowId++;
 
-        public string ConsoleName => "ConsoleInput" + WindowId1;
+        public string ConsoleName => "ConsoleInput" + WindowId;
 
         public ConsoleUiScreen Screen { get; set; }
 
@@ -156,7 +156,7 @@ namespace SeltaVel.Ui.Consoles
         {
             var windows = ConsoleStyles.Instance.Styles.Windows;
             var rect = _rect.GetRectUnity();
-            var moved = GUI.Window(WindowId1, rect, DrawWindow, "", WindowStyle(windows).Style);
+            var moved = GUI.Window(WindowId, rect, DrawWindow, "", WindowStyle(windows).Style);
             if (moved.position != rect.position)
             {
                 _rect.PutOnScreen(moved, MinimumWindowWidth, MinimumWindowHeight);
@@ -174,7 +174,7 @@ namespace SeltaVel.Ui.Consoles
             if (FocusOnTextWindow)
             {
                 FocusOnTextWindow = false;
-                GUI.FocusWindow(WindowId1);
+                GUI.FocusWindow(WindowId);
                 if (DisplayTextPrompt)
                 {
                     GUI.FocusControl(ConsoleName);
