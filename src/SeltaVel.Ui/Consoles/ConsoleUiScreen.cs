@@ -53,9 +53,9 @@ namespace SeltaVel.Ui.Consoles
 
         public List<IInterpretter> AllInterpretters()
         {
-            var l = new List<IInterpretter>(Interpretters);
-            l.AddRange(ListeningInterpretters);
-            return l;
+            var all = new List<IInterpretter>(Interpretters);
+            all.AddRange(ListeningInterpretters);
+            return all;
         }
 
         public void ClearAndReset()
