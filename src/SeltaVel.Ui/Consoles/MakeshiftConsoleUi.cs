@@ -10,8 +10,7 @@ namespace SeltaVel.Ui.Consoles
         }
 
         protected override ConsoleWindow BuildInterface(string suggestedName = "") {
-            var window = NewWindow(0, windowName, rect);
-            return window;
+            return NewWindow(0, windowName, rect);
         }
     }
 
