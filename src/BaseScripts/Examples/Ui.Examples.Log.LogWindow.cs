@@ -1,3 +1,0 @@
-namespace SeltaVel.Ui.Examples.Log {
-
-}
