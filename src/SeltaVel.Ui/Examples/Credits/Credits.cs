@@ -13,25 +13,25 @@ namespace SeltaVel.Ui.Examples.Credits
 
 		public List<Backer> Backers = new List<Backer>();
 
-		public Team AddTeam(Team t)
+		public Team AddTeam(Team team)
 		{
-			Team.Add(t);
+			Team.Add(team);
 
-			return t;
+			return team;
 		}
 
-		public Person AddCommunity(Community p)
+		public Person AddCommunity(Community community)
 		{
-			Community.Add(p);
+			Community.Add(community);
 
-			return p;
+			return community;
 		}
 
-		public Attribution AddAttribution(Attribution a)
+		public Attribution AddAttribution(Attribution attribution)
 		{
-			Attributions.Add(a);
+			Attributions.Add(attribution);
 
-			return a;
+			return attribution;
 		}
 
 
@@ -40,11 +40,11 @@ namespace SeltaVel.Ui.Examples.Credits
 			Backers.Sort((x, y) => -x.Amount.CompareTo(y.Amount));
 		}
 
-		public Backer AddBacker(Backer b)
+		public Backer AddBacker(Backer backer)
 		{
-			Backers.Add(b);
+			Backers.Add(backer);
 
-			return b;
+			return backer;
 		}
 	}
 }

@@ -16,15 +16,15 @@ namespace SeltaVel.Ui.Examples.Credits
 
 		public override void Build()
 		{
-			foreach (var t in _focus.Team)
+			foreach (var member in _focus.Team)
 			{
 				WriteCredit(
-					string.Format("{0} ({1}) ({2})", t.Name, t.Job, t.Country), t.Description,
-					t.Current ? Color.white : Color.grey);
+					string.Format("{0} ({1}) ({2})", member.Name, member.Job, member.Country), member.Description,
+					member.Current ? Color.white : Color.grey);
 
-				foreach (var t2 in t.Links)
+				foreach (var link in member.Links)
 				{
-					WriteLink(t2.Description, t2.Url);
+					WriteLink(link.Description, link.Url);
 				}
 			}
 		}
