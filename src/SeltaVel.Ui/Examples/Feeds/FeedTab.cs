@@ -49,8 +49,8 @@ namespace SeltaVel.Ui.Examples.Feeds
             {
                 var item = _focus.Items[i];
                 var segment = CreateStandardSegment();
-                var header2 = segment.AddInterpretter(StringDisplay.Quick("<b>" + item.Heading + "</b>"));
-                header2.Justify = TextAnchor.MiddleLeft;
+                var itemHeader = segment.AddInterpretter(StringDisplay.Quick("<b>" + item.Heading + "</b>"));
+                itemHeader.Justify = TextAnchor.MiddleLeft;
 
                 var tooltip = item.ToolTip;
 
@@ -87,11 +87,11 @@ namespace SeltaVel.Ui.Examples.Feeds
             }
 
             CreateSpace(0);
-            var linc2 = CreateStandardHorizontalSegment();
-            linc2.AddInterpretter(new Blank());
-            linc2.SpaceBelow = 40;
+            var undoSegment = CreateStandardHorizontalSegment();
+            undoSegment.AddInterpretter(new Blank());
+            undoSegment.SpaceBelow = 40;
 
-            var undoButton = linc2.AddInterpretter(Button.Quick(_locFile.Get("Button_DisplayFullFeed", "<i>display full feed</i>"),
+            var undoButton = undoSegment.AddInterpretter(Button.Quick(_locFile.Get("Button_DisplayFullFeed", "<i>display full feed</i>"),
                 new ToolTip(_locFile.Format("Button_DisplayFullFeed_Tip", "Cancels all dismissals, showing you the full feed")),
                 () =>
                 {
