@@ -37,11 +37,11 @@ namespace SeltaVel.Ui.Examples.PatchNotes
             ConsoleWindow focusWindow = NewWindow(0, _locFile.Get("WindowTitle", "Patch notes"), WindowSizing.GetSizeCentral(0.9f, 0.75f));
 
             focusWindow.DisplayTextPrompt = false;
-            ScreenSegmentTable tableSegment = focusWindow.Screen.CreateTableSegment(10, 10);
-            ScreenSegmentTable tableSegment2 = focusWindow.Screen.CreateTableSegment(10, 10);
-            ScreenSegmentTable tableSegment3 = focusWindow.Screen.CreateTableSegment(4, 1);
+            ScreenSegmentTable versionTable = focusWindow.Screen.CreateTableSegment(10, 10);
+            ScreenSegmentTable tagTable = focusWindow.Screen.CreateTableSegment(10, 10);
+            ScreenSegmentTable typeTable = focusWindow.Screen.CreateTableSegment(4, 1);
 
-            SubjectiveToggle<ConfigurationManagement> subjectiveToggle = SubjectiveToggle<ConfigurationManagement>.Quick(
+            SubjectiveToggle<ConfigurationManagement> addToggle = SubjectiveToggle<ConfigurationManagement>.Quick(
                 _focus, _locFile.Get("Toggle_Add", "Add"), new ToolTip(_locFile.Get(
                         "Toggle_Add_Tip", "Show additions of new content.")), delegate(ConfigurationManagement I, bool b)
                 {
@@ -49,7 +49,7 @@ namespace SeltaVel.Ui.Examples.PatchNotes
                     TriggerRebuild();
                 }, (ConfigurationManagement I) => I.GetTypefilter(ChangeType.Addition));
 
-            SubjectiveToggle<ConfigurationManagement> subjectiveToggle2 = SubjectiveToggle<ConfigurationManagement>.Quick(
+            SubjectiveToggle<ConfigurationManagement> changeToggle = SubjectiveToggle<ConfigurationManagement>.Quick(
                 _focus, _locFile.Get("Toggle_Change", "Change"), new ToolTip(_locFile.Get(
                         "Toggle_Tip", "Show balancing changes and mechanic changes.")), delegate(ConfigurationManagement I, bool b)
                 {
@@ -72,12 +72,12 @@ namespace SeltaVel.Ui.Examples.PatchNotes
                     TriggerRebuild();
                 }, (ConfigurationManagement I) => I.GetTypefilter(ChangeType.Removal));
 
-            subjectiveToggle.fnEffectRightClick = delegate(ConfigurationManagement I, bool b)
+            addToggle.fnEffectRightClick = delegate(ConfigurationManagement I, bool b)
             {
                 _focus.SetTypeFilter(ChangeType.Addition, b, true);
                 TriggerRebuild();
             };
-            subjectiveToggle2.fnEffectRightClick = delegate(ConfigurationManagement I, bool b)
+            changeToggle.fnEffectRightClick = delegate(ConfigurationManagement I, bool b)
             {
                 _focus.SetTypeFilter(ChangeType.Change, b, true);
                 TriggerRebuild();
@@ -92,64 +92,64 @@ namespace SeltaVel.Ui.Examples.PatchNotes
                 _focus.SetTypeFilter(ChangeType.Removal, b, true);
                 TriggerRebuild();
             };
-            tableSegment3.AddInterpretter(subjectiveToggle);
-            tableSegment3.AddInterpretter(subjectiveToggle2);
-            tableSegment3.AddInterpretter(fixToggle);
-            tableSegment3.AddInterpretter(removeToggle);
+            typeTable.AddInterpretter(addToggle);
+            typeTable.AddInterpretter(changeToggle);
+            typeTable.AddInterpretter(fixToggle);
+            typeTable.AddInterpretter(removeToggle);
             List<V> versions = _focus.GetVersions();
             foreach (V version in versions)
             {
-                SubjectiveToggle<V> subjectiveToggle3 = SubjectiveToggle<V>.Quick(version,
+                SubjectiveToggle<V> versionToggle = SubjectiveToggle<V>.Quick(version,
                                 version.ToString(), new ToolTip(_locFile.Get("Toggle_DisplayChangesFromVersion_Tip",
                                     "Toggle the display of changes from this version. Right click to show just this version.")),
                                 delegate(V I, bool b) { _focus.SetVersionfilter(I, b); TriggerRebuild(); },
                                 (V I) => _focus.GetVersionFilter(I));
-                subjectiveToggle3.fnEffectRightClick = (V I, bool b) => { _focus.SetVersionfilter(I, b, true); TriggerRebuild(); };
-                tableSegment.AddInterpretter(subjectiveToggle3);
+                versionToggle.fnEffectRightClick = (V I, bool b) => { _focus.SetVersionfilter(I, b, true); TriggerRebuild(); };
+                versionTable.AddInterpretter(versionToggle);
             }
 
 
             List<string> tags = _focus.GetTags();
             foreach (string tag in tags)
             {
-                SubjectiveToggle<string> subjectiveToggle3 = SubjectiveToggle<string>.Quick(tag,
+                SubjectiveToggle<string> tagToggle = SubjectiveToggle<string>.Quick(tag,
                                 tag, new ToolTip(_locFile.Get("Toggle_ToggleDisplayOfTag_Tip", "Toggle the display of this change type tag. Right click to disable all other tags.")),
                                 delegate(string I, bool b) { _focus.SetTagFilter(I, b); TriggerRebuild(); },
                                 (string I) => _focus.GetTagFilter(I));
-                subjectiveToggle3.fnEffectRightClick = (string I, bool b) => { _focus.SetTagFilter(I, b, true); TriggerRebuild(); };
-                tableSegment2.AddInterpretter(subjectiveToggle3);
+                tagToggle.fnEffectRightClick = (string I, bool b) => { _focus.SetTagFilter(I, b, true); TriggerRebuild(); };
+                tagTable.AddInterpretter(tagToggle);
             }
 
             List<Change> selected = _focus.GetSelected();
-            ScreenSegmentTable tableSegment4 = focusWindow.Screen.CreateTableSegment(5, 250);
-            tableSegment4.SqueezeTable = true;
-            tableSegment4.SetColumnHeadings(
+            ScreenSegmentTable changeTable = focusWindow.Screen.CreateTableSegment(5, 250);
+            changeTable.SqueezeTable = true;
+            changeTable.SetColumnHeadings(
                 _locFile.Get("Header_Version", "Version"),
                 _locFile.Get("Header_Date", "Date"),
                 _locFile.Get("Header_Type", "Type"),
                 _locFile.Get("Header_Component", "Component"),
                 _locFile.Get("Header_Description", "Description"));
-            tableSegment4.BackgroundStyleWhereApplicable = _s.Segments.OptionalSegmentDarkBackground.Style;
-            tableSegment4.eTableOrder = ScreenSegmentTable.TableOrder.Rows;
+            changeTable.BackgroundStyleWhereApplicable = _s.Segments.OptionalSegmentDarkBackground.Style;
+            changeTable.eTableOrder = ScreenSegmentTable.TableOrder.Rows;
             foreach (Change change in selected)
             {
-                SubjectiveDisplay<Change> display = tableSegment4.AddInterpretter(SubjectiveDisplay<Change>.Quick(change, M.m<Change>(delegate (Change I) { V version = I.Version; return version.ToString(); }),
+                SubjectiveDisplay<Change> display = changeTable.AddInterpretter(SubjectiveDisplay<Change>.Quick(change, M.m<Change>(delegate (Change I) { return I.Version.ToString(); }),
                             _locFile.Get("Display_VersionOfChange_Tip", "The version this change was released in")));
                 display.WrapText = false;
                 display.PrescribedWidth = new FractionalSizing(0.1f, Dimension.Width);
-                display = tableSegment4.AddInterpretter(SubjectiveDisplay<Change>.Quick(change, M.m<Change>((Change I) => I.DateOfRelease.ToShortDateString()),
+                display = changeTable.AddInterpretter(SubjectiveDisplay<Change>.Quick(change, M.m<Change>((Change I) => I.DateOfRelease.ToShortDateString()),
                             _locFile.Get("Display_DateOfRelease_Tip", "The date of release of this version")));
                 display.WrapText = false;
                 display.PrescribedWidth = new FractionalSizing(0.1f, Dimension.Width);
-                display = tableSegment4.AddInterpretter(SubjectiveDisplay<Change>.Quick(change, M.m<Change>(delegate (Change I) { ChangeType type = I.Type; return type.ToString(); }),
+                display = changeTable.AddInterpretter(SubjectiveDisplay<Change>.Quick(change, M.m<Change>(delegate (Change I) { return I.Type.ToString(); }),
                             _locFile.Get("Display_TypeOfChange_Tip", "The type of change")));
                 display.WrapText = false;
                 display.PrescribedWidth = new FractionalSizing(0.1f, Dimension.Width);
-                display = tableSegment4.AddInterpretter(SubjectiveDisplay<Change>.Quick(change, M.m<Change>((Change I) => I.Tag),
+                display = changeTable.AddInterpretter(SubjectiveDisplay<Change>.Quick(change, M.m<Change>((Change I) => I.Tag),
                             _locFile.Get("Display_ComponentChanged_Tip", "The component which has been changed")));
                 display.WrapText = false;
                 display.PrescribedWidth = new FractionalSizing(0.1f, Dimension.Width);
-                display = tableSegment4.AddInterpretter(new SubjectiveDisplay<Change>(change, M.mEvalOnce<Change>((Change I) => I.Description.ToString()),
+                display = changeTable.AddInterpretter(new SubjectiveDisplay<Change>(change, M.mEvalOnce<Change>((Change I) => I.Description.ToString()),
                         M.mEvalOnce<Change>((Change I) => new ToolTip(I.Description))));
                 display.WrapText = true;
                 display.Justify = TextAnchor.MiddleLeft;
@@ -157,9 +157,9 @@ namespace SeltaVel.Ui.Examples.PatchNotes
             }
 
             focusWindow.Screen.CreateSpace();
-            ScreenSegmentStandardHorizontal screenSegmentStandardHorizontal = focusWindow.Screen.CreateStandardHorizontalSegment();
-            screenSegmentStandardHorizontal.SqueezeSides = true;
-            screenSegmentStandardHorizontal.AddInterpretter(SubjectiveButton<ConfigurationManagement>.Quick(_focus,
+            ScreenSegmentStandardHorizontal buttons = focusWindow.Screen.CreateStandardHorizontalSegment();
+            buttons.SqueezeSides = true;
+            buttons.AddInterpretter(SubjectiveButton<ConfigurationManagement>.Quick(_focus,
                 _locFile.Get("Button_SaveToSystemClipboard", "Save to system clipboard"), new ToolTip(_locFile.Get(
                     "Button_SaveToSystemClipboard_Tip",
                     "Print the results listed above to the system clipboard so that you can, for example, discuss them in a forum post")),
