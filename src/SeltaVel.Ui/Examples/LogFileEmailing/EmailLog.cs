@@ -38,28 +38,26 @@ namespace SeltaVel.Ui.Examples.LogFileEmailing
         {
             LogAlreadySent = true;
             AdvLogger.PauseWrittenLogWriting();
-            string temp = Path.Combine(LogFile.Directory.FullName, "Emailed.txt");
+            string emailedLogPath = Path.Combine(LogFile.Directory.FullName, "Emailed.txt");
             int maxSizeLog = 3000000;
 
             if (new FileInfo(LogFile.FullName).Length > maxSizeLog)
             {
                 var bytes = File.ReadAllBytes(LogFile.FullName);
 
-                var trim = bytes;
-                
-                trim = new byte[maxSizeLog];
+                var trim = new byte[maxSizeLog];
                 
                 Array.Copy(bytes, trim, trim.Length);
 
-                File.WriteAllBytes(temp, trim);
+                File.WriteAllBytes(emailedLogPath, trim);
             }
             else
             {
-                File.Copy(LogFile.FullName, temp, true);
+                File.Copy(LogFile.FullName, emailedLogPath, true);
             }
             
 
-            EmailDeveloper.SendEmail(Subject, Message, EmailDeveloper.MakeAttachment(temp));
+            EmailDeveloper.SendEmail(Subject, Message, EmailDeveloper.MakeAttachment(emailedLogPath));
         }
 
         public void OpenLog()
