@@ -10,11 +10,11 @@ namespace SeltaVel.Ui.Special.ButtonsAndBars;
 
 public class ButtonBarDisplay
 {
-	private SO_ButtonBar _s;
+	private SO_ButtonBar _settings;
 
 	public ButtonBarDisplay()
 	{
-		_s = R_Ui.SO_ButtonBar.Get();
+		_settings = R_Ui.SO_ButtonBar.Get();
 	}
 
 	public bool DisplayButton(Texture2D tex, Vector3 pos, ToolTip tip, Color onColor, string tipString, float fadeStart, float fadeDone)
@@ -36,7 +36,7 @@ public class ButtonBarDisplay
 		{
 			GUI.backgroundColor = new Color(1f, 1f, 1f, alpha);
 			bool result = false;
-			if (GUI.Button(new Rect(screenPos.x, screenPos.y, _s.InteractionButtonSize, _s.InteractionButtonSize), new GUIContent(tex, tipString), _s.STYLE_InteractionButton))
+			if (GUI.Button(new Rect(screenPos.x, screenPos.y, _settings.InteractionButtonSize, _settings.InteractionButtonSize), new GUIContent(tex, tipString), _settings.STYLE_InteractionButton))
 			{
 				GUISoundManager.GetSingleton().PlayBeep();
 				result = true;
@@ -89,11 +89,11 @@ public class ButtonBarDisplay
 			{
 				GUI.backgroundColor = new Color(1f, 1f, 1f, alpha);
 				GUI.contentColor = new Color(1f, 1f, 1f, alpha);
-				new GUIBar().DrawBarTxt(new Rect(screenPos.x, screenPos.y, _s.InteractionBarLength, _s.InteractionButtonSize), fill, message, _s.STYLE_BarFull, _s.STYLE_BarEmpty, onColor);
+				new GUIBar().DrawBarTxt(new Rect(screenPos.x, screenPos.y, _settings.InteractionBarLength, _settings.InteractionButtonSize), fill, message, _settings.STYLE_BarFull, _settings.STYLE_BarEmpty, onColor);
 				GUI.backgroundColor = new Color(1f, 1f, 1f, alpha);
 				GUI.contentColor = new Color(1f, 1f, 1f, alpha);
 				bool result = false;
-				if (GUI.Button(new Rect(screenPos.x, screenPos.y, _s.InteractionButtonSize, _s.InteractionButtonSize), new GUIContent(tex, tipString), _s.STYLE_InteractionButton))
+				if (GUI.Button(new Rect(screenPos.x, screenPos.y, _settings.InteractionButtonSize, _settings.InteractionButtonSize), new GUIContent(tex, tipString), _settings.STYLE_InteractionButton))
 				{
 					GUISoundManager.GetSingleton().PlayBeep();
 					result = true;

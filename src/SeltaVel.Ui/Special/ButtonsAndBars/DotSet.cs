@@ -33,9 +33,9 @@ namespace SeltaVel.Ui.Special.ButtonsAndBars
         {
             if (null == PrimaryDot.IsOkayToDisplay || PrimaryDot.IsOkayToDisplay.GetFromSubject(subject))
             {
-                var uiPoint = Constants.Get.CamData.CameraTransformer.GameToScreen(point, out bool We, true);
+                var uiPoint = Constants.Get.CamData.CameraTransformer.GameToScreen(point, out bool visible, true);
 
-                if (We)
+                if (visible)
                 {
                     float length = (Constants.Get.CamData.Position - point).magnitude;
 
