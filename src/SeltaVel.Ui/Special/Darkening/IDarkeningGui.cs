@@ -6,7 +6,7 @@ namespace SeltaVel.Ui.Special.Darkening
 
     void SetNoPopup();
 
-    void SetTextOverlayAlpha (float a);
+    void SetTextOverlayAlpha (float alpha);
 
     void SetSceneChange();
 

@@ -180,10 +180,10 @@ public class PauseDarkeningGui : IDarkeningGui
 			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), _backgroundImage, ScaleMode.ScaleToFit);
 		}
 		GUI.skin = R_Ui.MainStyle.Get();
-		float width = (float)Screen.width * 0.5f;
-		float height = (float)Screen.height * 0.25f;
+		float width = Screen.width * 0.5f;
+		float height = Screen.height * 0.25f;
 		GUI.depth = UiDepths.DarkeningMessage;
-		GUILayout.BeginArea(new Rect((float)(Screen.width / 2) - width / 2f, (float)Screen.height * 0.75f, width, height), _locFile.Get("String_Loading", "LOADING"), _loadingStyle);
+		GUILayout.BeginArea(new Rect((float)(Screen.width / 2) - width / 2f, Screen.height * 0.75f, width, height), _locFile.Get("String_Loading", "LOADING"), _loadingStyle);
 		GUILayout.Space(40f);
 		GUILayout.Label(TipsOfTheDayCollection.CurrentTip, _tipStyle);
 		GUILayout.EndArea();
@@ -203,9 +203,9 @@ public class PauseDarkeningGui : IDarkeningGui
 
 	private void Update(ITimeStep dt)
 	{
-		float a = Interp.TwoPointsClamped(0f, 2f, 1f, 0f, RealTimeSinceLevelLoad);
-		_sceneAppear.Alpha = a;
-		_sceneAppear.Apply = a > 0.05f;
+		float alpha = Interp.TwoPointsClamped(0f, 2f, 1f, 0f, RealTimeSinceLevelLoad);
+		_sceneAppear.Alpha = alpha;
+		_sceneAppear.Apply = alpha > 0.05f;
 	}
 
 	void IDarkeningGui.SetPopupPresent()
@@ -218,10 +218,10 @@ public class PauseDarkeningGui : IDarkeningGui
 		_popUp.Apply = false;
 	}
 
-	void IDarkeningGui.SetTextOverlayAlpha(float a)
+	void IDarkeningGui.SetTextOverlayAlpha(float alpha)
 	{
-		_misc.Alpha = a;
-		_misc.Apply = a > 0f;
+		_misc.Alpha = alpha;
+		_misc.Apply = alpha > 0f;
 	}
 
 	private class DarkeningReason
