@@ -6,9 +6,9 @@ namespace SeltaVel.Ui.Special.ViewingProduction
     {
         private Vector3 _position;
 
-        public ProductionNoteSalvage(IResourceForProductionOverlay commodity, object quantity, Vector3 gp, int commodityIndex) : base(commodity, quantity)
+        public ProductionNoteSalvage(IResourceForProductionOverlay commodity, object quantity, Vector3 gamePosition, int commodityIndex) : base(commodity, quantity)
         {
-            _position = gp + Vector3.up * commodityIndex;
+            _position = gamePosition + Vector3.up * commodityIndex;
         }
 
         // Get the position in game world stuff where this production note should go

@@ -42,11 +42,11 @@ namespace SeltaVel.Ui.Special.ViewingProduction
                     j = 100 + i;
                 }
 
-                _Disp(_notes[j]);
+                DisplayNote(_notes[j]);
             }
         }
 
-        private void _Disp(IProductionNote note)
+        private void DisplayNote(IProductionNote note)
         {
             // nothing to do
             if (note == null)
@@ -68,9 +68,9 @@ namespace SeltaVel.Ui.Special.ViewingProduction
             }
 
             // Determine where this is in game space, and calculate y
-            var vec = note.GameWorldPosition();
+            var position = note.GameWorldPosition();
             var timesince = note.TimeSinceProduction;
-            vec += Vector3.up * timesince;
+            position += Vector3.up * timesince;
 
             // Determine the alpha
             var alpha = 1f;
@@ -87,7 +87,7 @@ namespace SeltaVel.Ui.Special.ViewingProduction
             // Convert the position to a screen position
             bool visible;
 
-            var screenpos = CameraTransformer.GameToScreen(vec, out visible);
+            var screenpos = CameraTransformer.GameToScreen(position, out visible);
 
             // Display it if it is
             if (visible)
