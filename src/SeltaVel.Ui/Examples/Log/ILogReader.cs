@@ -19,7 +19,7 @@ namespace SeltaVel.Ui.Examples.Log
 
     ToolTip GetToolTip (int i);
 
-    void Clicked (int o);
+    void Clicked (int i);
 
     bool GetLogExists (int i);
   }

@@ -80,23 +80,23 @@ namespace SeltaVel.Ui.Examples.Log
         {
             if (GetLog(i, out var log))
             {
-                StringBuilder b = new StringBuilder();
+                StringBuilder builder = new StringBuilder();
 
-                b.AppendLine(log.Options.ToString());
+                builder.AppendLine(log.Options.ToString());
 
                 if (log.StackTrace != "")
-                    b.AppendFormat("\n<i>{0}</i>", log.StackTrace);
+                    builder.AppendFormat("\n<i>{0}</i>", log.StackTrace);
 
                 if (log.ErrorMessage != "")
-                    b.AppendFormat("\n<color=red>{0}</color>", log.ErrorMessage);
+                    builder.AppendFormat("\n<color=red>{0}</color>", log.ErrorMessage);
 
-                return new ToolTip(b.ToString(), 700);
+                return new ToolTip(builder.ToString(), 700);
             }
 
             return new ToolTip("-");
         }
 
-        public void Clicked(int o)
+        public void Clicked(int i)
         {
         }
 

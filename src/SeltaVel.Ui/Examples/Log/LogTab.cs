@@ -35,11 +35,11 @@ namespace SeltaVel.Ui.Examples.Log
             {
                 int index = ii;
 
-                var b = list.AddInterpretter(new SubjectiveButton<int>(ii, M.m<int>((int i) => _focus.GetText(i)), M.m<int>((int i) => _focus.GetToolTip(i)), null, (i) => _focus.Clicked(i)));
+                var button = list.AddInterpretter(new SubjectiveButton<int>(ii, M.m<int>((int i) => _focus.GetText(i)), M.m<int>((int i) => _focus.GetToolTip(i)), null, (i) => _focus.Clicked(i)));
 
-                b.Justify = UnityEngine.TextAnchor.UpperLeft;
-                b.WrapText = true;
-                b.SetConditionalDisplayFunction(() => _focus.GetLogExists(index));
+                button.Justify = UnityEngine.TextAnchor.UpperLeft;
+                button.WrapText = true;
+                button.SetConditionalDisplayFunction(() => _focus.GetLogExists(index));
             }
 
             AddSlider();
