@@ -31,7 +31,7 @@ namespace SeltaVel.Ui.Examples.Log
             window.SetMultipleTabs(
                 new LogListTab(window, _focus),
                 _focus.CurrentLogFile != null
-                    ? (SuperScreen<ILogReader>) new LogTab(window, new LogReader(_focus.CurrentLogFile))
+                    ? new LogTab(window, new LogReader(_focus.CurrentLogFile))
                     : null);
             window.Screen = window.AllScreens.Last();
 
