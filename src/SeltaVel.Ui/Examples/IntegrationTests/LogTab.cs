@@ -32,13 +32,13 @@ namespace SeltaVel.Ui.Examples.IntegrationTests
 
             display.Justify = UnityEngine.TextAnchor.UpperLeft;
 
-            var b = segment.AddInterpretter(new SubjectiveButton<Runner>(_focus, M.m<Runner>(I => _locFile.Get("Button_WipeLog", "Wipe log")), M.m<Runner>(new ToolTip(_locFile.Get("Button_WipeLog_Tip", "Clear the log"))), null, (I) => I.TestManager.Logger.Wipe()));
+            var wipeLogButton = segment.AddInterpretter(new SubjectiveButton<Runner>(_focus, M.m<Runner>(I => _locFile.Get("Button_WipeLog", "Wipe log")), M.m<Runner>(new ToolTip(_locFile.Get("Button_WipeLog_Tip", "Clear the log"))), null, (I) => I.TestManager.Logger.Wipe()));
 
-            b.FadeOut = M.m<Runner>(I => !I.TestManager.Logger.HasAnything);
+            wipeLogButton.FadeOut = M.m<Runner>(I => !I.TestManager.Logger.HasAnything);
 
-            var display2 = segment.AddInterpretter(SubjectiveDisplay<Runner>.Quick(_focus, M.m<Runner>(I => I.TestManager.Logger.Print())));
+            var logDisplay = segment.AddInterpretter(SubjectiveDisplay<Runner>.Quick(_focus, M.m<Runner>(I => I.TestManager.Logger.Print())));
 
-            display2.Justify = UnityEngine.TextAnchor.UpperLeft;
+            logDisplay.Justify = UnityEngine.TextAnchor.UpperLeft;
         }
     }
 }

@@ -61,19 +61,19 @@ namespace SeltaVel.Ui.Examples.IntegrationTests
         public string DescribeResults(IIntegrationTest test)
         {
             List<Guid> steps = _testManager.StepIds(test.GetType());
-            StringBuilder b = new StringBuilder();
-            MasterResult mr = default(MasterResult);
+            StringBuilder builder = new StringBuilder();
+            MasterResult masterResult = default(MasterResult);
 
             foreach (Guid guid in steps)
             {
-                if (GlobalResults.GetMasterResult(guid, ref mr))
+                if (GlobalResults.GetMasterResult(guid, ref masterResult))
                 {
-                    MasterResult.VersionResult latest = mr.GetLatestVersion();
-                    b.AppendLine(_locFile.Format("String_Passed", "passed {0} out of {1}", latest.Passes, latest.Runs));
+                    MasterResult.VersionResult latest = masterResult.GetLatestVersion();
+                    builder.AppendLine(_locFile.Format("String_Passed", "passed {0} out of {1}", latest.Passes, latest.Runs));
                 }
             }
 
-            return b.ToString();
+            return builder.ToString();
         }
 
         public void AddToQueue(Type testType)
