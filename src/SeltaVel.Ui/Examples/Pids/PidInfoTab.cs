@@ -36,27 +36,27 @@ namespace SeltaVel.Ui.Examples.Pids
                 "The text below explains how a PID controller works")));
 
 
-            ScreenSegmentStandard _standardSegment = CreateStandardSegment(InsertPosition.OnCursor);
+            ScreenSegmentStandard standardSegment = CreateStandardSegment(InsertPosition.OnCursor);
 
 
-            _standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_StandardForm",
+            standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_StandardForm",
                     "This PID is in the \"Standard Form\". The output is kP (e  +  I/Ti  +  Td d) where kP is Gain, Ti is the integral time, Td is the derivative time, I is the integral of the error over all time and d is the rate of change of the error with time. e is the current error.")))
                 .Justify = TextAnchor.MiddleLeft;
-            _standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_IntegralTime",
+            standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_IntegralTime",
                     "Ti is the integral time and if you set it to 2 seconds the system will try to correct all previously integrated errors over the course of the next 2 seconds.")))
                 .Justify = TextAnchor.MiddleLeft;
-            _standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_DerivativeTime",
+            standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_DerivativeTime",
                     "Td is the derivative time and if you set it to 2 seconds the system will predict the error 2 seconds in advance and try and remove it now. Predicting the error 2 seconds in advance is generally very very inaccurate so keep this term low (hundredths of a second, for example)")))
                 .Justify = TextAnchor.MiddleLeft;
-            _standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_SystemGain",
+            standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_SystemGain",
                     "kP is the system gain. Start with very small numbers for this to stop the output from saturating. You will receive a warning when the output saturates.")))
                 .Justify = TextAnchor.MiddleLeft;
-            _standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_SettingTiToMaximumValue",
+            standardSegment.AddInterpretter(StringDisplay.Quick(_locFile.Get("Display_SettingTiToMaximumValue",
                     "You can create a PI controller by setting Td to 0. You can create a PD controller (don't do this!) by setting Ti to maximum value. You can create a P controller by setting Td to 0 and Ti to maximum value.")))
                 .Justify = TextAnchor.MiddleLeft;
 
 
-            _standardSegment.BackgroundStyleWhereApplicable =
+            standardSegment.BackgroundStyleWhereApplicable =
                 ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackground.Style;
 
         }
