@@ -43,13 +43,13 @@ namespace SeltaVel.Ui.Examples.Pids
             Graph();
         }
 
-        private float n = 10;
+        private float _spacing = 10;
 
         private void Graph()
         {
             CreateSpace(60);
             _graph = CreateGraphSegment(new Vector2(0, 1000), new Vector2(-1, 1));
-            var info1 = new SubjectiveDisplay<VariableControllerMaster>(_focus, M.m<VariableControllerMaster>(I =>
+            var outputDisplay = new SubjectiveDisplay<VariableControllerMaster>(_focus, M.m<VariableControllerMaster>(I =>
             {
                 if (I.LastControlVariableSaturated)
                 {
@@ -77,41 +77,41 @@ namespace SeltaVel.Ui.Examples.Pids
             }),
                 M.m<VariableControllerMaster>(new ToolTip(_locFile.Get("Display_Output_Tip", "Displays the output (control value) and warns when the output is saturated (-100% or +100%). If the output is saturated then consider reducing the gain.", true), 200f))
             );
-            var toDisplay2 = CreateStandardSegment(InsertPosition.OnCursor);
-            toDisplay2.AddInterpretter(info1);
+            var segment = CreateStandardSegment(InsertPosition.OnCursor);
+            segment.AddInterpretter(outputDisplay);
         }
 
         private void DefaultSpecificOptions()
         {
-            var toDisplay2 = CreateTableSegment(1, 1);
-            toDisplay2.SqueezeTable = false;
-            toDisplay2.SetConditionalDisplay(() => _focus.Type == VariableControllerType.Default);
-            toDisplay2.SpaceBelow = n;
-            toDisplay2.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
-            toDisplay2.NameWhereApplicable = _locFile.Get("Table_DefaultMode", "'Default mode' settings", true);
-            toDisplay2.AddInterpretter(Quick.Slider(_focus.Default, I => "InterpWidth"));
+            var table = CreateTableSegment(1, 1);
+            table.SqueezeTable = false;
+            table.SetConditionalDisplay(() => _focus.Type == VariableControllerType.Default);
+            table.SpaceBelow = _spacing;
+            table.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
+            table.NameWhereApplicable = _locFile.Get("Table_DefaultMode", "'Default mode' settings", true);
+            table.AddInterpretter(Quick.Slider(_focus.Default, I => "InterpWidth"));
         }
 
         private void NoneSpecificOptions()
         {
-            var toDisplay2 = CreateTableSegment(1, 1);
-            toDisplay2.SqueezeTable = false;
-            toDisplay2.SetConditionalDisplay(() => _focus.Type == VariableControllerType.None);
-            toDisplay2.SpaceBelow = n;
-            toDisplay2.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
-            toDisplay2.NameWhereApplicable = _locFile.Get("Table_NoneMode", "'None mode' settings", true);
-            toDisplay2.AddInterpretter(Quick.SliderFromMiddle(_focus.Null, I => "ControlVariable"));
+            var table = CreateTableSegment(1, 1);
+            table.SqueezeTable = false;
+            table.SetConditionalDisplay(() => _focus.Type == VariableControllerType.None);
+            table.SpaceBelow = _spacing;
+            table.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
+            table.NameWhereApplicable = _locFile.Get("Table_NoneMode", "'None mode' settings", true);
+            table.AddInterpretter(Quick.SliderFromMiddle(_focus.Null, I => "ControlVariable"));
         }
 
         private void PidSpecificOptions()
         {
-            var toDisplay2 = CreateTableSegment(1, 5);
-            toDisplay2.SqueezeTable = false;
-            toDisplay2.SetConditionalDisplay(() => _focus.Type == VariableControllerType.Pid);
-            toDisplay2.SpaceBelow = n;
-            toDisplay2.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
-            toDisplay2.NameWhereApplicable = _locFile.Get("Table_PidModeSettings", "PID mode settings", true);
-            var bar1 = toDisplay2.AddInterpretter(
+            var table = CreateTableSegment(1, 5);
+            table.SqueezeTable = false;
+            table.SetConditionalDisplay(() => _focus.Type == VariableControllerType.Pid);
+            table.SpaceBelow = _spacing;
+            table.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
+            table.NameWhereApplicable = _locFile.Get("Table_PidModeSettings", "PID mode settings", true);
+            var gainBar = table.AddInterpretter(
                 new SubjectiveFloatClampedWithBar<VariableControllerMaster>(
                     M.m<VariableControllerMaster>(0f),
                     M.m<VariableControllerMaster>(1f),
@@ -126,8 +126,8 @@ namespace SeltaVel.Ui.Examples.Pids
                     "Gain"
                 )
             );
-            bar1.FadeOut = M.m<VariableControllerMaster>(I => !I.PidAvailability.Okay);
-            var bar2 = toDisplay2.AddInterpretter(
+            gainBar.FadeOut = M.m<VariableControllerMaster>(I => !I.PidAvailability.Okay);
+            var integralBar = table.AddInterpretter(
                 new SubjectiveFloatClampedWithBar<VariableControllerMaster>(
                     M.m<VariableControllerMaster>(0.1f),
                     M.m<VariableControllerMaster>(250),
@@ -143,8 +143,8 @@ namespace SeltaVel.Ui.Examples.Pids
                     "Integral"
                 )
             );
-            bar2.FadeOut = M.m<VariableControllerMaster>(I => !I.PidAvailability.Okay);
-            var bar3 = toDisplay2.AddInterpretter(
+            integralBar.FadeOut = M.m<VariableControllerMaster>(I => !I.PidAvailability.Okay);
+            var derivativeBar = table.AddInterpretter(
                 new SubjectiveFloatClampedWithBar<VariableControllerMaster>(
                     M.m<VariableControllerMaster>(0f),
                     M.m<VariableControllerMaster>(10f), M.m<VariableControllerMaster>(I => I.Pid.kD),
@@ -159,9 +159,9 @@ namespace SeltaVel.Ui.Examples.Pids
                     "Derivative"
                 )
             );
-            bar3.ToolTipCode = "kD";
-            bar3.FadeOut = M.m<VariableControllerMaster>(I => !I.PidAvailability.Okay);
-            var info = new SubjectiveDisplay<VariableControllerMaster>(_focus,
+            derivativeBar.ToolTipCode = "kD";
+            derivativeBar.FadeOut = M.m<VariableControllerMaster>(I => !I.PidAvailability.Okay);
+            var availabilityDisplay = new SubjectiveDisplay<VariableControllerMaster>(_focus,
                 M.m<VariableControllerMaster>(I =>
             {
                 if (I.PidAvailability.Okay)
@@ -171,16 +171,16 @@ namespace SeltaVel.Ui.Examples.Pids
                 M.m<VariableControllerMaster>(new ToolTip(
                     _locFile.Get("Display_NecessaryComponents_Tip", "If you don't have AI PID blocks assigned you won't be able to use the PID controller option", true), 200))
             ) {WrapText = true, TextColor = M.m<VariableControllerMaster>(I => I.PidAvailability.Okay ? Color.white : Color.red)};
-            toDisplay2.AddInterpretter(info);
+            table.AddInterpretter(availabilityDisplay);
         }
 
         private void FakeSetPoint()
         {
-            var toDisplay1 = CreateStandardHorizontalSegment();
-            toDisplay1.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
-            toDisplay1.NameWhereApplicable = _locFile.Get("Section_FakeSetPointAdjustment", "Fake set point adjustment", true);
-            toDisplay1.SpaceBelow = n;
-            var toggle1 = toDisplay1.AddInterpretter(new SubjectiveToggle<VariableControllerMaster>(
+            var segment = CreateStandardHorizontalSegment();
+            segment.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
+            segment.NameWhereApplicable = _locFile.Get("Section_FakeSetPointAdjustment", "Fake set point adjustment", true);
+            segment.SpaceBelow = _spacing;
+            var fakeSetPointToggle = segment.AddInterpretter(new SubjectiveToggle<VariableControllerMaster>(
                 _focus,
                 M.m<VariableControllerMaster>(_locFile.Get("Toggle_EnableFakeSetPoint", "Enable fake set point", true)),
                 M.m<VariableControllerMaster>(
@@ -189,7 +189,7 @@ namespace SeltaVel.Ui.Examples.Pids
                 (I, b) => b ? _locFile.Get("Toggle_EnableFakeSetPoint_Enable", "Enable the fake set point", true) : _locFile.Get("Toggle_EnableFakeSetPoint_Disable", "Disable the fake set point", true),
                 I => I.FakeSetPointInUse,
                 "fake"));
-            var bar2 = toDisplay1.AddInterpretter(new SubjectiveFloatClampedWithBar<VariableControllerMaster>(
+            var fakeSetPointBar = segment.AddInterpretter(new SubjectiveFloatClampedWithBar<VariableControllerMaster>(
                 M.m<VariableControllerMaster>(I => I.MinimumOfFakeSetPoint),
                 M.m<VariableControllerMaster>(I => I.MaximumOfFakeSetPoint),
                 M.m<VariableControllerMaster>(I => I.FakeSetPoint),
@@ -200,41 +200,41 @@ namespace SeltaVel.Ui.Examples.Pids
                 (I, f) => _locFile.Format("Bar_FakeSetPoint_Desc", "Change fake set point from {0} to {1}", I.FakeSetPoint, f),
                 M.m<VariableControllerMaster>(new ToolTip(_locFile.Get("Bar_FakeSetPoint_Tip", "Change the fake set point", true), 200f)),
                 "fake"));
-            bar2.SetConditionalDisplayFunction(() => _focus.FakeSetPointInUse);
+            fakeSetPointBar.SetConditionalDisplayFunction(() => _focus.FakeSetPointInUse);
         }
 
         private void SetPointAdjustment()
         {
-            var toDisplay1 = CreateStandardHorizontalSegment();
-            toDisplay1.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
-            toDisplay1.NameWhereApplicable = _locFile.Get("Section_SetPointAdjustment", "Set point adjustment", true);
-            toDisplay1.SpaceBelow = n;
-            var add1 = toDisplay1.AddInterpretter(Quick.SliderFromMiddle(_focus, I => "SetPointAdjust"));
-            var add2 = toDisplay1.AddInterpretter(Quick.SliderFromMiddle(_focus, I => "SetPointMultiple"));
-            add1.FadeOut = M.m<Var<float>>(f => f.Us == 0);
-            add2.FadeOut = M.m<Var<float>>(f => f.Us == 1);
+            var segment = CreateStandardHorizontalSegment();
+            segment.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
+            segment.NameWhereApplicable = _locFile.Get("Section_SetPointAdjustment", "Set point adjustment", true);
+            segment.SpaceBelow = _spacing;
+            var setPointAdjustSlider = segment.AddInterpretter(Quick.SliderFromMiddle(_focus, I => "SetPointAdjust"));
+            var setPointMultipleSlider = segment.AddInterpretter(Quick.SliderFromMiddle(_focus, I => "SetPointMultiple"));
+            setPointAdjustSlider.FadeOut = M.m<Var<float>>(f => f.Us == 0);
+            setPointMultipleSlider.FadeOut = M.m<Var<float>>(f => f.Us == 1);
         }
         
         private void ModeSelector()
         {
-            var dict = new System.Collections.Generic.Dictionary<string, VariableControllerType>();
-            dict.Add(_locFile.Get("String_Default", "Default", true), VariableControllerType.Default);
+            var typeOptions = new System.Collections.Generic.Dictionary<string, VariableControllerType>();
+            typeOptions.Add(_locFile.Get("String_Default", "Default", true), VariableControllerType.Default);
             if (_focus.PidAvailability.Okay)
-                dict.Add(_locFile.Get("String_Pid", "PID", true), VariableControllerType.Pid);
+                typeOptions.Add(_locFile.Get("String_Pid", "PID", true), VariableControllerType.Pid);
             else
-                dict.Add(_locFile.Get("String_PidNotOkay", "PID <color=red>(assign an AI PID block)</color>", true), VariableControllerType.Pid);
-            dict.Add(_locFile.Get("String_None", "None", true), VariableControllerType.None);
-            var toDisplay1 = CreateStandardHorizontalSegment();
-            toDisplay1.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
-            toDisplay1.NameWhereApplicable = _locFile.Get("Section_TypeSelection", "Type selection", true);
-            toDisplay1.SpaceAbove = n;
-            toDisplay1.SpaceBelow = n;
-            var info3 = toDisplay1.AddInterpretter(
+                typeOptions.Add(_locFile.Get("String_PidNotOkay", "PID <color=red>(assign an AI PID block)</color>", true), VariableControllerType.Pid);
+            typeOptions.Add(_locFile.Get("String_None", "None", true), VariableControllerType.None);
+            var segment = CreateStandardHorizontalSegment();
+            segment.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Segments.OptionalSegmentDarkBackgroundWithHeader.Style;
+            segment.NameWhereApplicable = _locFile.Get("Section_TypeSelection", "Type selection", true);
+            segment.SpaceAbove = _spacing;
+            segment.SpaceBelow = _spacing;
+            var typeChoice = segment.AddInterpretter(
                 new MultipleChoice<VariableControllerMaster, VariableControllerType>(
                     _focus,
                     M.m<VariableControllerMaster>(_locFile.Get("Input_Type", "Type:", true)),
                     M.m<VariableControllerMaster>(new ToolTip(_locFile.Get("Input_Type_Tip", "Select the type of controller you want to use. If you chose 'None' then the control signal returned will always be zero. This will allow you to integrate General Purpose PIDs effectively into your design without them conflicting with AI PIDs.", true), 200f)),
-                    dict,
+                    typeOptions,
                     (I, t) => I.Type.Us = t,
                     (I, t) => _locFile.Format("Input_Type_Desc", "Use the {0} controller", t),
                     I => I.Type,
@@ -354,7 +354,7 @@ namespace SeltaVel.Ui.Examples.Pids
         
         public void FixedUpdateWhenActive(ITimeStep t)
         {
-            var controllerUsed = (IVariableController) _focus.GetCurrentController();
+            var controllerUsed = _focus.GetCurrentController();
             _setPointHistory.Add(controllerUsed.LastSetPoint);
             _processVariableHistory.Add(controllerUsed.LastProcessVariable);
             _controlVaraibleHistory.Add(controllerUsed.LastControlVariable);
