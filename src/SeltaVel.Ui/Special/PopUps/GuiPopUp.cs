@@ -36,9 +36,9 @@ namespace SeltaVel.Ui.Special.PopUps
             }
         }
 
-        public void Add(IPopup P)
+        public void Add(IPopup popUp)
         {
-            _popUps.Add(P);
+            _popUps.Add(popUp);
         }
 
         public bool InUse

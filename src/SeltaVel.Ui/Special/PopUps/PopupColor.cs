@@ -40,9 +40,9 @@ namespace SeltaVel.Ui.Special.PopUps
 
 		protected override void AddContentToWindow(ConsoleWindow window)
 		{
-			ScreenSegmentTable console = window.Screen.CreateTableSegment(1, 10);
-			console.SqueezeTable = false;
-			ColorBuilder builder = new ColorBuilder(console);
+			ScreenSegmentTable table = window.Screen.CreateTableSegment(1, 10);
+			table.SqueezeTable = false;
+			ColorBuilder builder = new ColorBuilder(table);
 			builder.Segment.AddInterpretter<SubjectiveFloatClampedWithBar<PopColor>>(SubjectiveFloatClampedWithBar<PopColor>.Quick(_focus, 0f, 1f, 0.06f, M.m<PopColor>((PopColor I) => I.AdjustingColor.r), _locFile.Get("Bar_Red", "Red {0:0.##}", true), delegate(PopColor I, float f)
 			{
 				I.SetRed(f);
@@ -64,12 +64,12 @@ namespace SeltaVel.Ui.Special.PopUps
 			}
 			if (_focus.HandleRFlag)
 			{
-				console.AddInterpretter<SubjectiveFloatClampedWithBarFromMiddle<PopColor>>(new SubjectiveFloatClampedWithBarFromMiddle<PopColor>(M.m<PopColor>(0f), M.m<PopColor>(7f), M.m<PopColor>((PopColor I) => Colors.DecodeFlag(I.AdjustingColor.r)), M.m<PopColor>(1f), M.m<PopColor>(3f), _focus, M.m<PopColor>((PopColor I) => _locFile.Format("Bar_ShininessAdjustment", "Shininess adjustment: {0}", Colors.DecodeFlag(I.AdjustingColor.r) - 3)), delegate(PopColor I, float flag)
+				table.AddInterpretter<SubjectiveFloatClampedWithBarFromMiddle<PopColor>>(new SubjectiveFloatClampedWithBarFromMiddle<PopColor>(M.m<PopColor>(0f), M.m<PopColor>(7f), M.m<PopColor>((PopColor I) => Colors.DecodeFlag(I.AdjustingColor.r)), M.m<PopColor>(1f), M.m<PopColor>(3f), _focus, M.m<PopColor>((PopColor I) => _locFile.Format("Bar_ShininessAdjustment", "Shininess adjustment: {0}", Colors.DecodeFlag(I.AdjustingColor.r) - 3)), delegate(PopColor I, float flag)
 				{
 					I.SetRFlag((int)flag);
 				}, null, M.m<PopColor>(new ToolTip(_locFile.Get("Bar_ShininessAdjustment_Tip", "Change the shininess between one of 8 possible levels. Level 3 means no change and as such is displayed as '0' here.", true)))));
 			}
-			console.AddInterpretter<SubjectiveColorChanger<PopColor>>(new SubjectiveColorChanger<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Popup_Preview", "Preview", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Popup_Preview_Tip", "A preview of the color", true))), M.m<PopColor>((PopColor I) => I.AdjustingColor), delegate(PopColor I, Color c)
+			table.AddInterpretter<SubjectiveColorChanger<PopColor>>(new SubjectiveColorChanger<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Popup_Preview", "Preview", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Popup_Preview_Tip", "A preview of the color", true))), M.m<PopColor>((PopColor I) => I.AdjustingColor), delegate(PopColor I, Color c)
 			{
 			})
 			{
@@ -78,30 +78,30 @@ namespace SeltaVel.Ui.Special.PopUps
 			});
 			if (_focus.CamoControl != null)
 			{
-				console.AddInterpretter<SubjectiveToggle<ICamoFlagControl>>(SubjectiveToggle<ICamoFlagControl>.Quick(_focus.CamoControl, _locFile.Get("Toggle_EnableCamouflage", "Enable camouflage for this colour", true), new ToolTip(_locFile.Get("Toggle_EnableCamouflage_Tip", "You can toggle which colours allow the camouflage overlay", true)), delegate(ICamoFlagControl I, bool b)
+				table.AddInterpretter<SubjectiveToggle<ICamoFlagControl>>(SubjectiveToggle<ICamoFlagControl>.Quick(_focus.CamoControl, _locFile.Get("Toggle_EnableCamouflage", "Enable camouflage for this colour", true), new ToolTip(_locFile.Get("Toggle_EnableCamouflage_Tip", "You can toggle which colours allow the camouflage overlay", true)), delegate(ICamoFlagControl I, bool b)
 				{
 					I.CamoActive = b;
 				}, (ICamoFlagControl I) => I.CamoActive));
-				console.AddInterpretter<SubjectiveToggle<ICamoFlagControl>>(SubjectiveToggle<ICamoFlagControl>.Quick(_focus.CamoControl, _locFile.Get("Toggle_ApplyPaint", "Apply paint over the top of the camo layer", true), new ToolTip(_locFile.Get("Toggle_ApplyPaint_Tip", "By default camouflage is painted over. Toggle OFF to put the camo on top of the paint.", true)), delegate(ICamoFlagControl I, bool b)
+				table.AddInterpretter<SubjectiveToggle<ICamoFlagControl>>(SubjectiveToggle<ICamoFlagControl>.Quick(_focus.CamoControl, _locFile.Get("Toggle_ApplyPaint", "Apply paint over the top of the camo layer", true), new ToolTip(_locFile.Get("Toggle_ApplyPaint_Tip", "By default camouflage is painted over. Toggle OFF to put the camo on top of the paint.", true)), delegate(ICamoFlagControl I, bool b)
 				{
 					I.PaintOverCamo = b;
 				}, (ICamoFlagControl I) => I.PaintOverCamo)).SetConditionalDisplayFunction(() => _focus.CamoControl.CamoActive);
 			}
 			window.Screen.CreateSpace();
-			ScreenSegmentStandardHorizontal console2 = window.Screen.CreateStandardHorizontalSegment();
-			console2.AddInterpretter<SubjectiveButton<PopColor>>(new SubjectiveButton<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Button_Apply", "Apply", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Button_Apply_Tip", "Apply this color", true))), M.m<PopColor>(_locFile.Get("Button_Apply_Tip", "Apply this color", true)), delegate(PopColor I)
+			ScreenSegmentStandardHorizontal buttons = window.Screen.CreateStandardHorizontalSegment();
+			buttons.AddInterpretter<SubjectiveButton<PopColor>>(new SubjectiveButton<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Button_Apply", "Apply", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Button_Apply_Tip", "Apply this color", true))), M.m<PopColor>(_locFile.Get("Button_Apply_Tip", "Apply this color", true)), delegate(PopColor I)
 			{
 				I.Apply();
 			}, "apply"));
-			console2.AddInterpretter<SubjectiveButton<PopColor>>(new SubjectiveButton<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Button_Cancel", "Cancel", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Button_Cancel_Tip", "Cancel all changes to the color", true))), M.m<PopColor>(_locFile.Get("Button_Cancel_Tip", "Cancel all changes to the color", true)), delegate(PopColor I)
+			buttons.AddInterpretter<SubjectiveButton<PopColor>>(new SubjectiveButton<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Button_Cancel", "Cancel", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Button_Cancel_Tip", "Cancel all changes to the color", true))), M.m<PopColor>(_locFile.Get("Button_Cancel_Tip", "Cancel all changes to the color", true)), delegate(PopColor I)
 			{
 				I.Cancel();
 			}, "cancel"));
-			console2.AddInterpretter<SubjectiveButton<PopColor>>(new SubjectiveButton<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Button_Copy", "Copy", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Button_Copy_Tip", "Copy this color to clipboard", true))), M.m<PopColor>(_locFile.Get("Button_Copy_Tip2", "Copy color to clipboard", true)), delegate(PopColor I)
+			buttons.AddInterpretter<SubjectiveButton<PopColor>>(new SubjectiveButton<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Button_Copy", "Copy", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Button_Copy_Tip", "Copy this color to clipboard", true))), M.m<PopColor>(_locFile.Get("Button_Copy_Tip2", "Copy color to clipboard", true)), delegate(PopColor I)
 			{
 				I.Copy();
 			}, "copy"));
-			console2.AddInterpretter<SubjectiveButton<PopColor>>(new SubjectiveButton<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Button_Paste", "Paste", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Button_Paste_Tip", "Paste the clipboard color in", true))), M.m<PopColor>(_locFile.Get("Button_Paste_Tip", "Paste the clipboard color in", true)), delegate(PopColor I)
+			buttons.AddInterpretter<SubjectiveButton<PopColor>>(new SubjectiveButton<PopColor>(_focus, M.m<PopColor>(_locFile.Get("Button_Paste", "Paste", true)), M.m<PopColor>(new ToolTip(_locFile.Get("Button_Paste_Tip", "Paste the clipboard color in", true))), M.m<PopColor>(_locFile.Get("Button_Paste_Tip", "Paste the clipboard color in", true)), delegate(PopColor I)
 			{
 				I.Paste();
 			}, "paste")).SetConditionalDisplayFunction(() => PopColor._copiedColor != Color.clear);

@@ -29,20 +29,20 @@ namespace SeltaVel.Ui.Special.PopUps
 
 		protected override void AddContentToWindow(ConsoleWindow window)
 		{
-			ScreenSegmentStandard console = window.Screen.CreateStandardSegment(InsertPosition.OnCursor);
-			console.AddInterpretter<SubjectiveDisplay<PopConfirmation>>(new SubjectiveDisplay<PopConfirmation>(_focus, M.m<PopConfirmation>((PopConfirmation I) => I.QuestionText), null)
+			ScreenSegmentStandard questionSegment = window.Screen.CreateStandardSegment(InsertPosition.OnCursor);
+			questionSegment.AddInterpretter<SubjectiveDisplay<PopConfirmation>>(new SubjectiveDisplay<PopConfirmation>(_focus, M.m<PopConfirmation>((PopConfirmation I) => I.QuestionText), null)
 			{
-				WrapText = new bool?(true),
-				Justify = new TextAnchor?(TextAnchor.UpperLeft)
+				WrapText = true,
+				Justify = TextAnchor.UpperLeft
 			});
 			window.Screen.CreateSpace();
-			ScreenSegmentTable console2 = window.Screen.CreateTableSegment(2, 1);
-			console2.SqueezeTable = false;
-			console2.AddInterpretter<SubjectiveButton<PopConfirmation>>(new SubjectiveButton<PopConfirmation>(_focus, M.m<PopConfirmation>(AcceptButtonString), M.m<PopConfirmation>(new ToolTip(_locFile.Get("Button_Accept", "Accept", true))), null, delegate(PopConfirmation I)
+			ScreenSegmentTable buttons = window.Screen.CreateTableSegment(2, 1);
+			buttons.SqueezeTable = false;
+			buttons.AddInterpretter<SubjectiveButton<PopConfirmation>>(new SubjectiveButton<PopConfirmation>(_focus, M.m<PopConfirmation>(AcceptButtonString), M.m<PopConfirmation>(new ToolTip(_locFile.Get("Button_Accept", "Accept", true))), null, delegate(PopConfirmation I)
 			{
 				I.Accept();
 			}, Array.Empty<string>()));
-			console2.AddInterpretter<SubjectiveButton<PopConfirmation>>(new SubjectiveButton<PopConfirmation>(_focus, M.m<PopConfirmation>(RejectButtonString), M.m<PopConfirmation>(new ToolTip(_locFile.Get("Button_Reject", "Reject", true))), null, delegate(PopConfirmation I)
+			buttons.AddInterpretter<SubjectiveButton<PopConfirmation>>(new SubjectiveButton<PopConfirmation>(_focus, M.m<PopConfirmation>(RejectButtonString), M.m<PopConfirmation>(new ToolTip(_locFile.Get("Button_Reject", "Reject", true))), null, delegate(PopConfirmation I)
 			{
 				I.Reject();
 			}, Array.Empty<string>()));
