@@ -46,13 +46,12 @@ namespace SeltaVel.Ui.Special.PopUps
 
 		protected override void AddContentToWindow(ConsoleWindow window)
 		{
-			ScreenSegmentStandard screenSegmentStandard = window.Screen.CreateStandardSegment();
-			screenSegmentStandard.SpaceAbove = 30f;
-			screenSegmentStandard.SpaceBelow = 30f;
-			screenSegmentStandard.AddInterpretter(new SubjectiveDisplay<PopError>(_focus, M.m(delegate(PopError I)
+			ScreenSegmentStandard messageSegment = window.Screen.CreateStandardSegment();
+			messageSegment.SpaceAbove = 30f;
+			messageSegment.SpaceBelow = 30f;
+			messageSegment.AddInterpretter(new SubjectiveDisplay<PopError>(_focus, M.m(delegate(PopError I)
 			{
-				string text = I.ErrorMessage;
-				return "<b>" + text + "</b>";
+				return "<b>" + I.ErrorMessage + "</b>";
 			}), M.m<PopError>(new ToolTip(_locFile.Get("Display_ErrorMessage_Tip", "The error message"))))
 			{
 				WrapText = true,
@@ -60,15 +59,15 @@ namespace SeltaVel.Ui.Special.PopUps
 			});
 			if (_focus.HasException)
 			{
-				ScreenSegmentStandard screenSegmentStandard2 = window.Screen.CreateStandardSegment();
-				screenSegmentStandard2.SpaceAbove = 30f;
-				screenSegmentStandard2.SpaceBelow = 30f;
-				screenSegmentStandard2.AddInterpretter(new StringDisplay(M.m("Exception details:"), null)
+				ScreenSegmentStandard exceptionSegment = window.Screen.CreateStandardSegment();
+				exceptionSegment.SpaceAbove = 30f;
+				exceptionSegment.SpaceBelow = 30f;
+				exceptionSegment.AddInterpretter(new StringDisplay(M.m("Exception details:"), null)
 				{
 					WrapText = true,
 					Justify = TextAnchor.UpperLeft
 				});
-				screenSegmentStandard2.AddInterpretter(new StringDisplay(M.m(_focus.Exception.ToString()), null)
+				exceptionSegment.AddInterpretter(new StringDisplay(M.m(_focus.Exception.ToString()), null)
 				{
 					WrapText = true,
 					Justify = TextAnchor.UpperLeft
@@ -76,15 +75,15 @@ namespace SeltaVel.Ui.Special.PopUps
 			}
 			if (_focus.HasStackTrace)
 			{
-				ScreenSegmentStandard screenSegmentStandard3 = window.Screen.CreateStandardSegment();
-				screenSegmentStandard3.SpaceAbove = 30f;
-				screenSegmentStandard3.SpaceBelow = 30f;
-				screenSegmentStandard3.AddInterpretter(new StringDisplay(M.m(_locFile.Get("Display_StackTraceDetails", "Stack trace details:")), null)
+				ScreenSegmentStandard stackTraceSegment = window.Screen.CreateStandardSegment();
+				stackTraceSegment.SpaceAbove = 30f;
+				stackTraceSegment.SpaceBelow = 30f;
+				stackTraceSegment.AddInterpretter(new StringDisplay(M.m(_locFile.Get("Display_StackTraceDetails", "Stack trace details:")), null)
 				{
 					WrapText = true,
 					Justify = TextAnchor.UpperLeft
 				});
-				screenSegmentStandard3.AddInterpretter(new StringDisplay(M.m(_focus.StackTrace), null)
+				stackTraceSegment.AddInterpretter(new StringDisplay(M.m(_focus.StackTrace), null)
 				{
 					WrapText = true,
 					Justify = TextAnchor.UpperLeft

@@ -28,13 +28,13 @@ namespace SeltaVel.Ui.Special.PopUps
 
 		protected override void AddContentToWindow(ConsoleWindow window)
 		{
-			ScreenSegmentStandard screenSegmentStandard = window.Screen.CreateStandardSegment();
-			screenSegmentStandard.AddInterpretter(new SubjectiveDisplay<EventText>(_focus.Text, M.m(new Func<EventText, string>((EventText I) => I.Message.ToString())), M.m<EventText>(new ToolTip(_locFile.Get("Display_Event_Tip", "The main main message of the event is displayed here")))));
-			ScreenSegmentStandard screenSegmentStandard2 = window.Screen.CreateStandardSegment();
+			ScreenSegmentStandard messageSegment = window.Screen.CreateStandardSegment();
+			messageSegment.AddInterpretter(new SubjectiveDisplay<EventText>(_focus.Text, M.m(new Func<EventText, string>((EventText I) => I.Message.ToString())), M.m<EventText>(new ToolTip(_locFile.Get("Display_Event_Tip", "The main main message of the event is displayed here")))));
+			ScreenSegmentStandard paragraphSegment = window.Screen.CreateStandardSegment();
 			foreach (HeaderAndParagraph paragraph in _focus.Text.Paragraphs)
 			{
-				screenSegmentStandard2.AddInterpretter(new SubjectiveDisplay<HeaderAndParagraph>(paragraph, M.m(new Func<HeaderAndParagraph, string>((HeaderAndParagraph I) => $"<b>{I.Header}</b>")), M.m(new Func<HeaderAndParagraph, IToolTip>((HeaderAndParagraph I) => new ToolTip(_locFile.Get("Display_Header_Tip", "A heading"))))));
-				screenSegmentStandard2.AddInterpretter(new SubjectiveDisplay<HeaderAndParagraph>(paragraph, M.m(new Func<HeaderAndParagraph, string>((HeaderAndParagraph I) => $"{I.Paragraph}")), M.m(new Func<HeaderAndParagraph, IToolTip>((HeaderAndParagraph I) => new ToolTip(_locFile.Get("Display_Paragraph_Tip", "A paragraph"))))));
+				paragraphSegment.AddInterpretter(new SubjectiveDisplay<HeaderAndParagraph>(paragraph, M.m(new Func<HeaderAndParagraph, string>((HeaderAndParagraph I) => $"<b>{I.Header}</b>")), M.m(new Func<HeaderAndParagraph, IToolTip>((HeaderAndParagraph I) => new ToolTip(_locFile.Get("Display_Header_Tip", "A heading"))))));
+				paragraphSegment.AddInterpretter(new SubjectiveDisplay<HeaderAndParagraph>(paragraph, M.m(new Func<HeaderAndParagraph, string>((HeaderAndParagraph I) => $"{I.Paragraph}")), M.m(new Func<HeaderAndParagraph, IToolTip>((HeaderAndParagraph I) => new ToolTip(_locFile.Get("Display_Paragraph_Tip", "A paragraph"))))));
 			}
 			window.Screen.CreateSpace(0);
 			ScreenSegmentTable screenSegmentTable = window.Screen.CreateTableSegment(1, 1);

@@ -18,19 +18,19 @@ namespace SeltaVel.Ui.Special.PopUps
 
 		protected override void AddContentToWindow(ConsoleWindow window)
 		{
-			ScreenSegmentStandard screenSegmentStandard = window.Screen.CreateStandardSegment();
-			screenSegmentStandard.SpaceAbove = 10f;
-			screenSegmentStandard.AddInterpretter(new SubjectiveDisplay<PopKeyBinder>(_focus, M.m(new Func<PopKeyBinder, string>((PopKeyBinder I) => I.content)), null)
+			ScreenSegmentStandard contentSegment = window.Screen.CreateStandardSegment();
+			contentSegment.SpaceAbove = 10f;
+			contentSegment.AddInterpretter(new SubjectiveDisplay<PopKeyBinder>(_focus, M.m(new Func<PopKeyBinder, string>((PopKeyBinder I) => I.content)), null)
 			{
 				WrapText = true
 			});
 			window.Screen.CreateSpace(0);
-			ScreenSegmentStandard screenSegmentStandard2 = window.Screen.CreateStandardSegment();
-			screenSegmentStandard2.AddInterpretter(new SubjectiveDisplay<PopKeyBinder>(_focus, M.m(new Func<PopKeyBinder, string>((PopKeyBinder I) => I.KeyString)), null));
+			ScreenSegmentStandard keySegment = window.Screen.CreateStandardSegment();
+			keySegment.AddInterpretter(new SubjectiveDisplay<PopKeyBinder>(_focus, M.m(new Func<PopKeyBinder, string>((PopKeyBinder I) => I.KeyString)), null));
 			window.Screen.CreateSpace(0);
-			ScreenSegmentStandard screenSegmentStandard3 = window.Screen.CreateStandardSegment();
-			screenSegmentStandard3.SpaceBelow = 10f;
-			screenSegmentStandard3.AddInterpretter(new SubjectiveDisplay<PopKeyBinder>(_focus, M.m(new Func<PopKeyBinder, string>((PopKeyBinder I) => I.TimeoutString)), null));
+			ScreenSegmentStandard timeoutSegment = window.Screen.CreateStandardSegment();
+			timeoutSegment.SpaceBelow = 10f;
+			timeoutSegment.AddInterpretter(new SubjectiveDisplay<PopKeyBinder>(_focus, M.m(new Func<PopKeyBinder, string>((PopKeyBinder I) => I.TimeoutString)), null));
 		}
 
 		public override void OnGui()
