@@ -121,7 +121,7 @@ namespace SeltaVel.Ui.Special.PopUps
             Consoles.Segments.ScreenSegmentTable buttons = window.Screen.CreateTableSegment(2, 1);
             buttons.SqueezeTable = false;
             buttons.SpaceBelow = 20;
-            buttons.AddInterpretter(new SubjectiveButton<PopTreeView>(this._focus, Consoles.Getters.M.m<PopTreeView>( treeView => treeView.Tree.HasSelection ? _locFile.Get("String_Save", "Save over", true) : _locFile.Get("String_Save2", "Save", true) )
+            buttons.AddInterpretter(new SubjectiveButton<PopTreeView>(this._focus, Consoles.Getters.M.m<PopTreeView>( I => I.Tree.HasSelection ? _locFile.Get("String_Save", "Save over", true) : _locFile.Get("String_Save2", "Save", true) )
                 , Consoles.Getters.M.m<PopTreeView>(new ToolTip(_locFile.Get("String_Save2_Tip", "Save this file", true), 200)), null, (I) =>
                 {
                     if (SaveClicked())
@@ -158,13 +158,13 @@ namespace SeltaVel.Ui.Special.PopUps
                     return result;
                 }
                 
-                T o = this._objectToSave( _fileName );
+                T dataToSave = this._objectToSave( _fileName );
 
-                if ( o != null )
+                if ( dataToSave != null )
                 {
                     if ( this._focus.Tree.HasSelection )
                     {
-                        if ( !this._focus.Tree.CurrentSource.GetFile( this._fileName ).FileSource.SaveData( o ) )
+                        if ( !this._focus.Tree.CurrentSource.GetFile( this._fileName ).FileSource.SaveData( dataToSave ) )
                         {
 
                             Core.UiSounds.GUISoundManager.GetSingleton().PlayFailure();
@@ -175,7 +175,7 @@ namespace SeltaVel.Ui.Special.PopUps
                         return true;
                     }
                     
-                    if ( !this._focus.Tree.CurrentSource.CreateFile( this._fileName ).FileSource.SaveData( o ) )
+                    if ( !this._focus.Tree.CurrentSource.CreateFile( this._fileName ).FileSource.SaveData( dataToSave ) )
                     {
 
                         Core.UiSounds.GUISoundManager.GetSingleton().PlayFailure();
