@@ -56,9 +56,9 @@ namespace SeltaVel.Ui.Special.Overlays
             GUILayout.Label("Console [Console.WriteToConsole(\"My String\")]", _s.STYLE_Header);
             _consoleScroll = GUILayout.BeginScrollView(_consoleScroll);
 
-            foreach (var str in Console.StringsSentToConsole)
+            foreach (var line in Console.StringsSentToConsole)
             {
-                GUILayout.Label(str, _s.STYLE_Standard);
+                GUILayout.Label(line, _s.STYLE_Standard);
             }
 
             GUILayout.EndScrollView();

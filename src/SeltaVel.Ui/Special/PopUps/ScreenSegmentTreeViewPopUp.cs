@@ -18,7 +18,7 @@ namespace SeltaVel.Ui.Special.PopUps
             this._treeSelector = tree;
         }
 
-        protected override void UiEntry( ScreenSegmentDisplayOptions _s )
+        protected override void UiEntry( ScreenSegmentDisplayOptions options )
         {
             _treeSelector.OnGui(new Rect(0, 0, 0, Height));
         }
