@@ -44,46 +44,46 @@ public static class InfoStore
 		_locFile = Loc.GetFile("UI_InfoStore");
 	}
 
-	public static void Add(int hash, string str, string str2)
+	public static void Add(int hash, string format, string value)
 	{
-		Add(hash, _composer.Make(str, str2));
+		Add(hash, _composer.Make(format, value));
 	}
 
-	public static void Add(int hash, string str)
+	public static void Add(int hash, string message)
 	{
 		lock (LOCK)
 		{
-			if (_dictionary.TryGetValue(hash, out var value))
+			if (_dictionary.TryGetValue(hash, out var snippet))
 			{
-				value.Update(str);
+				snippet.Update(message);
 				return;
 			}
-			_dictionary[hash] = new Snippet(4.5f, str);
+			_dictionary[hash] = new Snippet(4.5f, message);
 		}
 	}
 
-	public static void Add(string str, string str2)
+	public static void Add(string format, string value)
 	{
-		Add(_composer.Make(str, str2));
+		Add(_composer.Make(format, value));
 	}
 
-	public static void AddWithTagConversions(string str)
+	public static void AddWithTagConversions(string message)
 	{
-		str = Strings.ColorStringCyanRed(str);
-		Add(str);
+		message = Strings.ColorStringCyanRed(message);
+		Add(message);
 	}
 
-	public static void Add(string str)
+	public static void Add(string message)
 	{
-		int hashCode = str.GetHashCode();
+		int hashCode = message.GetHashCode();
 		lock (LOCK)
 		{
-			if (_dictionary.TryGetValue(hashCode, out var value))
+			if (_dictionary.TryGetValue(hashCode, out var snippet))
 			{
-				value.Update();
+				snippet.Update();
 				return;
 			}
-			_dictionary[hashCode] = new Snippet(4.5f, str);
+			_dictionary[hashCode] = new Snippet(4.5f, message);
 		}
 	}
 

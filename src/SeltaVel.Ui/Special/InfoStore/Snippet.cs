@@ -28,9 +28,9 @@ public class Snippet
 		Until.Now(_duration);
 	}
 
-	public void Update(string str)
+	public void Update(string theText)
 	{
 		Until.Now(_duration);
-		TheText = str;
+		TheText = theText;
 	}
 }
