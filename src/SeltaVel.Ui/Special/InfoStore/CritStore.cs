@@ -49,7 +49,7 @@ public static class CritStore
 			for (int i = 0; i < Mathf.Min(maxCrits, CritCount); i++)
 			{
 				Vector3 offset = Quaternion.Euler(0f, angleStep * i, 0f) * new Vector3(0f, 0f, radius);
-				Vector2 center = new Vector2(offset.x + (float)inBy, (float)downBy - offset.z);
+				Vector2 center = new Vector2(offset.x + inBy, downBy - offset.z);
 				GUI.color = new Color(1f, 1f, 1f, Crits[i].Alpha);
 				switch (Crits[i].Type)
 				{
