@@ -8,9 +8,9 @@ namespace SeltaVel.Ui.Special.PopUps.Internal
         public string     Info;
         private readonly Action Action;
 
-        public PopInfo ( string question, Action action )
+        public PopInfo ( string info, Action action )
         {
-            Info    = question;
+            Info    = info;
             Action = action;
         }
 

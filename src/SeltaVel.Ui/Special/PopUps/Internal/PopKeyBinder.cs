@@ -21,7 +21,7 @@ namespace SeltaVel.Ui.Special.PopUps.Internal
         private readonly Action<KeyCode, KeyMod> _action;
         private readonly Action _cancel;
         private readonly float _timeout;
-        private KeyCode _mod;
+        private KeyCode _modifierKey;
         public readonly string content;
 
         static PopKeyBinder()
@@ -68,12 +68,12 @@ namespace SeltaVel.Ui.Special.PopUps.Internal
                             continue;
                         }
                         anyKeys = true;
-                        KeyMod temp;
-                        if (key != k && key != KeyCode.None && mod == KeyMod.None && modifiers.TryGetValue(key, out temp)) {
-                            mod = temp;
-                            _mod = key;
+                        KeyMod heldModifier;
+                        if (key != k && key != KeyCode.None && mod == KeyMod.None && modifiers.TryGetValue(key, out heldModifier)) {
+                            mod = heldModifier;
+                            _modifierKey = key;
                         }
-                        if (k != _mod) {
+                        if (k != _modifierKey) {
                             key = k;
                         }
                     }
