@@ -37,14 +37,14 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
 
 		public override void Build()
 		{
-            ScreenSegmentStandard xstandardSegment = CreateStandardSegment(InsertPosition.OnCursor);
+            ScreenSegmentStandard standardSegment = CreateStandardSegment(InsertPosition.OnCursor);
 
 			int width = (int)(Screen.width*0.8f);
 			int height = (int)(width*300f/640f);
-		    xstandardSegment.AddInterpretter<TextureDisplay>(new TextureDisplay( M.m<Texture2D>(R_Ui.PlayerControls.Get()),width, height, M.m(new ToolTip(_locFile.Get("Section_DefaultPlayerControls", "Default player controls", true), 200f))));
-		    xstandardSegment.AddInterpretter<TextureDisplay>(new TextureDisplay( M.m<Texture2D>(R_Ui.BuildControls.Get()),width, height, M.m(new ToolTip(_locFile.Get("Section_DefaultBuildControls", "Default build mode controls", true), 200f))));
-		    xstandardSegment.AddInterpretter<TextureDisplay>(new TextureDisplay( M.m<Texture2D>(R_Ui.AirModeControls.Get()),width, height, M.m(new ToolTip(_locFile.Get("Section_DefaultAirControls", "Default air mode vehicle controls", true), 200f))));
-		    xstandardSegment.AddInterpretter<TextureDisplay>(new TextureDisplay( M.m<Texture2D>(R_Ui.WaterModeControls.Get()),width, height, M.m(new ToolTip(_locFile.Get("Section_DefaultWaterControls", "Default water mode vehicle controls", true), 200f))));
+		    standardSegment.AddInterpretter<TextureDisplay>(new TextureDisplay( M.m<Texture2D>(R_Ui.PlayerControls.Get()),width, height, M.m(new ToolTip(_locFile.Get("Section_DefaultPlayerControls", "Default player controls", true), 200f))));
+		    standardSegment.AddInterpretter<TextureDisplay>(new TextureDisplay( M.m<Texture2D>(R_Ui.BuildControls.Get()),width, height, M.m(new ToolTip(_locFile.Get("Section_DefaultBuildControls", "Default build mode controls", true), 200f))));
+		    standardSegment.AddInterpretter<TextureDisplay>(new TextureDisplay( M.m<Texture2D>(R_Ui.AirModeControls.Get()),width, height, M.m(new ToolTip(_locFile.Get("Section_DefaultAirControls", "Default air mode vehicle controls", true), 200f))));
+		    standardSegment.AddInterpretter<TextureDisplay>(new TextureDisplay( M.m<Texture2D>(R_Ui.WaterModeControls.Get()),width, height, M.m(new ToolTip(_locFile.Get("Section_DefaultWaterControls", "Default water mode vehicle controls", true), 200f))));
 		}
 	}
 
