@@ -74,8 +74,8 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
 			{
 				I.Gameplay.SaveReadableJson = b;
 			}, (MiscFtd I) => I.Gameplay.SaveReadableJson));
-			DropDownMenuAlt<AvatarMortalityOptions> dropDownMenuAlt = new DropDownMenuAlt<AvatarMortalityOptions>(TextAnchor.MiddleCenter);
-			dropDownMenuAlt.SetItems(new DropDownMenuAltItem<AvatarMortalityOptions>[]
+			DropDownMenuAlt<AvatarMortalityOptions> mortalityMenu = new DropDownMenuAlt<AvatarMortalityOptions>(TextAnchor.MiddleCenter);
+			mortalityMenu.SetItems(new DropDownMenuAltItem<AvatarMortalityOptions>[]
 			{
 				new DropDownMenuAltItem<AvatarMortalityOptions>
 				{
@@ -96,12 +96,12 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
 					ObjectForAction = AvatarMortalityOptions.NoDamage
 				}
 			});
-			screenSegmentTable.AddInterpretter<DropDown<MiscFtd, AvatarMortalityOptions>>(new DropDown<MiscFtd, AvatarMortalityOptions>(this._focus, dropDownMenuAlt, (MiscFtd I, AvatarMortalityOptions o) => I.Gameplay.AvatarMortalityOption == o, delegate(MiscFtd I, AvatarMortalityOptions o)
+			screenSegmentTable.AddInterpretter<DropDown<MiscFtd, AvatarMortalityOptions>>(new DropDown<MiscFtd, AvatarMortalityOptions>(this._focus, mortalityMenu, (MiscFtd I, AvatarMortalityOptions o) => I.Gameplay.AvatarMortalityOption == o, delegate(MiscFtd I, AvatarMortalityOptions o)
 			{
 				I.Gameplay.AvatarMortalityOption = o;
 			}));
-			DropDownMenuAlt<LootBeamMode> dropDownMenuAlt2 = new DropDownMenuAlt<LootBeamMode>(TextAnchor.MiddleCenter);
-			dropDownMenuAlt2.SetItems(new DropDownMenuAltItem<LootBeamMode>[]
+			DropDownMenuAlt<LootBeamMode> lootBeamMenu = new DropDownMenuAlt<LootBeamMode>(TextAnchor.MiddleCenter);
+			lootBeamMenu.SetItems(new DropDownMenuAltItem<LootBeamMode>[]
 			{
 				new DropDownMenuAltItem<LootBeamMode>
 				{
@@ -122,7 +122,7 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
 					ObjectForAction = LootBeamMode.On
 				}
 			});
-			screenSegmentTable.AddInterpretter<DropDown<MiscFtd, LootBeamMode>>(new DropDown<MiscFtd, LootBeamMode>(this._focus, dropDownMenuAlt2, (MiscFtd I, LootBeamMode o) => I.Graphics.LootBeamDisplayMode == o, delegate(MiscFtd I, LootBeamMode o)
+			screenSegmentTable.AddInterpretter<DropDown<MiscFtd, LootBeamMode>>(new DropDown<MiscFtd, LootBeamMode>(this._focus, lootBeamMenu, (MiscFtd I, LootBeamMode o) => I.Graphics.LootBeamDisplayMode == o, delegate(MiscFtd I, LootBeamMode o)
 			{
 				I.Graphics.LootBeamDisplayMode = o;
 			}));
@@ -171,8 +171,8 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
 			ScreenSegmentStandard screenSegmentStandard = this.CreateStandardSegment(InsertPosition.OnCursor);
 			screenSegmentStandard.SpaceBelow = 30f;
 			screenSegmentStandard.AddInterpretter<StringDisplay>(StringDisplay.Quick(MiscFtdPanel._locFile.Get("Header_DesignerVehicleAutosaveOptions_Tip", "Blueprints in designer (and multiplayer designer) can be autosaved. A modified blueprint will be autosaved (in the background) every minute or so. FTD will then look through all of the autosaves every so often and reduce the density of old autosaves so that you're left with a sparse history of the blueprint, and a number of more recent autosaves. Autosaves are saved into their own folder and organised by blueprint name. You can use the settings on this panel to adjust how autosaving works, and purge all old autosaves (if you want the disk space back).")));
-			DropDownMenuAlt<AutosaveMode> dropDownMenuAlt = new DropDownMenuAlt<AutosaveMode>(TextAnchor.MiddleCenter);
-			dropDownMenuAlt.SetItems(new DropDownMenuAltItem<AutosaveMode>[]
+			DropDownMenuAlt<AutosaveMode> autosaveModeMenu = new DropDownMenuAlt<AutosaveMode>(TextAnchor.MiddleCenter);
+			autosaveModeMenu.SetItems(new DropDownMenuAltItem<AutosaveMode>[]
 			{
 				new DropDownMenuAltItem<AutosaveMode>
 				{
@@ -193,12 +193,12 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
 					ToolTip = MiscFtdPanel._locFile.Get("DropDown_BlueprintAutosavingTurnedOn_Tip", "Turn autosaving on by default. You can still turn it off for specific vehicles (using their 'V' menu) if you want to.")
 				}
 			});
-			screenSegmentStandard.AddInterpretter<DropDown<MiscFtd, AutosaveMode>>(new DropDown<MiscFtd, AutosaveMode>(this._focus, dropDownMenuAlt, (MiscFtd f, AutosaveMode I) => f.Autosave.Mode == I, delegate(MiscFtd f, AutosaveMode I)
+			screenSegmentStandard.AddInterpretter<DropDown<MiscFtd, AutosaveMode>>(new DropDown<MiscFtd, AutosaveMode>(this._focus, autosaveModeMenu, (MiscFtd I, AutosaveMode o) => I.Autosave.Mode == o, delegate(MiscFtd I, AutosaveMode o)
 			{
-				f.Autosave.Mode = I;
+				I.Autosave.Mode = o;
 			}));
-			DropDownMenuAlt<AutosaveType> dropDownMenuAlt2 = new DropDownMenuAlt<AutosaveType>(TextAnchor.MiddleCenter);
-			dropDownMenuAlt2.SetItems(new DropDownMenuAltItem<AutosaveType>[]
+			DropDownMenuAlt<AutosaveType> autosaveTypeMenu = new DropDownMenuAlt<AutosaveType>(TextAnchor.MiddleCenter);
+			autosaveTypeMenu.SetItems(new DropDownMenuAltItem<AutosaveType>[]
 			{
 				new DropDownMenuAltItem<AutosaveType>
 				{
@@ -213,34 +213,34 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
 					ToolTip = MiscFtdPanel._locFile.Get("DropDown_MaintainAHistoryOf_Tip", "Run the auto-save in a sophisticated way that will maintain a detailed history of the blueprints for a few days and beyond that will keep one auto-save per day (on days you worked on the blueprint) for a configurable number of days.")
 				}
 			});
-			DropDown<MiscFtd, AutosaveType> autosaveTypeDropDown = screenSegmentStandard.AddInterpretter<DropDown<MiscFtd, AutosaveType>>(new DropDown<MiscFtd, AutosaveType>(this._focus, dropDownMenuAlt2, (MiscFtd f, AutosaveType I) => f.Autosave.AutosaveType == I, delegate(MiscFtd f, AutosaveType I)
+			DropDown<MiscFtd, AutosaveType> autosaveTypeDropDown = screenSegmentStandard.AddInterpretter<DropDown<MiscFtd, AutosaveType>>(new DropDown<MiscFtd, AutosaveType>(this._focus, autosaveTypeMenu, (MiscFtd I, AutosaveType o) => I.Autosave.AutosaveType == o, delegate(MiscFtd I, AutosaveType o)
 			{
-				f.Autosave.AutosaveType = I;
+				I.Autosave.AutosaveType = o;
 			}));
 			autosaveTypeDropDown.FadeOut = M.m<MiscFtd>((MiscFtd I) => I.Autosave.Mode == AutosaveMode.Off);
-			SubjectiveFloatClampedWithNub<MVehicleAutosave> subjectiveFloatClampedWithNub = screenSegmentStandard.AddInterpretter<SubjectiveFloatClampedWithNub<MVehicleAutosave>>(SubjectiveFloatClampedWithNub<MVehicleAutosave>.Quick(this._focus.Autosave, 1f, 5f, 1f, M.m<MVehicleAutosave>(delegate(MVehicleAutosave f)
+			SubjectiveFloatClampedWithNub<MVehicleAutosave> latestSlotsSlider = screenSegmentStandard.AddInterpretter<SubjectiveFloatClampedWithNub<MVehicleAutosave>>(SubjectiveFloatClampedWithNub<MVehicleAutosave>.Quick(this._focus.Autosave, 1f, 5f, 1f, M.m<MVehicleAutosave>(delegate(MVehicleAutosave I)
 			{
-				return (float)f.LatestSlotsToPreserve;
-			}), MiscFtdPanel._locFile.Get("Bar_LatestAutosaves", "Keep the latest {0} autosaves"), delegate(MVehicleAutosave f, float i)
+				return (float)I.LatestSlotsToPreserve;
+			}), MiscFtdPanel._locFile.Get("Bar_LatestAutosaves", "Keep the latest {0} autosaves"), delegate(MVehicleAutosave I, float f)
 			{
-				f.LatestSlotsToPreserve = (int)i;
+				I.LatestSlotsToPreserve = (int)f;
 			}, new ToolTip(MiscFtdPanel._locFile.Get("Bar_LatestAutosaves_Tip", "You can chose how many autosaves you want to preserve keep simply because they are recent. If you set this to 5 you will never delete the 5 most recent auto-saves. Reducing this number will decrease the hard drive space used by the auto-save feature."), 200f)));
-			subjectiveFloatClampedWithNub.FadeOut = M.m<MVehicleAutosave>((MVehicleAutosave f) => f.Mode == AutosaveMode.Off);
-			SubjectiveFloatClampedWithNub<MVehicleAutosave> subjectiveFloatClampedWithNub2 = screenSegmentStandard.AddInterpretter<SubjectiveFloatClampedWithNub<MVehicleAutosave>>(SubjectiveFloatClampedWithNub<MVehicleAutosave>.Quick(this._focus.Autosave, 0f, 30f, 1f, M.m<MVehicleAutosave>(delegate(MVehicleAutosave f)
+			latestSlotsSlider.FadeOut = M.m<MVehicleAutosave>((MVehicleAutosave I) => I.Mode == AutosaveMode.Off);
+			SubjectiveFloatClampedWithNub<MVehicleAutosave> historySlotsSlider = screenSegmentStandard.AddInterpretter<SubjectiveFloatClampedWithNub<MVehicleAutosave>>(SubjectiveFloatClampedWithNub<MVehicleAutosave>.Quick(this._focus.Autosave, 0f, 30f, 1f, M.m<MVehicleAutosave>(delegate(MVehicleAutosave I)
 			{
-				return (float)f.HistorySlotsToPreserve;
-			}), MiscFtdPanel._locFile.Get("Bar_DailyAutosaveFiles1", "Keep {0} daily autosave files (1 each day, deleting old ones once we have {0} of them)"), delegate(MVehicleAutosave f, float i)
+				return (float)I.HistorySlotsToPreserve;
+			}), MiscFtdPanel._locFile.Get("Bar_DailyAutosaveFiles1", "Keep {0} daily autosave files (1 each day, deleting old ones once we have {0} of them)"), delegate(MVehicleAutosave I, float f)
 			{
-				f.HistorySlotsToPreserve = (int)i;
+				I.HistorySlotsToPreserve = (int)f;
 			}, new ToolTip(MiscFtdPanel._locFile.Get("Bar_DailyAutosaveFiles1_Tip", "FTD can maintain a daily record by keeping autosaves that are >= 24 hrs apart. If you set this number to 10 and then worked on your design on 10 different days over the last year, then you'd find an autosave for each of those 10 days."), 200f)));
-			subjectiveFloatClampedWithNub2.FadeOut = M.m<MVehicleAutosave>((MVehicleAutosave f) => f.AutosaveType == AutosaveType.JustLatest || f.Mode == AutosaveMode.Off);
+			historySlotsSlider.FadeOut = M.m<MVehicleAutosave>((MVehicleAutosave I) => I.AutosaveType == AutosaveType.JustLatest || I.Mode == AutosaveMode.Off);
 			screenSegmentStandard.AddInterpretter<Blank>(new Blank(30f));
-			screenSegmentStandard.AddInterpretter<SubjectiveButton<MiscFtd>>(new SubjectiveButton<MiscFtd>(this._focus, M.m<MiscFtd>((MiscFtd f) => MiscFtdPanel._locFile.Format("Button_DeleteAutosavesMb", "<color=red>Delete autosaves</color> ({0}mb)", new object[]
+			screenSegmentStandard.AddInterpretter<SubjectiveButton<MiscFtd>>(new SubjectiveButton<MiscFtd>(this._focus, M.m<MiscFtd>((MiscFtd I) => MiscFtdPanel._locFile.Format("Button_DeleteAutosavesMb", "<color=red>Delete autosaves</color> ({0}mb)", new object[]
 			{
-				f.AutosaveSizeMb()
-			})), M.m<MiscFtd>(new ToolTip(MiscFtdPanel._locFile.Get("Button_DeleteAutosavesMb_Tip", "Delete all your autosaves. If you're not interested in your blueprint history, and you haven't lost any progress lately due to crashing, then there is no reason not to do this"), 200f)), null, delegate(MiscFtd f)
+				I.AutosaveSizeMb()
+			})), M.m<MiscFtd>(new ToolTip(MiscFtdPanel._locFile.Get("Button_DeleteAutosavesMb_Tip", "Delete all your autosaves. If you're not interested in your blueprint history, and you haven't lost any progress lately due to crashing, then there is no reason not to do this"), 200f)), null, delegate(MiscFtd I)
 			{
-				f.PurgeAutosaves();
+				I.PurgeAutosaves();
 			}, Array.Empty<string>())).SetConditionalDisplayFunction(() => this._focus.AutosaveSizeMb() > 0);
 		}
 
