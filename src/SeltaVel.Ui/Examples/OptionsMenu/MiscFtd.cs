@@ -35,9 +35,7 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
                 _bytes = 0;
                 try
                 {
-                    var di = new DirectoryInfo(Core.Constants.Get.ProfilePaths.ConstructAutosavesDir().ToString());
-
-                    _bytes = AutosaveHelp.DirSize(di);
+                    _bytes = AutosaveHelp.DirSize(new DirectoryInfo(Core.Constants.Get.ProfilePaths.ConstructAutosavesDir().ToString()));
                 }
                 catch (Exception e)
                 {
@@ -62,10 +60,10 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
 
         public void PurgeAutosaves()
         {
-            var di = Core.Constants.Get.ProfilePaths.ConstructAutosavesDir().ToString();
+            var autosavesPath = Core.Constants.Get.ProfilePaths.ConstructAutosavesDir().ToString();
 
-            Directory.Delete(di, true);
-            Directory.CreateDirectory(di);
+            Directory.Delete(autosavesPath, true);
+            Directory.CreateDirectory(autosavesPath);
 
             _bytes = -1;
         }
