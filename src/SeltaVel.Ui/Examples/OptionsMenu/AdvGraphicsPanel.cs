@@ -183,9 +183,9 @@ namespace SeltaVel.Ui.Examples.OptionsMenu
 
 			for (var index = 0; index < distinctRes.Length; index++)
 			{
-				var A = distinctRes[index];
+				var resolution = distinctRes[index];
 
-				_objectTable.AddInterpretter(new SubjectiveToggle<Vector2i>(A, M.mEvalOnce<Vector2i>(I => _locFile.Format("Setting_Resolution", "{0} x {1} @ {2} Hz", I.x, I.y, Res.Where(t => t.width == I.x && t.height == I.y).Select(t => t.refreshRate).Max())), M.mEvalOnce<Vector2i>(I => new ToolTip(_locFile.Format("Setting_Resolution_Tip", "Select a resolution of {0} x {1}", I.x, I.y), 200f)), (I, b) =>
+				_objectTable.AddInterpretter(new SubjectiveToggle<Vector2i>(resolution, M.mEvalOnce<Vector2i>(I => _locFile.Format("Setting_Resolution", "{0} x {1} @ {2} Hz", I.x, I.y, Res.Where(t => t.width == I.x && t.height == I.y).Select(t => t.refreshRate).Max())), M.mEvalOnce<Vector2i>(I => new ToolTip(_locFile.Format("Setting_Resolution_Tip", "Select a resolution of {0} x {1}", I.x, I.y), 200f)), (I, b) =>
 				{
 					Screen.SetResolution(I.x, I.y, Screen.fullScreen);
 				}, (I, b) => _locFile.Format("String_SwitchRes", "Switch from {0}x{1} to {2}", Screen.width, Screen.height, I.ToString()), I => Screen.height == I.y && Screen.width == I.x));
