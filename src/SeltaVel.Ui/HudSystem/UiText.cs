@@ -31,16 +31,14 @@ namespace SeltaVel.Ui.HudSystem
 
         public Rect Draw(ICompositeCommands<T> commands)
         {
-            var text = SpaceForImage ? TextStylePadding : TextStyle;
+            var style = SpaceForImage ? TextStylePadding : TextStyle;
 
             Content.text = _fnGetText.GetFromSubject(commands.Subject);
-            text.TextTintOnceOff = commands.GetColor(ColorChangeOption);
-            text.BackgroundTintOnceOff = commands.GetColor(ColorChangeOption);
-            text.WrapOnceOff = WordWrap;
+            style.TextTintOnceOff = commands.GetColor(ColorChangeOption);
+            style.BackgroundTintOnceOff = commands.GetColor(ColorChangeOption);
+            style.WrapOnceOff = WordWrap;
 
-            var e = text.LayoutButton(Content, GetLayoutOptions());
-
-            switch (e)
+            switch (style.LayoutButton(Content, GetLayoutOptions()))
             {
                 case InputType.LeftClick:
                     commands.LeftClick = true;
