@@ -64,9 +64,9 @@ namespace SeltaVel.Ui.HudSystem
             _fontSizeSolution = _style.fontSize;
         }
 
-        public void FindSize(GUIContent s, float width, float height)
+        public void FindSize(GUIContent content, float width, float height)
         {
-            if (_stringCache == s.text && width == _widthCache && height == _heightCache)
+            if (_stringCache == content.text && width == _widthCache && height == _heightCache)
             {
                 _undoFont = _style.fontSize;
                 _style.fontSize = _fontSizeSolution;
@@ -76,16 +76,16 @@ namespace SeltaVel.Ui.HudSystem
             _undoFont = _style.fontSize;
             _style.fontSize = _fontSizeSolution;
 
-            var m = _style.CalcSize(s);
+            var size = _style.CalcSize(content);
 
-            if (m.x > width || m.y > height)
+            if (size.x > width || size.y > height)
             {
                 _fontSizeSolution--;
                 _style.fontSize = _fontSizeSolution;
                 Uncache();
 
             }
-            else if (m.x < width*0.8f && m.y < height*0.8f)
+            else if (size.x < width*0.8f && size.y < height*0.8f)
             {
                 _fontSizeSolution++;
                 _style.fontSize = _fontSizeSolution;
@@ -93,7 +93,7 @@ namespace SeltaVel.Ui.HudSystem
             }
             else
             {
-                _stringCache = s.text;
+                _stringCache = content.text;
                 _widthCache = width;
                 _heightCache = height;
             }
