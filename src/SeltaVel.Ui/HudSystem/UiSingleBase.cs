@@ -52,16 +52,16 @@ namespace SeltaVel.Ui.HudSystem
             return null;
         }
 
-        protected void AddLeftPadding(StylePlus s)
+        protected void AddLeftPadding(StylePlus style)
         {
-            var padding = s.Style.padding;
-            s.Style.padding = new RectOffset(padding.left + (int) KeyDimension, padding.right, padding.top, padding.bottom);
+            var padding = style.Style.padding;
+            style.Style.padding = new RectOffset(padding.left + (int) KeyDimension, padding.right, padding.top, padding.bottom);
         }
 
-        protected void RemoveLeftPadding(StylePlus s)
+        protected void RemoveLeftPadding(StylePlus style)
         {
-            var padding = s.Style.padding;
-            s.Style.padding = new RectOffset(padding.left - (int) KeyDimension, padding.right, padding.top, padding.bottom);
+            var padding = style.Style.padding;
+            style.Style.padding = new RectOffset(padding.left - (int) KeyDimension, padding.right, padding.top, padding.bottom);
         }
     }
 }
