@@ -28,8 +28,8 @@ namespace SeltaVel.Ui.IconMaking
 
             var rtn = new float[h, v];
 
-            var scaleH = (float) H / (float) h;
-            var scaleV = (float) V / (float) v;
+            var scaleH = (float) H / h;
+            var scaleV = (float) V / v;
 
 
             for (var x = 0; x < h; x++)
@@ -107,16 +107,15 @@ namespace SeltaVel.Ui.IconMaking
                 var y0 = (float) Y;
                 var yM = y0 + 1;
 
-                var diffYM = System.Math.Max(x - x0, 0);
-                var diff0Y = System.Math.Max(xM - x, 0);
-                var diffXM = System.Math.Max(y - y0, 0);
-                var diff0X = System.Math.Max(yM - y, 0);
+                var diffX0 = System.Math.Max(x - x0, 0);
+                var diffXM = System.Math.Max(xM - x, 0);
+                var diffY0 = System.Math.Max(y - y0, 0);
+                var diffYM = System.Math.Max(yM - y, 0);
 
-                var rtn = _decal[X, Y] * diff0Y * diff0X +
-                          _decal[x1, Y] * diffYM * diff0X +
-                          _decal[X, y1] * diff0Y * diffXM +
-                          _decal[x1, y1] * diffYM * diffXM;
-                return rtn;
+                return _decal[X, Y] * diffXM * diffYM +
+                       _decal[x1, Y] * diffX0 * diffYM +
+                       _decal[X, y1] * diffXM * diffY0 +
+                       _decal[x1, y1] * diffX0 * diffY0;
             }
         }
     }
