@@ -46,19 +46,19 @@ namespace SeltaVel.Ui.IconMaking
         public Texture2D GetTexture2d()
         {
             var tex = new Texture2D(H, V);
-            var c = new Color32[H * V];
+            var pixels = new Color32[H * V];
 
             var i = 0;
             for (var v = 0; v < V; v++)
             {
                 for (var h = 0; h < H; h++)
                 {
-                    c[i++] = new Color32(_colorMatrix[h, v, 0], _colorMatrix[h, v, 1],
+                    pixels[i++] = new Color32(_colorMatrix[h, v, 0], _colorMatrix[h, v, 1],
                         _colorMatrix[h, v, 2], _alphaMatrix[h, v]);
                 }
             }
 
-            tex.SetPixels32(c);
+            tex.SetPixels32(pixels);
             tex.Apply(true, true);
             return tex;
         }
@@ -84,13 +84,13 @@ namespace SeltaVel.Ui.IconMaking
 
         public void ClearTheCorner(int rows, Rgba colorOfBorder)
         {
-            var e = new Rgba(0, 0, 0, 0);
+            var transparent = new Rgba(0, 0, 0, 0);
 
             for (var row = 0; row < rows; row++)
             {
                 for (var h = 0; h <= row; h++)
                 {
-                    Set(H - row + h - 1, h, row == rows - 1 ? colorOfBorder : e);
+                    Set(H - row + h - 1, h, row == rows - 1 ? colorOfBorder : transparent);
                 }
             }
         }
@@ -109,9 +109,7 @@ namespace SeltaVel.Ui.IconMaking
 
                 for (var h = 0; h <= extent; h++)
                 {
-                    var x1 = x + h;
-                    var y1 = y - h;
-                    Set(x1, y1, color);
+                    Set(x + h, y - h, color);
                 }
                 shift++;
             }
@@ -125,9 +123,7 @@ namespace SeltaVel.Ui.IconMaking
 
                 for (var h = 0; h <= extent; h++)
                 {
-                    var x1 = x + h;
-                    var y1 = y - h;
-                    Set(x1, y1, color);
+                    Set(x + h, y - h, color);
                 }
                 e++;
             }
@@ -232,7 +228,7 @@ namespace SeltaVel.Ui.IconMaking
 
         public void EmbedDecal(Decal decalObj, int xStart, int yStart, int width, int height, Rgba color)
         {
-            var d = decalObj.GetAtResolution(width, height);
+            var blends = decalObj.GetAtResolution(width, height);
             var xx = 0;
             var yy = 0;
             for (var x = xStart; x < xStart + width; x++)
@@ -240,7 +236,7 @@ namespace SeltaVel.Ui.IconMaking
                 yy = 0;
                 for (var y = yStart; y < yStart + height; y++)
                 {
-                    Set(x, y, color, d[xx, yy++]);
+                    Set(x, y, color, blends[xx, yy++]);
                 }
                 xx++;
             }
@@ -262,11 +258,11 @@ namespace SeltaVel.Ui.IconMaking
         /// <param name="radius"></param>
         void Curve(int startAngle, int endAngle, int xOrigin, int yOrigin, Rgba color, float radius)
         {
-            for (var a = startAngle; a < endAngle; a++)
+            for (var angle = startAngle; angle < endAngle; angle++)
             {
 
-                var x = radius * (float)System.Math.Sin(d2r * a);
-                var y = radius * (float)System.Math.Cos(d2r * a);
+                var x = radius * (float)System.Math.Sin(d2r * angle);
+                var y = radius * (float)System.Math.Cos(d2r * angle);
 
 
                 var xx = xOrigin + x;
@@ -299,8 +295,8 @@ namespace SeltaVel.Ui.IconMaking
 
         public void Line(int x1, int y1, int x2, int y2, Rgba color)
         {
-            var length1 = (float)System.Math.Sqrt(System.Math.Pow(x2 - x1, 2) + System.Math.Pow(y2 - y1, 2));
-            var iterations = (int)(2 * length1);
+            var length = (float)System.Math.Sqrt(System.Math.Pow(x2 - x1, 2) + System.Math.Pow(y2 - y1, 2));
+            var iterations = (int)(2 * length);
 
             var xInc = (x2 - x1) / (float)iterations;
             var yInc = (y2 - y1) / (float)iterations;
@@ -310,15 +306,15 @@ namespace SeltaVel.Ui.IconMaking
 
             for (var i = 0; i < iterations; i++)
             {
-                var z = xx;
-                var zz = yy;
+                var pixelX = xx;
+                var pixelY = yy;
 
                 float distance;
-                RoundAndGetError(ref z, ref zz, out distance);
+                RoundAndGetError(ref pixelX, ref pixelY, out distance);
 
                 DistanceToBlend(ref distance);
 
-                Set((int)z, (int)zz, color, distance);
+                Set((int)pixelX, (int)pixelY, color, distance);
                 xx += xInc;
                 yy += yInc;
             }
@@ -339,11 +335,11 @@ namespace SeltaVel.Ui.IconMaking
         public void Spline(Vector2[] points, int pointsPerSegment, Rgba color, bool simple)
         {
 
-            var splies = SplineCurve2d.Make(points, pointsPerSegment);
-            for (var i = 0; i < splies.Length; i++)
+            var splinePoints = SplineCurve2d.Make(points, pointsPerSegment);
+            for (var i = 0; i < splinePoints.Length; i++)
             {
-                var x = (int)(splies[i].x * H);
-                var y = (int)(splies[i].y * V);
+                var x = (int)(splinePoints[i].x * H);
+                var y = (int)(splinePoints[i].y * V);
 
 
                 if (simple)
@@ -361,7 +357,7 @@ namespace SeltaVel.Ui.IconMaking
                             {
                                 float distance;
 
-                                GetError(splies[i].x * H, splies[i].y * V, xx, yy, out distance);
+                                GetError(splinePoints[i].x * H, splinePoints[i].y * V, xx, yy, out distance);
 
                                 DistanceToBlend(ref distance);
 
@@ -435,9 +431,7 @@ namespace SeltaVel.Ui.IconMaking
                 return false;
 
             
-            Rgba c2 = GetColor(x, y);
-
-            return c1 == c2;
+            return c1 == GetColor(x, y);
         }
 
 
