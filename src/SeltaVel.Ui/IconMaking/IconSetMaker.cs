@@ -256,28 +256,28 @@ namespace SeltaVel.Ui.IconMaking
 
 
 
-            IconDesigner headerFooterColors2 = new IconDesigner(32, 32);
-            headerFooterColors2.Fill(p.WindowHeaderFooter);
-            headerFooterColors2.Border(p.WindowLineColor, true, true, true, true);
+            IconDesigner closeButton = new IconDesigner(32, 32);
+            closeButton.Fill(p.WindowHeaderFooter);
+            closeButton.Border(p.WindowLineColor, true, true, true, true);
 
-            headerFooterColors2.Line(5, 5, 27, 27, p.WindowLineColor);
-            headerFooterColors2.Line(5, 27, 27, 5, p.WindowLineColor);
+            closeButton.Line(5, 5, 27, 27, p.WindowLineColor);
+            closeButton.Line(5, 27, 27, 5, p.WindowLineColor);
 
-            set.SetIcon(Style.CloseButton, Variant.Normal, headerFooterColors2.Save());
+            set.SetIcon(Style.CloseButton, Variant.Normal, closeButton.Save());
 
-            headerFooterColors2.Border(2, 0, p.WindowLineColor, 0, true, true, true, true);
-            set.SetIcon(Style.CloseButton, Variant.Hover, headerFooterColors2.Save());
+            closeButton.Border(2, 0, p.WindowLineColor, 0, true, true, true, true);
+            set.SetIcon(Style.CloseButton, Variant.Hover, closeButton.Save());
 
-            IconDesigner headerFooterColors3 = new IconDesigner(32, 32);
-            headerFooterColors3.Fill(p.WindowHeaderFooter);
-            headerFooterColors3.Border(p.WindowLineColor, true, true, true, true);
+            IconDesigner storeButton = new IconDesigner(32, 32);
+            storeButton.Fill(p.WindowHeaderFooter);
+            storeButton.Border(p.WindowLineColor, true, true, true, true);
 
-            headerFooterColors3.Line(5, 5, 27, 5, p.WindowLineColor);
+            storeButton.Line(5, 5, 27, 5, p.WindowLineColor);
 
-            set.SetIcon(Style.StoreButton, Variant.Normal, headerFooterColors3.Save());
+            set.SetIcon(Style.StoreButton, Variant.Normal, storeButton.Save());
 
-            headerFooterColors3.Border(2, 0, p.WindowLineColor, 0, true, true, true, true);
-            set.SetIcon(Style.StoreButton, Variant.Hover, headerFooterColors3.Save());
+            storeButton.Border(2, 0, p.WindowLineColor, 0, true, true, true, true);
+            set.SetIcon(Style.StoreButton, Variant.Hover, storeButton.Save());
 
 
             IconDesigner cyanBackground = new IconDesigner(16, 16);
@@ -367,22 +367,22 @@ namespace SeltaVel.Ui.IconMaking
 
         private void DoHud(IconSetParameters p, IconSet set)
         {
-            IconDesigner hudMainColors1 = new IconDesigner(32, 32);
-            hudMainColors1.CurvedBorder(1, 5, p.HudBorderColor);
-            hudMainColors1.FloodFill(p.FillColor);
+            IconDesigner hudInfoBar = new IconDesigner(32, 32);
+            hudInfoBar.CurvedBorder(1, 5, p.HudBorderColor);
+            hudInfoBar.FloodFill(p.FillColor);
 
-            hudMainColors1.FadeRight(10);
+            hudInfoBar.FadeRight(10);
 
-            set.SetIcon(Style.HudInfoBar, Variant.Normal, hudMainColors1.Save());
+            set.SetIcon(Style.HudInfoBar, Variant.Normal, hudInfoBar.Save());
 
 
 
-            IconDesigner hudMainColors2 = new IconDesigner(32, 32);
-            hudMainColors2.CurvedBorder(1, 5, p.HudBorderColor);
-            hudMainColors2.FloodFill(p.FillColor);
-            hudMainColors2.FloodFill(p.HudSecondary);
+            IconDesigner hudInfoBarFull = new IconDesigner(32, 32);
+            hudInfoBarFull.CurvedBorder(1, 5, p.HudBorderColor);
+            hudInfoBarFull.FloodFill(p.FillColor);
+            hudInfoBarFull.FloodFill(p.HudSecondary);
 
-            set.SetIcon(Style.HudInfoBarFull, Variant.Normal, hudMainColors2.Save());
+            set.SetIcon(Style.HudInfoBarFull, Variant.Normal, hudInfoBarFull.Save());
         }
 
 
@@ -406,10 +406,10 @@ namespace SeltaVel.Ui.IconMaking
 
         private static void MakeCircuits(IconSetParameters p, IconSet set)
         {
-            IconDesigner drawActionLabel = new IconDesigner(8, 8);
-            drawActionLabel.Fill(p.FillColor);
-            drawActionLabel.Border(p.BorderColor, true, true, true, true);
-            set.SetIcon(Style.CircuitBoard, drawActionLabel.Save());
+            IconDesigner circuitBoard = new IconDesigner(8, 8);
+            circuitBoard.Fill(p.FillColor);
+            circuitBoard.Border(p.BorderColor, true, true, true, true);
+            set.SetIcon(Style.CircuitBoard, circuitBoard.Save());
 
 
             IconDesigner component = new IconDesigner(8, 8);
@@ -426,9 +426,9 @@ namespace SeltaVel.Ui.IconMaking
 
         public void GraphBackground(IconSetParameters p, IconSet set)
         {
-            IconDesigner button = new IconDesigner(32, 32);
-            button.Border(p.BorderColor, true, true, true, true);
-            set.SetIcon(Style.GraphBackground, Variant.Normal, button.Save());
+            IconDesigner graphBackground = new IconDesigner(32, 32);
+            graphBackground.Border(p.BorderColor, true, true, true, true);
+            set.SetIcon(Style.GraphBackground, Variant.Normal, graphBackground.Save());
         }
 
 
@@ -453,12 +453,12 @@ namespace SeltaVel.Ui.IconMaking
             set.SetIcon(Style.DropDown, Variant.Hover, button.Save());
 
 
-            IconDesigner button2 = new IconDesigner(4, 4);
-            button2.Fill(p.SecondaryColor);
-            set.SetIcon(Style.DropDownItem, Variant.Normal, button2.Save());
+            IconDesigner dropDownItem = new IconDesigner(4, 4);
+            dropDownItem.Fill(p.SecondaryColor);
+            set.SetIcon(Style.DropDownItem, Variant.Normal, dropDownItem.Save());
 
-            button2.Fill(HoverAdjust(p.SecondaryColor));
-            set.SetIcon(Style.DropDownItem, Variant.Hover, button2.Save());
+            dropDownItem.Fill(HoverAdjust(p.SecondaryColor));
+            set.SetIcon(Style.DropDownItem, Variant.Hover, dropDownItem.Save());
         }
     }
 }
