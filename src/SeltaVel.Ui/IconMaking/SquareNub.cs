@@ -16,14 +16,14 @@ namespace SeltaVel.Ui.IconMaking
         4,
         4
       }, "Square nub");
-      IconDesigner designer1 = new IconDesigner(16, 16);
-      designer1.CurvedBorder(0, 5, p.BorderColor);
-      designer1.FloodFill(p.InteractColor);
-      set.AddVariant(Variant.Normal, designer1, onTest);
-      IconDesigner designer2 = new IconDesigner(16, 16);
-      designer2.CurvedBorder(0, 5, this.HoverAdjust(p.BorderColor));
-      designer2.FloodFill(this.HoverAdjust(p.InteractColor));
-      set.AddVariant(Variant.Hover, designer2, onTest);
+      IconDesigner normalDesigner = new IconDesigner(16, 16);
+      normalDesigner.CurvedBorder(0, 5, p.BorderColor);
+      normalDesigner.FloodFill(p.InteractColor);
+      set.AddVariant(Variant.Normal, normalDesigner, onTest);
+      IconDesigner hoverDesigner = new IconDesigner(16, 16);
+      hoverDesigner.CurvedBorder(0, 5, this.HoverAdjust(p.BorderColor));
+      hoverDesigner.FloodFill(this.HoverAdjust(p.InteractColor));
+      set.AddVariant(Variant.Hover, hoverDesigner, onTest);
       return set;
     }
   }
