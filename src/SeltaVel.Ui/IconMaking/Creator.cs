@@ -17,7 +17,7 @@ namespace SeltaVel.Ui.IconMaking
     {
         private readonly IconSetParameters _parameters;
 
-        private static Dictionary<Guid, MakerOption> _dictionary = new Dictionary<Guid, MakerOption>();
+        private static Dictionary<Guid, MakerOption> _makersByIdentifier = new Dictionary<Guid, MakerOption>();
 
         private static readonly List<MakerOption> _allMakers;
 
@@ -31,7 +31,7 @@ namespace SeltaVel.Ui.IconMaking
 
             foreach (var t in _allMakers)
             {
-                _dictionary[t.Identifier] = t;
+                _makersByIdentifier[t.Identifier] = t;
             }
         }
 
@@ -45,14 +45,14 @@ namespace SeltaVel.Ui.IconMaking
             }
         }
 
-        public static DropDownMenuAlt<MakerOption> GetDropDownOfOptions(Guid choiceDefaultChoice)
+        public static DropDownMenuAlt<MakerOption> GetDropDownOfOptions(Guid defaultChoice)
         {
             DropDownMenuAlt<MakerOption> dropDownMenuAlt = new DropDownMenuAlt<MakerOption>(TextAnchor.MiddleCenter);
             List<DropDownMenuAltItem<MakerOption>> list = new List<DropDownMenuAltItem<MakerOption>>();
 
             foreach (var t in _allMakers)
             {
-                string name = t.Identifier == choiceDefaultChoice ? t.Attribute.Name + " [DEFAULT]" : t.Attribute.Name;
+                string name = t.Identifier == defaultChoice ? t.Attribute.Name + " [DEFAULT]" : t.Attribute.Name;
 
                 list.Add(new DropDownMenuAltItem<MakerOption>
                 {
@@ -82,9 +82,9 @@ namespace SeltaVel.Ui.IconMaking
         {
             MakerOption makerOption;
 
-            if (!_dictionary.TryGetValue(choice.GetCurrentChoice(), out makerOption))
+            if (!_makersByIdentifier.TryGetValue(choice.GetCurrentChoice(), out makerOption))
             {
-                if (!_dictionary.TryGetValue(choice.DefaultChoice, out makerOption))
+                if (!_makersByIdentifier.TryGetValue(choice.DefaultChoice, out makerOption))
                 {
                     makerOption = _allMakers.FirstOrDefault();
                 }
