@@ -6,9 +6,9 @@ namespace SeltaVel.Ui.Displayer.Types
   {
     bool MenuActive { get; }
 
-    bool ActivateGui (GuiActivateType Type);
+    bool ActivateGui (GuiActivateType type);
 
-    bool DeactivateGui (GuiDeactivateType Type);
+    bool DeactivateGui (GuiDeactivateType type);
 
     bool ToggleGui();
 
