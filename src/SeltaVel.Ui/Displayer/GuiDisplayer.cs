@@ -69,10 +69,9 @@ namespace SeltaVel.Ui.Displayer
 
 		public static IGuiDisplayerInternal GetInternal() => GetSingleton();
 
-		public bool IsAnythingFocusedOn(object obj)
+		public bool IsAnythingFocusedOn(object subject)
 		{
-			var guis = ActiveGuis;
-			return guis.Any(t => t.IsThisYourSubject(obj));
+			return ActiveGuis.Any(t => t.IsThisYourSubject(subject));
 		}
 
 		public void EvenOutUisAcrossTheScreen()

@@ -26,7 +26,7 @@ namespace SeltaVel.Ui.Displayer.Types
 
         public GuiSettings GuiSettings { get; protected set; }
 
-        public virtual bool IsThisYourSubject(object obj)
+        public virtual bool IsThisYourSubject(object subject)
         {
             return false;
         }

@@ -32,6 +32,6 @@ namespace SeltaVel.Ui.Displayer.Types
 
     void SetRects (List<Rect> rects);
 
-    bool IsThisYourSubject (object obj);
+    bool IsThisYourSubject (object subject);
   }
 }

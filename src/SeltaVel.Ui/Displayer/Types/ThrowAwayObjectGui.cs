@@ -4,9 +4,9 @@ namespace SeltaVel.Ui.Displayer.Types
     {
         protected T _focus = null;
 
-        public override bool IsThisYourSubject(object obj)
+        public override bool IsThisYourSubject(object subject)
         {
-            return (_focus == obj);
+            return (_focus == subject);
         }
 
         public bool ActivateGui(T focus, GuiActivateType type = GuiActivateType.Stack)
