@@ -46,8 +46,7 @@ namespace SeltaVel.Ui.Displayer
 
 		public void RedrawAll()
 		{
-			var guis = ActiveGuis;
-			foreach (var t in guis)
+			foreach (var t in ActiveGuis)
 			{
 				var consoleUi = t as IConsoleUi;
 				consoleUi?.TriggerRebuild();
@@ -287,8 +286,7 @@ namespace SeltaVel.Ui.Displayer
 
 			if (ActiveGuis.Count > 0)
 			{
-				var list = new List<IGui_GuiSystem>(ActiveGuis);
-				list.ForEach(t => t.EscapePressed());
+				new List<IGui_GuiSystem>(ActiveGuis).ForEach(t => t.EscapePressed());
 
 				return EscapePressedResult.ActionPerformed;
 			}

@@ -20,7 +20,7 @@ namespace SeltaVel.Ui.Displayer.Internal
         public void RemoveBy(Func<IGui_GuiSystem, bool> fnSelect)
         {
             Uis.Where(fnSelect).ToList().ForEach(t => t.OnDeactivateGui());
-            Uis.RemoveAll(new Predicate<IGui_GuiSystem>(t => fnSelect(t)));
+            Uis.RemoveAll(t => fnSelect(t));
         }
     }
 
@@ -85,8 +85,7 @@ namespace SeltaVel.Ui.Displayer.Internal
             var top = _stackLevels.LastOrDefault();
             if (top != null)
             {
-                var copy = new List<IGui_GuiSystem>(top.Uis);
-                copy.ForEach(tt => tt.OnDeactivateGui());
+                new List<IGui_GuiSystem>(top.Uis).ForEach(tt => tt.OnDeactivateGui());
                 _stackLevels.Remove(top);
                 UisOfActiveStackLevel.ForEach(t => t.RisenOutOfStack());
                 return true;
