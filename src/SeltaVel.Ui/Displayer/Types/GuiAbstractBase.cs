@@ -73,13 +73,13 @@ namespace SeltaVel.Ui.Displayer.Types
 
         public bool DeactivateGui(GuiDeactivateType type = GuiDeactivateType.Standard)
         {
-            var output = GuiDisplayer.GetInternal().DeactivateUi(this);
-            if (output)
+            var deactivated = GuiDisplayer.GetInternal().DeactivateUi(this);
+            if (deactivated)
             {
                 if (type == GuiDeactivateType.MainMenu)
                     new GameEvents().__GameMenuDesired();
             }
-            return output;
+            return deactivated;
         }
 
         public virtual bool OnBeforeWindowClose()
