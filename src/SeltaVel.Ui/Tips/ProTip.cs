@@ -38,67 +38,67 @@ namespace SeltaVel.Ui.Tips
 
         private Vector2 SizeAndDraw(bool draw)
         {
-            Vector2 p = new Vector2(0, 0);
-            Vector2 v = new Vector2(0.0f, 0.0f);
+            Vector2 totalSize = new Vector2(0, 0);
+            Vector2 startPoint = new Vector2(0.0f, 0.0f);
 
             IProTipSegment segment;
 
             if (_specials.TryGetValue(UniqueTipType.Name, out segment))
-                DrawOne(segment, draw, ref p, ref v);
+                DrawOne(segment, draw, ref totalSize, ref startPoint);
 
 
             if (_specials.TryGetValue(UniqueTipType.Connection, out segment))
-                DrawOne(segment, draw, ref p, ref v);
+                DrawOne(segment, draw, ref totalSize, ref startPoint);
 
             for (int i = 0; i < Segments.Count; ++i)
-                DrawOne(Segments[i], draw, ref p, ref v);
+                DrawOne(Segments[i], draw, ref totalSize, ref startPoint);
 
             if (_specials.TryGetValue(UniqueTipType.Disconnection, out segment))
-                DrawOne(segment, draw, ref p, ref v);
+                DrawOne(segment, draw, ref totalSize, ref startPoint);
 
             if (_specials.TryGetValue(UniqueTipType.Interaction, out segment))
-                DrawOne(segment, draw, ref p, ref v);
+                DrawOne(segment, draw, ref totalSize, ref startPoint);
 
 
-            return p;
+            return totalSize;
         }
 
-        private void DrawOne(IProTipSegment s, bool draw, ref Vector2 totalSize,
+        private void DrawOne(IProTipSegment segment, bool draw, ref Vector2 totalSize,
             ref Vector2 startPoint)
         {
-            Vector2 vector2 = s.SizeNeeded();
+            Vector2 size = segment.SizeNeeded();
 
      
-            Vector2 customTopLeft = s.CustomTopLeft();
-            TipAlignment alignment = s.Alignment;
+            Vector2 customTopLeft = segment.CustomTopLeft();
+            TipAlignment alignment = segment.Alignment;
             switch (alignment)
             {
                 case TipAlignment.Column:
-                    totalSize.y += vector2.y;
-                    totalSize.x = Mathf.Max(totalSize.x, vector2.x);
+                    totalSize.y += size.y;
+                    totalSize.x = Mathf.Max(totalSize.x, size.x);
                     break;
                 case TipAlignment.Row:
-                    totalSize.x += vector2.x;
-                    totalSize.y = Mathf.Max(totalSize.y, vector2.y);
+                    totalSize.x += size.x;
+                    totalSize.y = Mathf.Max(totalSize.y, size.y);
                     break;
                 case TipAlignment.Custom:
-                    totalSize.x = Mathf.Max(totalSize.x, customTopLeft.x + vector2.x);
-                    totalSize.y = Mathf.Max(totalSize.y, customTopLeft.y + vector2.y);
+                    totalSize.x = Mathf.Max(totalSize.x, customTopLeft.x + size.x);
+                    totalSize.y = Mathf.Max(totalSize.y, customTopLeft.y + size.y);
                     break;
             }
 
             if (draw)
             {
                 if (alignment == TipAlignment.Custom)
-                    s.Draw(new Rect(customTopLeft.x, customTopLeft.y, vector2.x, vector2.y));
+                    segment.Draw(new Rect(customTopLeft.x, customTopLeft.y, size.x, size.y));
                 else
-                    s.Draw(new Rect(startPoint.x, startPoint.y, vector2.x, vector2.y));
+                    segment.Draw(new Rect(startPoint.x, startPoint.y, size.x, size.y));
             }
 
             if (alignment == TipAlignment.Row)
-                startPoint.x += vector2.x;
+                startPoint.x += size.x;
             else if(alignment != TipAlignment.Custom)
-                startPoint.y += vector2.y;
+                startPoint.y += size.y;
         }
 
         public T Add<T>(T segment, Position position = Position.Middle) where T : IProTipSegment
