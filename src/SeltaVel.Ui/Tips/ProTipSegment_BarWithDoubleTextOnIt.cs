@@ -40,15 +40,15 @@ namespace SeltaVel.Ui.Tips
 
         public override void Draw(Rect R)
         {
-            float num = R.width * (1f - Content2Width);
-            float num2 = R.width * Content2Width;
+            float content2X = R.width * (1f - Content2Width);
+            float content2PixelWidth = R.width * Content2Width;
             GUI.BeginGroup(R);
             GUI.Label(new Rect(0.0f, 0.0f, R.width, R.height), Content, ConsoleStyles.Instance.Styles.Tooltip.BarEmpty.Style);
-            GUI.Label(new Rect(num, 0.0f, num2, R.height), Content2, TextOnlyStyle);
+            GUI.Label(new Rect(content2X, 0.0f, content2PixelWidth, R.height), Content2, TextOnlyStyle);
             GUI.BeginGroup(new Rect(0.0f, 0.0f, R.width * BarFraction, R.height));
             GUI.contentColor = FilledTextTint;
             GUI.Label(new Rect(0.0f, 0.0f, R.width, R.height), Content, ConsoleStyles.Instance.Styles.Tooltip.BarFull.Style);
-            GUI.Label(new Rect(num, 0.0f, num2, R.height), Content2, TextOnlyStyle);
+            GUI.Label(new Rect(content2X, 0.0f, content2PixelWidth, R.height), Content2, TextOnlyStyle);
             GUI.contentColor = Color.white;
             GUI.EndGroup();
             GUI.EndGroup();
