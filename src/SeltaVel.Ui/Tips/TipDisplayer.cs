@@ -26,9 +26,9 @@ namespace SeltaVel.Ui.Tips
 
         public const int defaultYOffset = 10;
 
-        public int XOffset = 10;
+        public int XOffset = defaultXOffset;
 
-        public int YOffset = 10;
+        public int YOffset = defaultYOffset;
 
         private Vector3 startPos;
 
@@ -64,11 +64,11 @@ namespace SeltaVel.Ui.Tips
             }
         }
 
-        public void SetTip(string stip)
+        public void SetTip(string tipText)
         {
-            if (!string.IsNullOrEmpty(stip))
+            if (!string.IsNullOrEmpty(tipText))
             {
-                SetTip(new ToolTip(stip, 200f));
+                SetTip(new ToolTip(tipText, 200f));
             }
         }
 
@@ -86,15 +86,15 @@ namespace SeltaVel.Ui.Tips
         private void UpdatePhase()
         {
             float realtimeSinceStartup = Time.realtimeSinceStartup;
-            string text = tooltipOverride.Entry == "" ? GUI.tooltip : tooltipOverride.Entry;
-            if (!text.Equals(associatedTooltip, StringComparison.Ordinal))
+            string currentTooltip = tooltipOverride.Entry == "" ? GUI.tooltip : tooltipOverride.Entry;
+            if (!currentTooltip.Equals(associatedTooltip, StringComparison.Ordinal))
             {
-                associatedTooltip = text;
+                associatedTooltip = currentTooltip;
                 tip = null;
                 StartTooltipTimer(realtimeSinceStartup);
                 return;
             }
-            if (text == "")
+            if (currentTooltip == "")
             {
                 tip = null;
             }
@@ -126,23 +126,23 @@ namespace SeltaVel.Ui.Tips
             GUI.depth = UiDepths.Tooltip;
             sizeNeeded = tip.SizeNeeded();
             Vector3 mousePosition = Input.mousePosition;
-            mousePosition.y = (float)Screen.height - mousePosition.y;
+            mousePosition.y = Screen.height - mousePosition.y;
 
-            Vector2 position = GUIUtility.ScreenToGUIPoint(new Vector2(mousePosition.x + (float)XOffset, mousePosition.y + (float)YOffset));
+            Vector2 position = GUIUtility.ScreenToGUIPoint(new Vector2(mousePosition.x + XOffset, mousePosition.y + YOffset));
 
             if (tip.FractionalPositionOverride.HasValue)
             {
                 position = tip.FractionalPositionOverride.Value;
-                position.x *= (float)Screen.width;
-                position.y *= (float)Screen.height;
+                position.x *= Screen.width;
+                position.y *= Screen.height;
             }
-            if (position.x + sizeNeeded.x > (float)Screen.width)
+            if (position.x + sizeNeeded.x > Screen.width)
             {
-                position.x = (float)Screen.width - sizeNeeded.x;
+                position.x = Screen.width - sizeNeeded.x;
             }
-            if (position.y + sizeNeeded.y > (float)Screen.height)
+            if (position.y + sizeNeeded.y > Screen.height)
             {
-                position.y = (float)Screen.height - sizeNeeded.y;
+                position.y = Screen.height - sizeNeeded.y;
             }
             GUI.Window(9999999, new Rect(position.x, position.y, sizeNeeded.x, sizeNeeded.y), DoMyWindow, new GUIContent("", ""), tip.BoxStyle);
             GUI.depth = depth;
@@ -160,9 +160,9 @@ namespace SeltaVel.Ui.Tips
                 }
                 GUI.BringWindowToFront(windowID);
             }
-            catch (ArgumentException t)
+            catch (ArgumentException exception)
             {
-                UiHelp.CatchUiErorrs(t);
+                UiHelp.CatchUiErorrs(exception);
             }
         }
 
