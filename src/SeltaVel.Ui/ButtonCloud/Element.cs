@@ -16,15 +16,15 @@ namespace SeltaVel.Ui.ButtonCloud
 
     public void Construct (Vector2 pointOfParent, float depth, Canvas canvas)
     {
-      GameObject gameObject1 = Object.Instantiate<GameObject>(UnityEngine.Resources.Load<GameObject>("Button"));
-      gameObject1.transform.SetParent (canvas.transform, false);
-      Button component1 = gameObject1.GetComponent<Button>();
-      RectTransform component2 = ((Component) component1).GetComponent<RectTransform>();
-      component2.anchoredPosition3D = new Vector3 (pointOfParent.x + this.Offset.x, pointOfParent.y + this.Offset.y, -(depth + this.PopForwardsDistance));
-      component2.SetSizeWithCurrentAnchors (RectTransform.Axis.Horizontal, 70f);
-      component2.SetSizeWithCurrentAnchors (RectTransform.Axis.Vertical, 90f);
-      Text component3 = ((Component) gameObject1.transform.Find ("Text")).GetComponent<Text>();
-      component3.text = this.Text;
+      GameObject buttonObject = Object.Instantiate<GameObject>(UnityEngine.Resources.Load<GameObject>("Button"));
+      buttonObject.transform.SetParent (canvas.transform, false);
+      Button button = buttonObject.GetComponent<Button>();
+      RectTransform rectTransform = button.GetComponent<RectTransform>();
+      rectTransform.anchoredPosition3D = new Vector3 (pointOfParent.x + this.Offset.x, pointOfParent.y + this.Offset.y, -(depth + this.PopForwardsDistance));
+      rectTransform.SetSizeWithCurrentAnchors (RectTransform.Axis.Horizontal, 70f);
+      rectTransform.SetSizeWithCurrentAnchors (RectTransform.Axis.Vertical, 90f);
+      Text label = buttonObject.transform.Find ("Text").GetComponent<Text>();
+      label.text = this.Text;
       using (List<Element>.Enumerator enumerator = this.OtherElements.GetEnumerator())
       {
         while (enumerator.MoveNext())
