@@ -8,9 +8,9 @@ namespace SeltaVel.Ui
     public static class UiHelp
     {
         /// <summary>IMGUI throws when a layout pass and the next event disagree (a control drawn in one and not the other); the next frame puts it right.</summary>
-        public static void CatchUiErorrs(ArgumentException arg)
+        public static void CatchUiErorrs(ArgumentException exception)
         {
-            Debug.LogWarning("GUI layout error, redrawn next frame: " + arg.Message);
+            Debug.LogWarning("GUI layout error, redrawn next frame: " + exception.Message);
         }
 
         public static InputType EventMouseToEnum(int button)

@@ -18,7 +18,7 @@ namespace SeltaVel.Ui.Tips
             get; set;
         }
 
-        private static Texture2D _t;
+        private static Texture2D _onePixelTexture;
 
         public TipCalc(GUIStyle mainStyle = null)
         {
@@ -29,7 +29,7 @@ namespace SeltaVel.Ui.Tips
         {
             try
             {
-                _t = new Texture2D(1, 1);
+                _onePixelTexture = new Texture2D(1, 1);
             }
             catch (System.Security.SecurityException)
             {
