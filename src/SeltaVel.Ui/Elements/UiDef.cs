@@ -33,12 +33,12 @@ namespace SeltaVel.Ui.Elements
 
 
 
-            int interval = 0;
+            int border = 0;
 
-            _cyanBackground.border = new RectOffset(interval, interval, interval, interval);
-            _cyanBackgroundSelected.border = new RectOffset(interval, interval, interval, interval);
-            _whiteBackgroundBackground.border = new RectOffset(interval, interval, interval, interval);
-            _whiteBackgroundBackgroundSelected.border = new RectOffset(interval, interval, interval, interval);
+            _cyanBackground.border = new RectOffset(border, border, border, border);
+            _cyanBackgroundSelected.border = new RectOffset(border, border, border, border);
+            _whiteBackgroundBackground.border = new RectOffset(border, border, border, border);
+            _whiteBackgroundBackgroundSelected.border = new RectOffset(border, border, border, border);
             _cyanBackground.normal.background = Resources.R_Ui.CyanBackground.Get();
             _cyanBackgroundSelected.normal.background = Resources.R_Ui.CyanBackgroundSelected.Get();
             _whiteBackgroundBackground.normal.background = Resources.R_Ui.WhiteBackgroundBackground.Get();
@@ -46,14 +46,14 @@ namespace SeltaVel.Ui.Elements
         }
         public static GUIStyle GetBackgroundStyle(UiBackground type, bool selected)
         {
-            Consoles.Styles.Built.M_UiDef s = Consoles.Styles.ConsoleStyles.Instance.Styles.UiDef;
+            Consoles.Styles.Built.M_UiDef styles = Consoles.Styles.ConsoleStyles.Instance.Styles.UiDef;
 
             if (type == UiBackground.Cyan)
             {
-                return selected ? s.CyanBackgroundSelected.Style : s.CyanBackground.Style;
+                return selected ? styles.CyanBackgroundSelected.Style : styles.CyanBackground.Style;
             }else if (type == UiBackground.WhiteBackground)
             {
-                return selected ? s.WhiteBackgroundSelected.Style : s.WhiteBackground.Style;
+                return selected ? styles.WhiteBackgroundSelected.Style : styles.WhiteBackground.Style;
             }
             else
             {
@@ -225,11 +225,11 @@ namespace SeltaVel.Ui.Elements
             {
                 foreach (ITexSource source in _extraLayers)
                 {
-                    GUIStyle gs = new GUIStyle();
-                    gs.hover.background  = source.TextureMouseOver;
-                    gs.normal.background = source.Texture;
+                    GUIStyle layerStyle = new GUIStyle();
+                    layerStyle.hover.background  = source.TextureMouseOver;
+                    layerStyle.normal.background = source.Texture;
 
-                    GUI.Label(r, new GUIContent("", _tooltipId), gs);
+                    GUI.Label(r, new GUIContent("", _tooltipId), layerStyle);
                 }
             }
 
@@ -325,31 +325,31 @@ namespace SeltaVel.Ui.Elements
 
             if (_keyPressForLeftClick != null)
             {
-                bool check = false;
+                bool keyPressed = false;
 
                 if (_keyPressTypeForLeftClick == ButtonType.Down)
                 {
                     if (_keyPressForLeftClick.IsKey(KeyInputEventType.KeyDown))
                     {
-                        check = true;
+                        keyPressed = true;
                     }
 
                 }else if (_keyPressTypeForLeftClick == ButtonType.Up)
                 {
                     if (_keyPressForLeftClick.IsKey(KeyInputEventType.KeyUp))
                     {
-                        check = true;
+                        keyPressed = true;
                     }
                 }
                 else if (_keyPressTypeForLeftClick == ButtonType.None)
                 {
-                   check = false;
+                   keyPressed = false;
                 }
                 else if (_keyPressTypeForLeftClick == ButtonType.Constant)
                 {
                     if (_keyPressForLeftClick.IsKey(KeyInputEventType.Held))
                     {
-                        check = true;
+                        keyPressed = true;
                     }
                 }
                 else
@@ -357,7 +357,7 @@ namespace SeltaVel.Ui.Elements
                     AdvLogger.LogEvent("Not yet checked for");
                 }
 
-                if (check)
+                if (keyPressed)
                 {
                     if (Event.current.keyCode == _keyPressForLeftClick.Key)
                     {
@@ -444,19 +444,19 @@ namespace SeltaVel.Ui.Elements
         {
             FindTextures();
 
-            GUIStyle gs = new GUIStyle(UiDefStaticHelp.GetBackgroundStyle(BackgroundType, Selected));
-            gs.alignment            = TextAnchor.MiddleCenter;
-            gs.richText             = true;
-            gs.wordWrap             = true;
-            gs.normal.textColor     = TextTint;
-            gs.padding.left         = 5;
-            gs.padding.right        = 5;
-            gs.padding.top          = 2;
-            gs.padding.bottom       = 2;
+            GUIStyle textStyle = new GUIStyle(UiDefStaticHelp.GetBackgroundStyle(BackgroundType, Selected));
+            textStyle.alignment            = TextAnchor.MiddleCenter;
+            textStyle.richText             = true;
+            textStyle.wordWrap             = true;
+            textStyle.normal.textColor     = TextTint;
+            textStyle.padding.left         = 5;
+            textStyle.padding.right        = 5;
+            textStyle.padding.top          = 2;
+            textStyle.padding.bottom       = 2;
 
-            gs.fontSize = ConsoleStyles.Instance.Styles.FontSize;
+            textStyle.fontSize = ConsoleStyles.Instance.Styles.FontSize;
 
-            GUILayout.Label(new GUIContent(text, _tooltipId), gs, GUILayout.Width(GetWidth()), GUILayout.Height(GetHeight()));
+            GUILayout.Label(new GUIContent(text, _tooltipId), textStyle, GUILayout.Width(GetWidth()), GUILayout.Height(GetHeight()));
 
             if (GUI.tooltip == _tooltipId)
             {
