@@ -49,7 +49,7 @@ namespace SeltaVel.Ui.uGui
 			if (!dynamicUpdateEnabled)
 			{
 				this.enabled = true;
-				UpdateButton();
+				UpdateText();
 			}
         }
 
@@ -62,11 +62,11 @@ namespace SeltaVel.Ui.uGui
 				if (UIManagerAsset.enableDynamicUpdate) dynamicUpdateEnabled = true;
 				else dynamicUpdateEnabled = false;
 
-				if (dynamicUpdateEnabled) UpdateButton();
+				if (dynamicUpdateEnabled) UpdateText();
 			}
         }
 
-        void UpdateButton()
+        void UpdateText()
         {
             try
             {
