@@ -68,16 +68,16 @@ namespace SeltaVel.Ui.uGui
 			}
 		}
 
-		private Color ModulateTheColor(Color primary) {
+		private Color ModulateTheColor(Color baseColor) {
 			if (ModulateColor) {
 
 				var t = ModulationSpeed * Time.realtimeSinceStartup;
 				var sin = (Mathf.Sin(t) + 1.0f) / 2.0f;
 
-				return Color.Lerp(primary, ModulationColor, sin);
+				return Color.Lerp(baseColor, ModulationColor, sin);
 			}
 
-			return primary;
+			return baseColor;
 		}
 	}
 }
