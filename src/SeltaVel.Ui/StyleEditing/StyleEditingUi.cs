@@ -216,24 +216,24 @@ namespace SeltaVel.Ui.StyleEditing
             CreateHeader(_locFile.Get("Header_UiSizeEditing", "UI Size editing"), new ToolTip(_locFile.Get("Header_UiSizeEditing_Tip", "Adjust the font size and HUD icon sizes.")), InsertPosition.OnCursor).SpaceAbove = 20;
             ScreenSegmentTable screenSegmentTable = CreateTableSegment(4, 2);
             screenSegmentTable.SqueezeTable = false;
-            SubjectiveFloatClampedWithBarFromMiddle<StyleEditor> subjectiveFloatClampedWithBarFromMiddle = screenSegmentTable.AddInterpretter(SubjectiveFloatClampedWithBarFromMiddle<StyleEditor>.Quick(_focus, 6f, 30f, 1f, 20f, M.m<StyleEditor>(I => I.FontSize), _locFile.Get("Bar_FontSize", "Font size {0}"), delegate (StyleEditor I, float f)
+            SubjectiveFloatClampedWithBarFromMiddle<StyleEditor> fontSizeBar = screenSegmentTable.AddInterpretter(SubjectiveFloatClampedWithBarFromMiddle<StyleEditor>.Quick(_focus, 6f, 30f, 1f, 20f, M.m<StyleEditor>(I => I.FontSize), _locFile.Get("Bar_FontSize", "Font size {0}"), delegate (StyleEditor I, float f)
             {
                 I.FontSize = (int)f;
                 I.AutoAdjustMode = PlayerProfiles.AutoConfigureOptions.Off;
             }, new ToolTip(_locFile.Get("Bar_FontSize_Tip", "Change the font size across all user interfaces. The UI was designed for size 14."))));
-            SubjectiveFloatClampedWithBarFromMiddle<StyleEditor> subjectiveFloatClampedWithBarFromMiddle2 = screenSegmentTable.AddInterpretter(SubjectiveFloatClampedWithBarFromMiddle<StyleEditor>.Quick(_focus, 20f, 80f, 1f, 40f, M.m<StyleEditor>(I => I.HudIconSize), _locFile.Get("Bar_HudTextSize", "HUD text size {0}"), delegate (StyleEditor I, float f)
+            SubjectiveFloatClampedWithBarFromMiddle<StyleEditor> hudIconSizeBar = screenSegmentTable.AddInterpretter(SubjectiveFloatClampedWithBarFromMiddle<StyleEditor>.Quick(_focus, 20f, 80f, 1f, 40f, M.m<StyleEditor>(I => I.HudIconSize), _locFile.Get("Bar_HudTextSize", "HUD text size {0}"), delegate (StyleEditor I, float f)
             {
                 I.HudIconSize = (int)f;
                 I.AutoAdjustMode = PlayerProfiles.AutoConfigureOptions.Off;
             }, new ToolTip(_locFile.Get("Bar_HudTextSize_Tip", "Change the size of the smaller text icons on the HUD. 40 is the default size."))));
-            SubjectiveFloatClampedWithBarFromMiddle<StyleEditor> subjectiveFloatClampedWithBarFromMiddle3 = screenSegmentTable.AddInterpretter(SubjectiveFloatClampedWithBarFromMiddle<StyleEditor>.Quick(_focus, 20f, 80f, 1f, 60f, M.m<StyleEditor>(I => I.HudButtonSize), _locFile.Get("Bar_HudButtonSize", "HUD button size {0}"), delegate (StyleEditor I, float f)
+            SubjectiveFloatClampedWithBarFromMiddle<StyleEditor> hudButtonSizeBar = screenSegmentTable.AddInterpretter(SubjectiveFloatClampedWithBarFromMiddle<StyleEditor>.Quick(_focus, 20f, 80f, 1f, 60f, M.m<StyleEditor>(I => I.HudButtonSize), _locFile.Get("Bar_HudButtonSize", "HUD button size {0}"), delegate (StyleEditor I, float f)
             {
                 I.HudButtonSize = (int)f;
                 I.AutoAdjustMode = PlayerProfiles.AutoConfigureOptions.Off;
             }, new ToolTip(_locFile.Get("Bar_HudButtonSize_Tip", "Change the size of larger buttons on the HUD. 60 is the default size."))));
-            subjectiveFloatClampedWithBarFromMiddle.FadeOut = M.m<StyleEditor>(I => I.AutoAdjustMode == PlayerProfiles.AutoConfigureOptions.On);
-            subjectiveFloatClampedWithBarFromMiddle2.FadeOut = M.m<StyleEditor>(I => I.AutoAdjustMode == PlayerProfiles.AutoConfigureOptions.On);
-            subjectiveFloatClampedWithBarFromMiddle3.FadeOut = M.m<StyleEditor>(I => I.AutoAdjustMode == PlayerProfiles.AutoConfigureOptions.On);
+            fontSizeBar.FadeOut = M.m<StyleEditor>(I => I.AutoAdjustMode == PlayerProfiles.AutoConfigureOptions.On);
+            hudIconSizeBar.FadeOut = M.m<StyleEditor>(I => I.AutoAdjustMode == PlayerProfiles.AutoConfigureOptions.On);
+            hudButtonSizeBar.FadeOut = M.m<StyleEditor>(I => I.AutoAdjustMode == PlayerProfiles.AutoConfigureOptions.On);
             screenSegmentTable.AddInterpretter(SubjectiveToggle<StyleEditor>.Quick(_focus, _locFile.Get("Toggle_AutoAdjust", "Auto adjust"), new ToolTip(_locFile.Get("Toggle_AutoAdjust_Tip", "Toggle if you want the game to automatically select font sizes and button sizes based on your screenresolution")), delegate (StyleEditor I, bool b)
             {
                 I.AutoAdjustMode = (b ? PlayerProfiles.AutoConfigureOptions.On : PlayerProfiles.AutoConfigureOptions.Off);
@@ -245,8 +245,8 @@ namespace SeltaVel.Ui.StyleEditing
             CreateHeader(_locFile.Get("Header_HighlightingOptions", "Highlighting options"), new ToolTip(_locFile.Get("Header_HighlightingOptions_Tip", "Adjust the cyan / white / red / orange block highlighting preferences")), InsertPosition.OnCursor).SpaceAbove = 20;
             ScreenSegmentTable screenSegmentTable = CreateTableSegment(3, 3);
             screenSegmentTable.SqueezeTable = false;
-            DropDownMenuAlt<PlayerProfiles.HighlightOption> dropDownMenuAlt = new DropDownMenuAlt<PlayerProfiles.HighlightOption>(TextAnchor.MiddleCenter);
-            dropDownMenuAlt.SetItems(new[]
+            DropDownMenuAlt<PlayerProfiles.HighlightOption> connectedHighlightsMenu = new DropDownMenuAlt<PlayerProfiles.HighlightOption>(TextAnchor.MiddleCenter);
+            connectedHighlightsMenu.SetItems(new[]
             {
                 new DropDownMenuAltItem<PlayerProfiles.HighlightOption>
                 {
@@ -269,12 +269,12 @@ namespace SeltaVel.Ui.StyleEditing
                     ObjectForAction = PlayerProfiles.HighlightOption.Always
                 }
             });
-            screenSegmentTable.AddInterpretter(new DropDown<StyleEditor, PlayerProfiles.HighlightOption>(_focus, dropDownMenuAlt, (StyleEditor I, PlayerProfiles.HighlightOption o) => I.UiOptions.ConnectedHighlights == o, delegate (StyleEditor I, PlayerProfiles.HighlightOption o)
+            screenSegmentTable.AddInterpretter(new DropDown<StyleEditor, PlayerProfiles.HighlightOption>(_focus, connectedHighlightsMenu, (StyleEditor I, PlayerProfiles.HighlightOption o) => I.UiOptions.ConnectedHighlights == o, delegate (StyleEditor I, PlayerProfiles.HighlightOption o)
             {
                 I.UiOptions.ConnectedHighlights = o;
             }));
-            DropDownMenuAlt<PlayerProfiles.HighlightOption> dropDownMenuAlt2 = new DropDownMenuAlt<PlayerProfiles.HighlightOption>(TextAnchor.MiddleCenter);
-            dropDownMenuAlt2.SetItems(new[]
+            DropDownMenuAlt<PlayerProfiles.HighlightOption> warningHighlightsMenu = new DropDownMenuAlt<PlayerProfiles.HighlightOption>(TextAnchor.MiddleCenter);
+            warningHighlightsMenu.SetItems(new[]
             {
                 new DropDownMenuAltItem<PlayerProfiles.HighlightOption>
                 {
@@ -297,12 +297,12 @@ namespace SeltaVel.Ui.StyleEditing
                     ObjectForAction = PlayerProfiles.HighlightOption.Always
                 }
             });
-            screenSegmentTable.AddInterpretter(new DropDown<StyleEditor, PlayerProfiles.HighlightOption>(_focus, dropDownMenuAlt2, (StyleEditor I, PlayerProfiles.HighlightOption o) => I.UiOptions.WarningHighlights == o, delegate (StyleEditor I, PlayerProfiles.HighlightOption o)
+            screenSegmentTable.AddInterpretter(new DropDown<StyleEditor, PlayerProfiles.HighlightOption>(_focus, warningHighlightsMenu, (StyleEditor I, PlayerProfiles.HighlightOption o) => I.UiOptions.WarningHighlights == o, delegate (StyleEditor I, PlayerProfiles.HighlightOption o)
             {
                 I.UiOptions.WarningHighlights = o;
             }));
-            DropDownMenuAlt<PlayerProfiles.HighlightOption> dropDownMenuAlt3 = new DropDownMenuAlt<PlayerProfiles.HighlightOption>(TextAnchor.MiddleCenter);
-            dropDownMenuAlt3.SetItems(new[]
+            DropDownMenuAlt<PlayerProfiles.HighlightOption> selectedHighlightsMenu = new DropDownMenuAlt<PlayerProfiles.HighlightOption>(TextAnchor.MiddleCenter);
+            selectedHighlightsMenu.SetItems(new[]
             {
                 new DropDownMenuAltItem<PlayerProfiles.HighlightOption>
                 {
@@ -318,7 +318,7 @@ namespace SeltaVel.Ui.StyleEditing
                     ObjectForAction = PlayerProfiles.HighlightOption.Always
                 }
             });
-            screenSegmentTable.AddInterpretter(new DropDown<StyleEditor, PlayerProfiles.HighlightOption>(_focus, dropDownMenuAlt3, (StyleEditor I, PlayerProfiles.HighlightOption o) => I.UiOptions.SelectedHighlights == o, delegate (StyleEditor I, PlayerProfiles.HighlightOption o)
+            screenSegmentTable.AddInterpretter(new DropDown<StyleEditor, PlayerProfiles.HighlightOption>(_focus, selectedHighlightsMenu, (StyleEditor I, PlayerProfiles.HighlightOption o) => I.UiOptions.SelectedHighlights == o, delegate (StyleEditor I, PlayerProfiles.HighlightOption o)
             {
                 I.UiOptions.SelectedHighlights = o;
             }));
