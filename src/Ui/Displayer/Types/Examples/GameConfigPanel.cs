@@ -64,11 +64,11 @@ namespace Ui.Displayer.Types.Examples
 				GameConfigPanel._locFile.Get("Column_Locking", "Locking", true),
 				GameConfigPanel._locFile.Get("Column_Overrides", "Override Toggles", true)
 			});
-			int num = 0;
-			foreach (KeyValuePair<Type, GameConfigAttribute> type in this._focus.AttributeDictionary.KeyValuePairs)
+			int row = 0;
+			foreach (KeyValuePair<Type, GameConfigAttribute> entry in this._focus.AttributeDictionary.KeyValuePairs)
 			{
-				GameConfigAttribute baseIfExists = ConfigurableConstantsNow.Instance.FinalConstants.AttributeDictionary.GetBase(type.Key);
-				screenSegmentTable.AddInterpretter<SubjectiveFloatClampedWithBarFromMiddle<GameConfigAttribute>>(new SubjectiveFloatClampedWithBarFromMiddle<GameConfigAttribute>(M.m<GameConfigAttribute>((GameConfigAttribute I) => I.MinimumValue), M.m<GameConfigAttribute>((GameConfigAttribute I) => I.MaximumValue), M.m<GameConfigAttribute>((GameConfigAttribute I) => I.Value), M.m<GameConfigAttribute>((GameConfigAttribute I) => I.Increment), M.m<GameConfigAttribute>((GameConfigAttribute I) => I.StartingValue), type.Value, M.m<GameConfigAttribute>((GameConfigAttribute I) => GameConfigPanel._locFile.Format("Setting_NameValue", "{0}: {1}", new object[]
+				GameConfigAttribute baseIfExists = ConfigurableConstantsNow.Instance.FinalConstants.AttributeDictionary.GetBase(entry.Key);
+				screenSegmentTable.AddInterpretter<SubjectiveFloatClampedWithBarFromMiddle<GameConfigAttribute>>(new SubjectiveFloatClampedWithBarFromMiddle<GameConfigAttribute>(M.m<GameConfigAttribute>((GameConfigAttribute I) => I.MinimumValue), M.m<GameConfigAttribute>((GameConfigAttribute I) => I.MaximumValue), M.m<GameConfigAttribute>((GameConfigAttribute I) => I.Value), M.m<GameConfigAttribute>((GameConfigAttribute I) => I.Increment), M.m<GameConfigAttribute>((GameConfigAttribute I) => I.StartingValue), entry.Value, M.m<GameConfigAttribute>((GameConfigAttribute I) => GameConfigPanel._locFile.Format("Setting_NameValue", "{0}: {1}", new object[]
 				{
 					I.Name,
 					I.Value
@@ -80,7 +80,7 @@ namespace Ui.Displayer.Types.Examples
 				{
 					TextColor = M.m<GameConfigAttribute>((GameConfigAttribute I) => (this._stage == ChangeStage.Initial || I.Modified) ? Color.white : Color.grey),
 					Color = M.m<GameConfigAttribute>((GameConfigAttribute I) => (this._stage == ChangeStage.Initial || I.Modified) ? Color.white : Color.grey)
-				}, num, 0);
+				}, row, 0);
 				screenSegmentTable.AddInterpretter<SubjectiveDisplay<GameConfigAttribute>>(new SubjectiveDisplay<GameConfigAttribute>(baseIfExists, M.m<GameConfigAttribute>((GameConfigAttribute I) => GameConfigPanel._locFile.Format("Setting_CurrentValue", "{0} currently: <b>{1}</b>", new object[]
 				{
 					I.Name,
@@ -91,32 +91,32 @@ namespace Ui.Displayer.Types.Examples
 				}), 200f)))
 				{
 					WrapText = new bool?(false)
-				}, num, 1);
+				}, row, 1);
 				if (this._stage == ChangeStage.Initial)
 				{
-					screenSegmentTable.AddInterpretter<SubjectiveToggle<GameConfigAttribute>>(SubjectiveToggle<GameConfigAttribute>.Quick(type.Value, GameConfigPanel._locFile.Get("Setting_AllowModification", "Allow modification", true), new ToolTip(GameConfigPanel._locFile.Get("Setting_AllowModification_Tip", "Allow this variable to be changed", true), 200f), delegate (GameConfigAttribute I, bool b)
+					screenSegmentTable.AddInterpretter<SubjectiveToggle<GameConfigAttribute>>(SubjectiveToggle<GameConfigAttribute>.Quick(entry.Value, GameConfigPanel._locFile.Get("Setting_AllowModification", "Allow modification", true), new ToolTip(GameConfigPanel._locFile.Get("Setting_AllowModification_Tip", "Allow this variable to be changed", true), 200f), delegate (GameConfigAttribute I, bool b)
 					{
 						I.AllowModification = b;
 						ConfigurableConstantsNow.Instance.RecalculateTheFinalSetOfAttributes();
-					}, (GameConfigAttribute I) => I.AllowModification), num, 2);
+					}, (GameConfigAttribute I) => I.AllowModification), row, 2);
 				}
 				else if (this._stage == ChangeStage.Middle)
 				{
-					screenSegmentTable.AddInterpretter<SubjectiveToggle<GameConfigAttribute>>(SubjectiveToggle<GameConfigAttribute>.Quick(type.Value, GameConfigPanel._locFile.Get("Setting_BlockModification", "Block further modification", true), new ToolTip(GameConfigPanel._locFile.Get("Setting_BlockModification_Tip", "Disallow downstream modification", true), 200f), delegate (GameConfigAttribute I, bool b)
+					screenSegmentTable.AddInterpretter<SubjectiveToggle<GameConfigAttribute>>(SubjectiveToggle<GameConfigAttribute>.Quick(entry.Value, GameConfigPanel._locFile.Get("Setting_BlockModification", "Block further modification", true), new ToolTip(GameConfigPanel._locFile.Get("Setting_BlockModification_Tip", "Disallow downstream modification", true), 200f), delegate (GameConfigAttribute I, bool b)
 					{
 						I.BlockModification = b;
 						ConfigurableConstantsNow.Instance.RecalculateTheFinalSetOfAttributes();
-					}, (GameConfigAttribute I) => I.BlockModification), num, 2);
+					}, (GameConfigAttribute I) => I.BlockModification), row, 2);
 				}
 				if (this._stage != ChangeStage.Initial)
 				{
-					screenSegmentTable.AddInterpretter<SubjectiveToggle<GameConfigAttribute>>(SubjectiveToggle<GameConfigAttribute>.Quick(type.Value, GameConfigPanel._locFile.Get("Setting_OverrideDefault", "Override default (if possible)", true), new ToolTip(GameConfigPanel._locFile.Get("Setting_OverrideDefault_Tip", "Override default (if possible)", true), 200f), delegate (GameConfigAttribute I, bool b)
+					screenSegmentTable.AddInterpretter<SubjectiveToggle<GameConfigAttribute>>(SubjectiveToggle<GameConfigAttribute>.Quick(entry.Value, GameConfigPanel._locFile.Get("Setting_OverrideDefault", "Override default (if possible)", true), new ToolTip(GameConfigPanel._locFile.Get("Setting_OverrideDefault_Tip", "Override default (if possible)", true), 200f), delegate (GameConfigAttribute I, bool b)
 					{
 						I.Modified = b;
 						ConfigurableConstantsNow.Instance.RecalculateTheFinalSetOfAttributes();
-					}, (GameConfigAttribute I) => I.Modified), num, 3);
+					}, (GameConfigAttribute I) => I.Modified), row, 3);
 				}
-				num++;
+				row++;
 			}
 		}
 
