@@ -74,7 +74,7 @@ namespace SeltaVel.Ai.Uis.Autotuning
             }), M.m<AutotuningOptions>((I) =>
             {
                 if (I.DataCollector == null || I.DataCollector.IsDone())
-                    return (IToolTip)new ToolTip(_locFile.Get("Button_GatherMeasurements_Tip", "Proceed with the measurements. <<Make sure you follow the instructions above>>."));
+                    return new ToolTip(_locFile.Get("Button_GatherMeasurements_Tip", "Proceed with the measurements. <<Make sure you follow the instructions above>>."));
                 return new ToolTip(_locFile.Get("Button_InProgress_Tip", "Wait for completion.. do not manually control the vehicle during this time"));
             }), null, (I) => I.GatherMeasurements()));
             button.FadeOut = M.m<AutotuningOptions>((I) => I.DataCollector != null && !I.DataCollector.IsDone());
@@ -128,7 +128,7 @@ namespace SeltaVel.Ai.Uis.Autotuning
             segment.AddInterpretter<SubjectiveDisplay<AutotuningOptions>>(SubjectiveDisplay<AutotuningOptions>.Quick(_focus, M.m<AutotuningOptions>((I) => _locFile.Format("Display_MaximumRateOf", "Maximum rate of {0}°/s recorded. Minimum rate of {1}°/s recorded. The polarity was {2}.", Rounding.R1(I.DataCollector.MaximumPositiveRate), Rounding.R1(I.DataCollector.MaximumNegativeRate), I.DataCollector.Polarity))));
             segment.AddInterpretter<SubjectiveFloatClampedWithNub<Var<float>>>(Quick.SliderNub(_focus, (I) => "RampingPoint"));
             segment.BackgroundStyleWhereApplicable = ConsoleStyles.Instance.Styles.Windows.ConsoleWindowOpaque.Style;
-            SubjectiveButton<AutotuningOptions> button = segment.AddInterpretter<SubjectiveButton<AutotuningOptions>>(SubjectiveButton<AutotuningOptions>.Quick(_focus, _locFile.Get("Button_AutotunePidParameters", "Auto-tune PID parameters"), new ToolTip(_locFile.Get("Button_AutotunePidParameters_Tip", "Auto-tune the PID parameters")), (I) => I.Autotune()));
+            segment.AddInterpretter<SubjectiveButton<AutotuningOptions>>(SubjectiveButton<AutotuningOptions>.Quick(_focus, _locFile.Get("Button_AutotunePidParameters", "Auto-tune PID parameters"), new ToolTip(_locFile.Get("Button_AutotunePidParameters_Tip", "Auto-tune the PID parameters")), (I) => I.Autotune()));
         }
 
         public override void UpdateWhenActive(ITimeStep dt)
@@ -136,7 +136,7 @@ namespace SeltaVel.Ai.Uis.Autotuning
             if (_focus.DataCollector != null && _focus.DataCollector.IsDone())
             {
                 _accelerationGraph.SetLimts(new Vector2(-1f, 1f), new Vector2(_focus.DataCollector.Pairs.Min((t) => t.Acceleration), _focus.DataCollector.Pairs.Max((t) => t.Acceleration)));
-                _accelerationGraph.PLOT(_focus.DataCollector.Steps, (i) => (float)_focus.DataCollector.Pairs[i].Drive, (i, x) => (float)_focus.DataCollector.Pairs[i].Acceleration, (i) => Color.red, 2f);
+                _accelerationGraph.PLOT(_focus.DataCollector.Steps, (i) => _focus.DataCollector.Pairs[i].Drive, (i, x) => _focus.DataCollector.Pairs[i].Acceleration, (i) => Color.red, 2f);
                 _accelerationGraph.PLOT(2, (i) => i == 0 ? -1 : 1, (i, x) => 0f, (i) => Color.grey, 2f);
                 _accelerationGraph.TextForGraph = _locFile.Get("String_ControlValue", "Acceleration vs. control value");
             }
