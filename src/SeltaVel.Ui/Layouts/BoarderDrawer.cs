@@ -29,40 +29,40 @@ namespace SeltaVel.Ui.Layouts {
 			XCamShift = 0;
 			YCamShift = 0;
 
-			var perms = false;
+			var clicked = false;
 
 
-			var height = Screen.width;
-			var width = Screen.height;
+			var screenWidth = Screen.width;
+			var screenHeight = Screen.height;
 
-			var width2 = ConsoleStyles.Instance.RimPixels;
+			var rimPixels = ConsoleStyles.Instance.RimPixels;
 
 			var style = ConsoleStyles.Instance.Styles.Hud.ScrollBorder.Style;
 
 
-			if (GUI.Button(new Rect(0, 0, width2, width), _leftContent, style)) {
+			if (GUI.Button(new Rect(0, 0, rimPixels, screenHeight), _leftContent, style)) {
 				XCamShift = -20;
-				perms = true;
+				clicked = true;
 			}
 
 
-			if (GUI.Button(new Rect(height - width2, 0, width2, width), _rightContent, style)) {
+			if (GUI.Button(new Rect(screenWidth - rimPixels, 0, rimPixels, screenHeight), _rightContent, style)) {
 				XCamShift = 20;
-				perms = true;
+				clicked = true;
 			}
 
-			if (GUI.Button(new Rect(0, 0, height, width2), _topContent, style)) {
+			if (GUI.Button(new Rect(0, 0, screenWidth, rimPixels), _topContent, style)) {
 				YCamShift = -20;
-				perms = true;
+				clicked = true;
 			}
 
-			if (GUI.Button(new Rect(0, width - width2, height, width2), _bottomContent, style)) {
+			if (GUI.Button(new Rect(0, screenHeight - rimPixels, screenWidth, rimPixels), _bottomContent, style)) {
 				YCamShift = 20;
-				perms = true;
+				clicked = true;
 			}
 
 
-			if (!perms) {
+			if (!clicked) {
 				if (GUI.tooltip == "ll") {
 					XCamShift = -1;
 				} else if (GUI.tooltip == "rr") {
