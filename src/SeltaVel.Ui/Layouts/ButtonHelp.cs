@@ -5,29 +5,29 @@ using UnityEngine;
 
 namespace SeltaVel.Ui.Layouts {
 	public static class ButtonHelp {
-		public static bool StandardButtonWithButtonTrigger(string text, ToolTip tip, KeyDef key, bool b, Styles style) {
-			var xc = key.ToString();
-			xc = xc.Replace("Alpha", "");
-			xc = xc.Replace("RightBracket", "]");
-			xc = xc.Replace("LeftBracket", "[");
+		public static bool StandardButtonWithButtonTrigger(string text, ToolTip tip, KeyDef key, bool selected, Styles style) {
+			var keyName = key.ToString();
+			keyName = keyName.Replace("Alpha", "");
+			keyName = keyName.Replace("RightBracket", "]");
+			keyName = keyName.Replace("LeftBracket", "[");
 
-			if (!b) {
-				text = $"<color=cyan>[{xc}]</color> {text}";
+			if (!selected) {
+				text = $"<color=cyan>[{keyName}]</color> {text}";
 			} else {
-				text = $"<color=green>[{xc}]</color> {text}";
+				text = $"<color=green>[{keyName}]</color> {text}";
 			}
 
-			var st = false;
-			st = StandardButton(text, tip, style, b);
+			var clicked = false;
+			clicked = StandardButton(text, tip, style, selected);
 
 			if (Event.current.type == EventType.KeyDown)
 				if (Event.current.keyCode == key.Key)
 					if (key.ModifiersHappy) {
-						st = true;
+						clicked = true;
 						Event.current.Use();
 					}
 
-			return st;
+			return clicked;
 		}
 
 		public static bool StandardButton(string text, ToolTip tip) {
@@ -35,17 +35,17 @@ namespace SeltaVel.Ui.Layouts {
 		}
 
 		public static bool StandardButton(string text, ToolTip tip, Styles styles, bool selected = false) {
-			var fs = false;
-			var it = styles.GetStyle(selected).LayoutButton(text, "tt" + text);
+			var clicked = false;
+			var input = styles.GetStyle(selected).LayoutButton(text, "tt" + text);
 
-			if (it == InputType.LeftClick)
-				fs = true;
+			if (input == InputType.LeftClick)
+				clicked = true;
 
 
 			if (GUI.tooltip == "tt" + text)
 				TipDisplayer.Instance.SetTip(tip);
 
-			return fs;
+			return clicked;
 		}
 	}
 }
