@@ -6,30 +6,30 @@ namespace SeltaVel.Ui.Layouts
     [Serializable]
     public class GUIBar
     {
-        public void DrawBarTxt(Rect R, float barDisplay, string txt, GUIStyle on, GUIStyle off)
+        public void DrawBarTxt(Rect rect, float barDisplay, string txt, GUIStyle on, GUIStyle off)
         {
-            this.DrawBarTxt(R, barDisplay, txt, on, off, Color.white);
+            this.DrawBarTxt(rect, barDisplay, txt, on, off, Color.white);
         }
 
-        public void DrawBarTxt(Rect R, float barDisplay, string txt, GUIStyle on, GUIStyle off, Color onColor)
+        public void DrawBarTxt(Rect rect, float barDisplay, string txt, GUIStyle on, GUIStyle off, Color onColor)
         {
-            GUIContent content;
-            GUIContent content2;
+            GUIContent offContent;
+            GUIContent onContent;
             if (barDisplay >= 0.7f)
             {
-                content = new GUIContent(txt);
-                content2 = new GUIContent(txt);
+                offContent = new GUIContent(txt);
+                onContent = new GUIContent(txt);
             }
             else
             {
-                content2 = new GUIContent(txt);
-                content = new GUIContent(txt);
+                onContent = new GUIContent(txt);
+                offContent = new GUIContent(txt);
             }
-            GUI.BeginGroup(R);
-            GUI.Box(new Rect(0f, 0f, R.width, R.height), content, off);
-            GUI.BeginGroup(new Rect(0f, 0f, R.width * barDisplay, R.height));
+            GUI.BeginGroup(rect);
+            GUI.Box(new Rect(0f, 0f, rect.width, rect.height), offContent, off);
+            GUI.BeginGroup(new Rect(0f, 0f, rect.width * barDisplay, rect.height));
             GUI.backgroundColor = onColor;
-            GUI.Box(new Rect(0f, 0f, R.width, R.height), content2, on);
+            GUI.Box(new Rect(0f, 0f, rect.width, rect.height), onContent, on);
             GUI.backgroundColor = Color.white;
             GUI.EndGroup();
             GUI.EndGroup();
