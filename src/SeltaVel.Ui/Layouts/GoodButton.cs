@@ -5,20 +5,19 @@ namespace SeltaVel.Ui.Layouts
 {
     public class GoodButton
     {
-        public static bool Draw(Rect bounds, GUIContent content, GUIStyle gUIStyle)
+        public static bool Draw(Rect bounds, GUIContent content, GUIStyle style)
         {
             int controlID = GUIUtility.GetControlID(bounds.GetHashCode(), FocusType.Passive);
-            bool flag = bounds.Contains(Event.current.mousePosition);
-            GoodButton.mouseOver = flag;
-            bool flag2 = GUIUtility.hotControl == controlID;
-            if (GUIUtility.hotControl != 0 && !flag2)
+            bool isHover = bounds.Contains(Event.current.mousePosition);
+            GoodButton.mouseOver = isHover;
+            bool isActive = GUIUtility.hotControl == controlID;
+            if (GUIUtility.hotControl != 0 && !isActive)
             {
-                flag = false;
+                isHover = false;
             }
-            EventType type = Event.current.type;
-            if (type == EventType.Repaint)
+            if (Event.current.type == EventType.Repaint)
             {
-                gUIStyle.Draw(bounds, content, flag, flag2, false, false);
+                style.Draw(bounds, content, isHover, isActive, false, false);
             }
             EventType typeForControl = Event.current.GetTypeForControl(controlID);
             if (typeForControl != EventType.MouseDown)
@@ -29,13 +28,13 @@ namespace SeltaVel.Ui.Layouts
                     {
                         GUIUtility.hotControl = 0;
                     }
-                    if (flag && bounds.Contains(Event.current.mousePosition))
+                    if (isHover && bounds.Contains(Event.current.mousePosition))
                     {
                         return true;
                     }
                 }
             }
-            else if (flag)
+            else if (isHover)
             {
                 GUIUtility.hotControl = controlID;
             }
