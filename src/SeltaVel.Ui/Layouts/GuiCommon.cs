@@ -60,16 +60,16 @@ namespace SeltaVel.Ui.Layouts
         public static void DisplayCenteredMap(GUIContent content, GUIStyle style, Vector2 screenXY, float height)
         {
             int fontSize = style.fontSize;
-            style.fontSize = Mathf.RoundToInt((float)style.fontSize / Mathf.Max(1f, height));
-            Vector2 vector = style.CalcSize(content);
-            GUI.Label(new Rect(screenXY.x - vector.x / 2f, screenXY.y - vector.y / 2f, vector.x, vector.y), content, style);
+            style.fontSize = Mathf.RoundToInt(style.fontSize / Mathf.Max(1f, height));
+            Vector2 size = style.CalcSize(content);
+            GUI.Label(new Rect(screenXY.x - size.x / 2f, screenXY.y - size.y / 2f, size.x, size.y), content, style);
             style.fontSize = fontSize;
         }
 
         public static void DisplayCentered(GUIContent content, GUIStyle style, Vector2 screenXY)
         {
-            Vector2 vector = style.CalcSize(content);
-            GUI.Label(new Rect(screenXY.x - vector.x / 2f, screenXY.y - vector.y / 2f, vector.x, vector.y), content, style);
+            Vector2 size = style.CalcSize(content);
+            GUI.Label(new Rect(screenXY.x - size.x / 2f, screenXY.y - size.y / 2f, size.x, size.y), content, style);
         }
 
         public static void DisplayTwo(string first, string second, string ttId, ToolTip TT, GUIStyle style)
@@ -102,7 +102,7 @@ namespace SeltaVel.Ui.Layouts
 
         public static Rect GetCloseRect(int width)
         {
-            return new Rect((float)(width - 29), 5f, 25f, 25f);
+            return new Rect(width - 29, 5f, 25f, 25f);
         }
 
         public static bool DisplayCloseButton(int panelWidth)
