@@ -28,29 +28,29 @@ namespace SeltaVel.Ui.Layouts
         public void RotatedTextOnPosition(Vector3 position, string text, GUIStyle style, float extraAngle = 0f)
         {
             TextAnchor alignment = style.alignment;
-            Vector2 vector = this._cameraTransformer.GameToScreen(position, out bool flag, true);
-            if (flag)
+            Vector2 screenPosition = this._cameraTransformer.GameToScreen(position, out bool visible, true);
+            if (visible)
             {
-                Rect position2 = new Rect(vector.x, vector.y, 200f, 30f);
-                float num = vector.x - (float)(Screen.width / 2);
-                float num2 = vector.y - (float)(Screen.height / 2);
-                float num3 = -(Mathf.Atan2(num, num2) * Mathf.Rad2Deg) + 90f + extraAngle;
-                Vector2 pivot = new Vector2(vector.x, vector.y);
-                Vector2 vector2 = style.CalcSize(new GUIContent(text));
-                if (num3 < -90f || num3 > 90f)
+                Rect labelRect = new Rect(screenPosition.x, screenPosition.y, 200f, 30f);
+                float dx = screenPosition.x - (float)(Screen.width / 2);
+                float dy = screenPosition.y - (float)(Screen.height / 2);
+                float textAngle = -(Mathf.Atan2(dx, dy) * Mathf.Rad2Deg) + 90f + extraAngle;
+                Vector2 pivot = new Vector2(screenPosition.x, screenPosition.y);
+                Vector2 textSize = style.CalcSize(new GUIContent(text));
+                if (textAngle < -90f || textAngle > 90f)
                 {
-                    num3 -= 180f;
-                    position2 = new Rect(vector.x - vector2.x, vector.y, vector2.x, 30f);
+                    textAngle -= 180f;
+                    labelRect = new Rect(screenPosition.x - textSize.x, screenPosition.y, textSize.x, 30f);
                     style.alignment = TextAnchor.MiddleRight;
                 }
                 else
                 {
                     style.alignment = TextAnchor.MiddleLeft;
-                    position2.width = vector2.x;
+                    labelRect.width = textSize.x;
                 }
-                GUIUtility.RotateAroundPivot(num3, pivot);
-                GUI.Label(position2, new GUIContent(text), style);
-                GUIUtility.RotateAroundPivot(-num3, pivot);
+                GUIUtility.RotateAroundPivot(textAngle, pivot);
+                GUI.Label(labelRect, new GUIContent(text), style);
+                GUIUtility.RotateAroundPivot(-textAngle, pivot);
                 style.alignment = alignment;
             }
         }
@@ -58,60 +58,59 @@ namespace SeltaVel.Ui.Layouts
         public void MouseRotatedTextOnPosition(Vector3 position, string text, GUIStyle style, float extraRotation = 0f)
         {
             TextAnchor alignment = style.alignment;
-            Vector2 vector = this._cameraTransformer.GameToScreen(position, out bool flag, true);
-            if (flag)
+            Vector2 screenPosition = this._cameraTransformer.GameToScreen(position, out bool visible, true);
+            if (visible)
             {
-                Rect position2 = new Rect(vector.x, vector.y, 200f, 30f);
+                Rect labelRect = new Rect(screenPosition.x, screenPosition.y, 200f, 30f);
                 Vector3 mousePosition = Input.mousePosition;
-                float num = vector.x - mousePosition.x;
-                float num2 = vector.y - ((float)Screen.height - mousePosition.y);
-                float num3 = -(Mathf.Atan2(num, num2) * Mathf.Rad2Deg) + 90f + extraRotation;
-                Vector2 pivot = new Vector2(vector.x, vector.y);
-                Vector2 vector2 = style.CalcSize(new GUIContent(text));
-                if (num3 < -90f || num3 > 90f)
+                float dx = screenPosition.x - mousePosition.x;
+                float dy = screenPosition.y - (Screen.height - mousePosition.y);
+                float textAngle = -(Mathf.Atan2(dx, dy) * Mathf.Rad2Deg) + 90f + extraRotation;
+                Vector2 pivot = new Vector2(screenPosition.x, screenPosition.y);
+                Vector2 textSize = style.CalcSize(new GUIContent(text));
+                if (textAngle < -90f || textAngle > 90f)
                 {
-                    num3 -= 180f;
-                    position2 = new Rect(vector.x - vector2.x, vector.y, vector2.x, 30f);
+                    textAngle -= 180f;
+                    labelRect = new Rect(screenPosition.x - textSize.x, screenPosition.y, textSize.x, 30f);
                     style.alignment = TextAnchor.MiddleRight;
                 }
                 else
                 {
                     style.alignment = TextAnchor.MiddleLeft;
-                    position2.width = vector2.x;
+                    labelRect.width = textSize.x;
                 }
-                GUIUtility.RotateAroundPivot(num3, pivot);
-                GUI.Label(position2, new GUIContent(text), style);
-                GUIUtility.RotateAroundPivot(-num3, pivot);
+                GUIUtility.RotateAroundPivot(textAngle, pivot);
+                GUI.Label(labelRect, new GUIContent(text), style);
+                GUIUtility.RotateAroundPivot(-textAngle, pivot);
                 style.alignment = alignment;
             }
         }
 
-        public Rect RectChange(Rect R)
+        public Rect RectChange(Rect rect)
         {
-            R.x = R.x * (float)Screen.width / 1280f;
-            R.y = R.y * (float)Screen.height / 800f;
-            R.width = R.width * (float)Screen.width / 1280f;
-            R.height = R.height * (float)Screen.height / 800f;
-            return R;
+            rect.x = rect.x * Screen.width / 1280f;
+            rect.y = rect.y * Screen.height / 800f;
+            rect.width = rect.width * Screen.width / 1280f;
+            rect.height = rect.height * Screen.height / 800f;
+            return rect;
         }
 
-        public bool RotateGuiElement(Rect R, float angle, Func<bool> fnGuiElement)
+        public bool RotateGuiElement(Rect rect, float angle, Func<bool> fnGuiElement)
         {
-            Matrix4x4 matrix = GUI.matrix;
+            Matrix4x4 previousMatrix = GUI.matrix;
             UiMatrix.Unscale();
-            Vector2 pivot = new Vector2(R.x + R.width / 2f, R.y + R.height / 2f);
+            Vector2 pivot = new Vector2(rect.x + rect.width / 2f, rect.y + rect.height / 2f);
             GUIUtility.RotateAroundPivot(angle, pivot);
-            bool flag = fnGuiElement();
-            if (flag)
+            bool clicked = fnGuiElement();
+            if (clicked)
             {
-                Event current = Event.current;
-                if (current.button == 1)
+                if (Event.current.button == 1)
                 {
-                    flag = false;
+                    clicked = false;
                 }
             }
-            GUI.matrix = matrix;
-            return flag;
+            GUI.matrix = previousMatrix;
+            return clicked;
         }
 
         private readonly Matrix4x4 _previousGuiMatrix;
