@@ -59,13 +59,13 @@ namespace SeltaVel.Ui.Layouts
 
         private static float GetSliderLength()
         {
-            return (float)(GUISliders.TotalWidthOfWindow - GUISliders.TextWidth - GUISliders._inBy - GUISliders.NumericalDisplayWidth - GUISliders.ElementSpacing - 40 - GUISliders.ElementSpacing);
+            return GUISliders.TotalWidthOfWindow - GUISliders.TextWidth - GUISliders._inBy - GUISliders.NumericalDisplayWidth - GUISliders.ElementSpacing - 40 - GUISliders.ElementSpacing;
         }
 
         public static float LayoutDisplaySlider(string description, float val, float min, float max, NoLimitMode eMinMax = NoLimitMode.None, ToolTip toolTip = null, bool bEnabled = true, IList<TogglesFtD.OneToggleFtD> TheToggles = null, string UniqueId = null)
         {
-            float result = val;
-            int num = (int)Rounding.R0(val);
+            float originalValue = val;
+            int toggleIndex = (int)Rounding.R0(val);
             if (TheToggles != null && TheToggles.Count == 0)
             {
                 TheToggles = null;
@@ -73,32 +73,32 @@ namespace SeltaVel.Ui.Layouts
             if (TheToggles != null)
             {
                 min = 0f;
-                max = (float)(TheToggles.Count - 1);
+                max = TheToggles.Count - 1;
                 eMinMax = NoLimitMode.None;
-                if (num < (int)min || num > (int)max || TheToggles[num].Value != val)
+                if (toggleIndex < (int)min || toggleIndex > (int)max || TheToggles[toggleIndex].Value != val)
                 {
-                    num = 0;
+                    toggleIndex = 0;
                     for (int i = 0; i < TheToggles.Count; i++)
                     {
                         if (val == TheToggles[i].Value)
                         {
-                            num = i;
+                            toggleIndex = i;
                             break;
                         }
                     }
                 }
-                val = (float)num;
+                val = toggleIndex;
             }
-            string str = "S" + description + UniqueId;
+            string tooltipId = "S" + description + UniqueId;
             GUILayout.BeginHorizontal(new GUILayoutOption[]
             {
                 GUILayout.ExpandHeight(false)
             });
             if (!string.IsNullOrEmpty(description))
             {
-                GUILayout.Label(new GUIContent(description, null, str), new GUILayoutOption[]
+                GUILayout.Label(new GUIContent(description, null, tooltipId), new GUILayoutOption[]
                 {
-                    GUILayout.Width((float)GUISliders.TextWidth)
+                    GUILayout.Width(GUISliders.TextWidth)
                 });
             }
             GUILayout.BeginVertical(new GUILayoutOption[]
@@ -116,7 +116,7 @@ namespace SeltaVel.Ui.Layouts
             }
             if (Event.current.type == EventType.Repaint)
             {
-                GUI.Label(GUILayoutUtility.GetLastRect(), new GUIContent(string.Empty, null, str), "empty");
+                GUI.Label(GUILayoutUtility.GetLastRect(), new GUIContent(string.Empty, null, tooltipId), "empty");
             }
             GUILayout.FlexibleSpace();
             GUILayout.EndVertical();
@@ -143,7 +143,7 @@ namespace SeltaVel.Ui.Layouts
                 }
             }
             string displayText = Strings.GetStringWithPrecision(val, GUISliders.DecimalPlaces);
-            GUIContent content = new GUIContent(displayText, null, str);
+            GUIContent content = new GUIContent(displayText, null, tooltipId);
             if ((eMinMax == NoLimitMode.Max && val == max) || (eMinMax == NoLimitMode.Min && val == min))
             {
                 if (GUISliders.NumericalDisplayWidth >= 40)
@@ -154,19 +154,19 @@ namespace SeltaVel.Ui.Layouts
                 {
                     displayText = "No lim";
                 }
-                content = new GUIContent(displayText, null, str);
+                content = new GUIContent(displayText, null, tooltipId);
                 if (bEnabled)
                 {
                     GUILayout.TextArea(displayText, new GUILayoutOption[]
                     {
-                        GUILayout.Width((float)GUISliders._numericalDisplayWidth)
+                        GUILayout.Width(GUISliders._numericalDisplayWidth)
                     });
                 }
                 else
                 {
                     GUILayout.Label(displayText, "buttongrey", new GUILayoutOption[]
                     {
-                        GUILayout.Width((float)GUISliders._numericalDisplayWidth),
+                        GUILayout.Width(GUISliders._numericalDisplayWidth),
                         GUILayout.ExpandHeight(false)
                     });
                 }
@@ -177,7 +177,7 @@ namespace SeltaVel.Ui.Layouts
             }
             else
             {
-                string text = string.Empty;
+                string enteredText = string.Empty;
 
                 if (TheToggles != null)
                 {
@@ -185,16 +185,16 @@ namespace SeltaVel.Ui.Layouts
                 }
                 if (bEnabled)
                 {
-                    text = GUILayout.TextField(displayText, new GUILayoutOption[]
+                    enteredText = GUILayout.TextField(displayText, new GUILayoutOption[]
                     {
-                        GUILayout.Width((float)((TheToggles == null) ? GUISliders._numericalDisplayWidth : GUISliders._enumDisplayWidth))
+                        GUILayout.Width((TheToggles == null) ? GUISliders._numericalDisplayWidth : GUISliders._enumDisplayWidth)
                     });
                 }
                 else
                 {
                     GUILayout.Label(displayText, "buttongrey", new GUILayoutOption[]
                     {
-                        GUILayout.Width((float)((TheToggles == null) ? GUISliders._numericalDisplayWidth : GUISliders._enumDisplayWidth)),
+                        GUILayout.Width((TheToggles == null) ? GUISliders._numericalDisplayWidth : GUISliders._enumDisplayWidth),
                         GUILayout.ExpandHeight(false)
                     });
                 }
@@ -202,7 +202,7 @@ namespace SeltaVel.Ui.Layouts
                 {
                     GUI.Label(GUILayoutUtility.GetLastRect(), content, "empty");
                 }
-                Strings.StringToNumConversion stringToNumConversion = Strings.StringToNumber(text, false);
+                Strings.StringToNumConversion stringToNumConversion = Strings.StringToNumber(enteredText, false);
                 if (stringToNumConversion.Success)
                 {
                     val = stringToNumConversion.Number;
@@ -223,7 +223,7 @@ namespace SeltaVel.Ui.Layouts
                         break;
                 }
             }
-            if (GUI.tooltip == str)
+            if (GUI.tooltip == tooltipId)
             {
                 if (toolTip != null)
                 {
@@ -232,20 +232,20 @@ namespace SeltaVel.Ui.Layouts
                 float axis = Input.GetAxis("Mouse ScrollWheel");
                 if (axis > 0.01f)
                 {
-                    val += TheToggles != null ? 1f : 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                    val += TheToggles != null ? 1f : 1f / Mathf.Pow(10f, GUISliders.DecimalPlaces);
                 }
                 else if (axis < -0.01f)
                 {
-                    val -= TheToggles != null ? 1f : 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                    val -= TheToggles != null ? 1f : 1f / Mathf.Pow(10f, GUISliders.DecimalPlaces);
                 }
             }
             val = Mathf.Clamp(val, min, max);
             GUILayout.EndHorizontal();
             if (!bEnabled)
             {
-                return result;
+                return originalValue;
             }
-            if ((TheToggles != null ? TheToggles[(int)val].Value : val) != result)
+            if ((TheToggles != null ? TheToggles[(int)val].Value : val) != originalValue)
             {
                 GUISliders.ValuesDirty = true;
             }
@@ -258,7 +258,7 @@ namespace SeltaVel.Ui.Layouts
 
         public static void DisplayMeasurements(int i, float[] measurements, int valid, float min, float max)
         {
-            Rect position = new Rect((float)(GUISliders._inBy + GUISliders.TextWidth + GUISliders.ElementSpacing), (float)(GUISliders.DownBy(i) + 15), GUISliders.GetSliderLength(), 40f);
+            Rect position = new Rect(GUISliders._inBy + GUISliders.TextWidth + GUISliders.ElementSpacing, GUISliders.DownBy(i) + 15, GUISliders.GetSliderLength(), 40f);
             for (int j = 0; j < Math.Min(valid, measurements.Length); j++)
             {
                 GUI.HorizontalSlider(position, measurements[j], min, max, GUIStyle.none, GUI.skin.horizontalSliderThumb);
@@ -267,14 +267,14 @@ namespace SeltaVel.Ui.Layouts
 
         public static float DisplaySlider(int index, string description, float val, float min, float max, NoLimitMode eMinMax = NoLimitMode.None, ToolTip toolTip = null)
         {
-            float result = val;
-            string text = "S" + index.ToString() + GUISliders.TotalWidthOfWindow.ToString() + GUISliders.TextWidth.ToString();
-            Rect position = new Rect((float)GUISliders._inBy, (float)GUISliders.DownBy(index), (float)GUISliders.TextWidth, 35f);
-            Rect position2 = new Rect((float)(GUISliders._inBy + GUISliders.TextWidth + GUISliders.ElementSpacing), (float)(GUISliders.DownBy(index) + 10), (float)(GUISliders.TotalWidthOfWindow - GUISliders.TextWidth - GUISliders._inBy - GUISliders.NumericalDisplayWidth - GUISliders.ElementSpacing - 40 - GUISliders.ElementSpacing), 35f);
-            Rect position3 = new Rect((float)(GUISliders.TotalWidthOfWindow - 40 - GUISliders.NumericalDisplayWidth), (float)GUISliders.DownBy(index), (float)GUISliders.NumericalDisplayWidth, 30f);
-            GUI.Label(position, new GUIContent(description, null, text));
-            GUI.Box(position2, new GUIContent("", null, text), "empty");
-            val = GUI.HorizontalSlider(position2, val, min, max);
+            float originalValue = val;
+            string tooltipId = "S" + index.ToString() + GUISliders.TotalWidthOfWindow.ToString() + GUISliders.TextWidth.ToString();
+            Rect labelRect = new Rect(GUISliders._inBy, GUISliders.DownBy(index), GUISliders.TextWidth, 35f);
+            Rect sliderRect = new Rect(GUISliders._inBy + GUISliders.TextWidth + GUISliders.ElementSpacing, GUISliders.DownBy(index) + 10, GUISliders.TotalWidthOfWindow - GUISliders.TextWidth - GUISliders._inBy - GUISliders.NumericalDisplayWidth - GUISliders.ElementSpacing - 40 - GUISliders.ElementSpacing, 35f);
+            Rect valueRect = new Rect(GUISliders.TotalWidthOfWindow - 40 - GUISliders.NumericalDisplayWidth, GUISliders.DownBy(index), GUISliders.NumericalDisplayWidth, 30f);
+            GUI.Label(labelRect, new GUIContent(description, null, tooltipId));
+            GUI.Box(sliderRect, new GUIContent("", null, tooltipId), "empty");
+            val = GUI.HorizontalSlider(sliderRect, val, min, max);
             switch (GUISliders.DecimalPlaces)
             {
                 case 0:
@@ -290,27 +290,27 @@ namespace SeltaVel.Ui.Layouts
                     val = Rounding.R3(val);
                     break;
             }
-            string stringWithPrecision = Strings.GetStringWithPrecision(val, GUISliders.DecimalPlaces);
-            GUIContent guiContent = new GUIContent(stringWithPrecision, null, text);
+            string displayText = Strings.GetStringWithPrecision(val, GUISliders.DecimalPlaces);
+            GUIContent content = new GUIContent(displayText, null, tooltipId);
             if ((eMinMax == NoLimitMode.Max && val == max) || (eMinMax == NoLimitMode.Min && val == min))
             {
                 if (GUISliders.NumericalDisplayWidth >= 40)
                 {
-                    stringWithPrecision = "No limit";
+                    displayText = "No limit";
                 }
                 else
                 {
-                    stringWithPrecision = "No lim";
+                    displayText = "No lim";
                 }
-                guiContent = new GUIContent(stringWithPrecision, null, text);
-                GUI.TextArea(position3, stringWithPrecision);
-                GUI.Box(position3, guiContent, "empty");
+                content = new GUIContent(displayText, null, tooltipId);
+                GUI.TextArea(valueRect, displayText);
+                GUI.Box(valueRect, content, "empty");
             }
             else
             {
-                string text2 = GUI.TextField(position3, stringWithPrecision);
-                GUI.Box(position3, guiContent, "empty");
-                Strings.StringToNumConversion stringToNumConversion = Strings.StringToNumber(text2, false);
+                string enteredText = GUI.TextField(valueRect, displayText);
+                GUI.Box(valueRect, content, "empty");
+                Strings.StringToNumConversion stringToNumConversion = Strings.StringToNumber(enteredText, false);
                 if (stringToNumConversion.Success)
                 {
                     val = stringToNumConversion.Number;
@@ -331,7 +331,7 @@ namespace SeltaVel.Ui.Layouts
                         break;
                 }
             }
-            if (GUI.tooltip == text)
+            if (GUI.tooltip == tooltipId)
             {
                 if (toolTip != null)
                 {
@@ -340,15 +340,15 @@ namespace SeltaVel.Ui.Layouts
                 float axis = Input.GetAxis("Mouse ScrollWheel");
                 if (axis > 0.01f)
                 {
-                    val += 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                    val += 1f / Mathf.Pow(10f, GUISliders.DecimalPlaces);
                 }
                 else if (axis < -0.01f)
                 {
-                    val -= 1f / Mathf.Pow(10f, (float)GUISliders.DecimalPlaces);
+                    val -= 1f / Mathf.Pow(10f, GUISliders.DecimalPlaces);
                 }
             }
             val = Mathf.Clamp(val, min, max);
-            if (val != result)
+            if (val != originalValue)
             {
                 GUISliders.ValuesDirty = true;
             }
