@@ -19,17 +19,17 @@ namespace SeltaVel.Ui.Layouts
 {
 	public static class MapEditorGuiCommon
 	{
-		public static void DisplayFactionObjectId(int faction, int obj, string name)
+		public static void DisplayFactionObjectId(int faction, int objectId, string name)
 		{
-			string contentTooltip = faction + " " + obj;
-			string text;
+			string contentTooltip = faction + " " + objectId;
+			string tipText;
 			if (name != null)
 			{
-				text = name + " object Id " + obj;
+				tipText = name + " object Id " + objectId;
 			}
 			else
 			{
-				text = "faction unknown(!!) object Id " + obj;
+				tipText = "faction unknown(!!) object Id " + objectId;
 			}
 			GUILayout.BeginHorizontal(new GUIContent("", contentTooltip), R_Ui.SO_MapEditor.Get().STYLE_AttributeBoarder, new GUILayoutOption[0]);
 			GUILayout.Box(new GUIContent("Faction Id", contentTooltip), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
@@ -38,21 +38,21 @@ namespace SeltaVel.Ui.Layouts
 			GUILayout.FlexibleSpace();
 			GUILayout.Box(new GUIContent("Object Id", contentTooltip), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
 			GUILayout.FlexibleSpace();
-			GUILayout.Box(new GUIContent(obj.ToString("0"), contentTooltip), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
+			GUILayout.Box(new GUIContent(objectId.ToString("0"), contentTooltip), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
 			GUILayout.EndHorizontal();
 			if (GUI.tooltip == contentTooltip)
 			{
-				TipDisplayer.Instance.SetTip(new ToolTip(text, 200f));
+				TipDisplayer.Instance.SetTip(new ToolTip(tipText, 200f));
 			}
 		}
 
-		public static void DisplayErrorMessagesAndFixes(ErrorReturnHolder e)
+		public static void DisplayErrorMessagesAndFixes(ErrorReturnHolder errorHolder)
 		{
-			if (e.Errors.Count == 0)
+			if (errorHolder.Errors.Count == 0)
 			{
 				GUILayout.Label(MapEditorGuiCommon._locFile.Get("Label_NoErrorsFound", "No errors found!", true), new GUILayoutOption[0]);
 			}
-			foreach (ErrorReturn errorReturn in e.Errors)
+			foreach (ErrorReturn errorReturn in errorHolder.Errors)
 			{
 				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 				GUILayout.Box(errorReturn.Description, new GUILayoutOption[0]);
@@ -208,17 +208,17 @@ namespace SeltaVel.Ui.Layouts
 			GUILayout.BeginHorizontal(new GUIContent("", attributeName), R_Ui.SO_MapEditor.Get().STYLE_AttributeBoarder, new GUILayoutOption[0]);
 			GUILayout.Box(new GUIContent(attributeName, attributeName), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
 			GUILayout.FlexibleSpace();
-			string text = GUILayout.TextField(val.ToString(), R_Ui.SO_MapEditor.Get().STYLE_AttributeEditable, new GUILayoutOption[]
+			string enteredText = GUILayout.TextField(val.ToString(), R_Ui.SO_MapEditor.Get().STYLE_AttributeEditable, new GUILayoutOption[]
 			{
 				GUILayout.MinWidth(60f)
 			});
 			GUILayout.EndHorizontal();
-			StringToNumConversion obj = text.StringToNumber(false);
+			StringToNumConversion conversion = enteredText.StringToNumber(false);
 			if (TT != null && GUI.tooltip == attributeName)
 			{
 				TipDisplayer.Instance.SetTip(TT);
 			}
-			return fnCleanVal(obj);
+			return fnCleanVal(conversion);
 		}
 
 		public static float EditAttribute(string attributeName, float val, Func<StringToNumConversion, float> fnCleanVal, ToolTip TT = null)
@@ -226,17 +226,17 @@ namespace SeltaVel.Ui.Layouts
 			GUILayout.BeginHorizontal(new GUIContent("", attributeName), R_Ui.SO_MapEditor.Get().STYLE_AttributeBoarder, new GUILayoutOption[0]);
 			GUILayout.Box(new GUIContent(attributeName, attributeName), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
 			GUILayout.FlexibleSpace();
-			string text = GUILayout.TextField(val.ToString(), R_Ui.SO_MapEditor.Get().STYLE_AttributeEditable, new GUILayoutOption[]
+			string enteredText = GUILayout.TextField(val.ToString(), R_Ui.SO_MapEditor.Get().STYLE_AttributeEditable, new GUILayoutOption[]
 			{
 				GUILayout.MinWidth(60f)
 			});
 			GUILayout.EndHorizontal();
-			StringToNumConversion obj = text.StringToNumber(false);
+			StringToNumConversion conversion = enteredText.StringToNumber(false);
 			if (TT != null && GUI.tooltip == attributeName)
 			{
 				TipDisplayer.Instance.SetTip(TT);
 			}
-			return fnCleanVal(obj);
+			return fnCleanVal(conversion);
 		}
 
 		public static void EditAttributePlusMinus(string attributeName, float val, int decimalPlaces, Func<float, float> subFn, Func<float, float> addFn, Func<StringToNumConversion, float> fnCleanVal, Func<float, float> ClampFn, Action<float> ChangeFn, ToolTip TT = null, bool allowInfinity = false)
@@ -244,24 +244,24 @@ namespace SeltaVel.Ui.Layouts
 			GUILayout.BeginHorizontal(new GUIContent("", attributeName), R_Ui.SO_MapEditor.Get().STYLE_AttributeBoarder, new GUILayoutOption[0]);
 			GUILayout.Box(new GUIContent(attributeName, attributeName), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
 			GUILayout.FlexibleSpace();
-			string text = GUILayout.TextField(val.GetStringWithPrecision(decimalPlaces), R_Ui.SO_MapEditor.Get().STYLE_AttributeEditable, new GUILayoutOption[]
+			string enteredText = GUILayout.TextField(val.GetStringWithPrecision(decimalPlaces), R_Ui.SO_MapEditor.Get().STYLE_AttributeEditable, new GUILayoutOption[]
 			{
 				GUILayout.MinWidth(60f)
 			});
-			StringToNumConversion obj = text.StringToNumber(allowInfinity);
+			StringToNumConversion conversion = enteredText.StringToNumber(allowInfinity);
 			if (TT != null && GUI.tooltip == attributeName)
 			{
 				TipDisplayer.Instance.SetTip(TT);
 			}
-			float num = fnCleanVal(obj);
-			num = ClampFn(num);
-			float num2 = ClampFn(subFn(num));
-			if (num2 != num)
+			float newVal = fnCleanVal(conversion);
+			newVal = ClampFn(newVal);
+			float decremented = ClampFn(subFn(newVal));
+			if (decremented != newVal)
 			{
 				if (GUILayout.Button("", R_Ui.SO_MapEditor.Get().STYLE_Decrement, new GUILayoutOption[0]))
 				{
 					GUISoundManager.GetSingleton().PlayBeep();
-					num = num2;
+					newVal = decremented;
 				}
 			}
 			else
@@ -270,13 +270,13 @@ namespace SeltaVel.Ui.Layouts
 				GUILayout.Button("", R_Ui.SO_MapEditor.Get().STYLE_Decrement, new GUILayoutOption[0]);
 				GUI.backgroundColor = Color.white;
 			}
-			float num3 = ClampFn(addFn(num));
-			if (num3 != num)
+			float incremented = ClampFn(addFn(newVal));
+			if (incremented != newVal)
 			{
 				if (GUILayout.Button("", R_Ui.SO_MapEditor.Get().STYLE_Increment, new GUILayoutOption[0]))
 				{
 					GUISoundManager.GetSingleton().PlayBeep();
-					num = num3;
+					newVal = incremented;
 				}
 			}
 			else
@@ -286,9 +286,9 @@ namespace SeltaVel.Ui.Layouts
 				GUI.backgroundColor = Color.white;
 			}
 			GUILayout.EndHorizontal();
-			if (val != num)
+			if (val != newVal)
 			{
-				ChangeFn(num);
+				ChangeFn(newVal);
 			}
 		}
 
@@ -460,16 +460,16 @@ namespace SeltaVel.Ui.Layouts
 		public static bool ColorEditButton(string name, ToolTip tooltip, Color color, bool selected = false, params GUILayoutOption[] options)
 		{
 			GUI.backgroundColor = color;
-			GUIStyle guistyle = R_Ui.SO_MapEditor.Get().STYLE_ColorBox;
+			GUIStyle style = R_Ui.SO_MapEditor.Get().STYLE_ColorBox;
 			if (selected)
 			{
-				guistyle = R_Ui.SO_MapEditor.Get().STYLE_ColorBoxSelected;
+				style = R_Ui.SO_MapEditor.Get().STYLE_ColorBoxSelected;
 			}
 			Color textColor = Color.white - color;
 			textColor.a = 1f;
-			guistyle.normal.textColor = textColor;
+			style.normal.textColor = textColor;
 			bool result = false;
-			if (GUILayout.Button(new GUIContent(name, name), guistyle, options))
+			if (GUILayout.Button(new GUIContent(name, name), style, options))
 			{
 				result = true;
 				GUISoundManager.GetSingleton().PlayBeep();
@@ -479,7 +479,7 @@ namespace SeltaVel.Ui.Layouts
 				TipDisplayer.Instance.SetTip(tooltip);
 			}
 			GUI.backgroundColor = Color.white;
-			guistyle.normal.textColor = Color.white;
+			style.normal.textColor = Color.white;
 			return result;
 		}
 
@@ -500,27 +500,27 @@ namespace SeltaVel.Ui.Layouts
 			return stringToEdit;
 		}
 
-		public static bool BoolEditor(string name, bool b, string tooltip)
+		public static bool BoolEditor(string name, bool value, string tooltip)
 		{
-			return MapEditorGuiCommon.BoolEditor(name, b, new ToolTip(tooltip, 200f));
+			return MapEditorGuiCommon.BoolEditor(name, value, new ToolTip(tooltip, 200f));
 		}
 
-		public static bool BoolEditor(string name, bool b, ToolTip tooltip)
+		public static bool BoolEditor(string name, bool value, ToolTip tooltip)
 		{
-			bool flag = b;
+			bool originalValue = value;
 			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 			GUILayout.Box(new GUIContent(name, name), R_Ui.SO_MapEditor.Get().STYLE_AttributeDisplay, new GUILayoutOption[0]);
-			b = GUILayout.Toggle(b, "", new GUILayoutOption[0]);
+			value = GUILayout.Toggle(value, "", new GUILayoutOption[0]);
 			GUILayout.EndHorizontal();
 			if (GUI.tooltip == name)
 			{
 				TipDisplayer.Instance.SetTip(tooltip);
 			}
-			if (b != flag)
+			if (value != originalValue)
 			{
 				GUISoundManager.GetSingleton().PlayBeep();
 			}
-			return b;
+			return value;
 		}
 
 		public static ILocFile _locFile = Loc.GetFile("UI_Layouts_MapEditorGuiCommon");
