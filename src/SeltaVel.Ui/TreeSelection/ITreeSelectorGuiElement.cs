@@ -11,7 +11,7 @@ namespace SeltaVel.Ui.TreeSelection
 
     string SelectionName { get; }
 
-    string GetLocationFromRootFolder (System.Func<IData, string> fn);
+    string GetLocationFromRootFolder (System.Func<IData, string> folderNameGetter);
 
     void ClearSelection();
 

@@ -329,10 +329,10 @@ namespace SeltaVel.Ui.TreeSelection
             TData data = CurrentDataList.FirstOrDefault(predicate);
             if (data == null)
             {
-                foreach (TDataSource currentSourceList in CurrentSourceList)
+                foreach (TDataSource childSource in CurrentSourceList)
                 {
                     _treeStack.Push(CurrentSource);
-                    GoToNode(currentSourceList);
+                    GoToNode(childSource);
                     if (_SearchEverywhere(predicate))
                         return true;
                     CurrentSource = _treeStack.Pop();
@@ -389,23 +389,23 @@ namespace SeltaVel.Ui.TreeSelection
                 _currentDataList.Sort((x, y) => x.Name.CompareTo(y.Name));
         }
 
-        public string GetLocationFromRootFolder(Func<IData, string> fn)
+        public string GetLocationFromRootFolder(Func<IData, string> folderNameGetter)
         {
 
 
-            string str = "";
+            string location = "";
 
-            List<TDataSource> namesOfFolders = _treeStack.ToList();
+            List<TDataSource> ancestorFolders = _treeStack.ToList();
 
-            if (namesOfFolders.Count > 0)
+            if (ancestorFolders.Count > 0)
             {
-                for (int i = namesOfFolders.Count - 2; i >= 0; i--)
-                    str += fn(namesOfFolders[i]);
+                for (int i = ancestorFolders.Count - 2; i >= 0; i--)
+                    location += folderNameGetter(ancestorFolders[i]);
 
-                str += fn(CurrentSource);
+                location += folderNameGetter(CurrentSource);
             }
 
-            return str;
+            return location;
         }
 
         /// <summary>
