@@ -9,7 +9,7 @@ namespace SeltaVel.Ui.ObjViewer
 
     void BeginDisplay (IItemToDisplay item, Rect displayRectangle);
 
-    void BeginDisplay (Transform T, Rect displayRectangle, Func<bool> fnDisplayFinished);
+    void BeginDisplay (Transform objectToDisplay, Rect displayRectangle, Func<bool> fnDisplayFinished);
 
     void EndDisplay();
 

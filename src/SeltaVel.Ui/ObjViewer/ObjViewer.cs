@@ -90,7 +90,7 @@ namespace SeltaVel.Ui.ObjViewer
             _currentlyDisplaying = true;
         }
 
-        void IObjViewer.BeginDisplay(Transform T, Rect displayRectangle, System.Func<bool> fnDisplayFinished)
+        void IObjViewer.BeginDisplay(Transform objectToDisplay, Rect displayRectangle, System.Func<bool> fnDisplayFinished)
         {
             DistanceFromCamera = 5;
             _fnDisplayFinished = fnDisplayFinished;
@@ -103,12 +103,12 @@ namespace SeltaVel.Ui.ObjViewer
 
             _currentItem = null;
 
-            if (T == null)
+            if (objectToDisplay == null)
             {
-                T = new GameObject().transform;
+                objectToDisplay = new GameObject().transform;
             }
 
-            _objectToDisplay = T;
+            _objectToDisplay = objectToDisplay;
             _objectToDisplay.parent = _objectHolder;
             _objectToDisplay.localPosition = Vector3.zero;
             _objectToDisplay.localRotation = Quaternion.identity;
