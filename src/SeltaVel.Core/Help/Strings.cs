@@ -62,7 +62,6 @@ namespace SeltaVel.Core.Help
 			return CleanString(text).Replace(".", "");
 		}
 
-		/// <summary>The text cut to at most this many characters.</summary>
 		/// <summary>A large number in thousands (k), millions (M) or billions (B), e.g. 1.5M.</summary>
 		public static string ToLargeReadable(this float value)
 		{
@@ -76,6 +75,7 @@ namespace SeltaVel.Core.Help
 			return value.ToString("0.##", CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>The text cut to at most this many characters.</summary>
 		public static string ShortenString(this string text, int maxLength)
 		{
 			if (text == null || maxLength < 0 || text.Length <= maxLength)
