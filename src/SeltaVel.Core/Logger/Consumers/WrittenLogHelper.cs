@@ -30,7 +30,7 @@ namespace SeltaVel.Core.Logger.Consumers
 	{
 		private const string TimeFormat = "yyyy-MM-dd_HH-mm-ss";
 
-		private static readonly Regex _fileName = new Regex(@"^Log_(\d{4}-\d\d-\d\d_\d\d-\d\d-\d\d)_v(\d+(\.\d+){1,3})\.txt$");
+		private static readonly Regex _fileNamePattern = new Regex(@"^Log_(\d{4}-\d\d-\d\d_\d\d-\d\d-\d\d)_v(\d+(\.\d+){1,3})\.txt$");
 
 		internal static readonly JsonSerializerOptions JsonOptions = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping, Converters = { new JsonStringEnumConverter() } };
 
@@ -50,7 +50,7 @@ namespace SeltaVel.Core.Logger.Consumers
 		/// <summary>True and the time and version if the name is that of a written log.</summary>
 		public static bool GetInfoFromFilename(string fileName, ref DateTime time, ref Version version)
 		{
-			Match match = _fileName.Match(fileName);
+			Match match = _fileNamePattern.Match(fileName);
 			if (!match.Success || !DateTime.TryParseExact(match.Groups[1].Value, TimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime parsed))
 				return false;
 			time = parsed;
