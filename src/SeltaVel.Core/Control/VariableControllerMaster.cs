@@ -63,7 +63,7 @@ namespace SeltaVel.Core.Control
 			switch (Type.Us)
 			{
 				case VariableControllerType.Pid:
-					return PidAvailability.Okay ? Pid : (VariableController)Default;
+					return PidAvailability.Okay ? Pid : Default;
 				case VariableControllerType.None:
 					return Null;
 				default:
@@ -72,7 +72,7 @@ namespace SeltaVel.Core.Control
 		}
 
 		/// <summary>Called by the game each fixed step: the control variable for this set point and process variable.</summary>
-		public float Control(float setPoint, float processVariable, ITimeStep t)
+		public float Control(float setPoint, float processVariable, ITimeStep timeStep)
 		{
 			if (FakeSetPointInUse)
 				setPoint = FakeSetPoint;
@@ -82,13 +82,13 @@ namespace SeltaVel.Core.Control
 
 			if (DataCollector != null && !DataCollector.IsDone())
 			{
-				LastControlVariable = DataCollector.Measure(processVariable, t.DeltaTime);
+				LastControlVariable = DataCollector.Measure(processVariable, timeStep.DeltaTime);
 				LastControlVariableSaturated = false;
 			}
 			else
 			{
 				VariableController controller = GetCurrentController();
-				LastControlVariable = controller.Control(setPoint, processVariable, t.DeltaTime);
+				LastControlVariable = controller.Control(setPoint, processVariable, timeStep.DeltaTime);
 				LastControlVariableSaturated = controller.LastControlVariableSaturated;
 			}
 
