@@ -23,7 +23,7 @@ using Xunit;
 
 namespace SeltaVel.Tests
 {
-    /// <summary>Issue 3's second half: drop-downs, the file tree and its popups, icon buttons, the IMGUI and uGUI helpers, icon makers.</summary>
+    /// <summary>Drop-downs, the file tree and its popups, icon buttons, the IMGUI and uGUI helpers, icon makers.</summary>
     public class LayoutsAndTreeTests : PlayerTests
     {
         private static StringWriter Capture()

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SeltaVel.Tests
 {
-    /// <summary>Issue 4's jobs as the example runs them: the options menus, graphics, style, key mapping and game-constant editing; then the profile, key map and stage rules.</summary>
+    /// <summary>The options menus, graphics, style, key mapping and game-constant editing as the example runs them; then the profile, key map and stage rules.</summary>
     public class OptionsMenuTests : PlayerTests
     {
         private static T Module<T>() where T : class, new() => ProfileManager.Instance.GetModule<T>();

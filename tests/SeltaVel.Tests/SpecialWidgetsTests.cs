@@ -19,7 +19,7 @@ using Xunit;
 
 namespace SeltaVel.Tests
 {
-    /// <summary>The special widgets and HUD pieces (issue 3, jobs 1-6), run from the example's screens.</summary>
+    /// <summary>The special widgets and HUD pieces, run from the example's screens.</summary>
     public class SpecialWidgetsTests : PlayerTests, IDisposable
     {
         private readonly StringWriter _output = new StringWriter();
