@@ -45,8 +45,8 @@ namespace SeltaVel.Tests
         /// <summary>Presses the index-th text-less control of that kind and tooltip (the tree's icon buttons, text fields).</summary>
         private static void Press(int index, string tip = "", string kind = "button")
         {
-            var c = StandIn.Drawn.Where(d => d.Kind == kind && d.Text == "" && d.Tooltip == tip).ElementAt(index).Rect.center;
-            Run(string.Format(CultureInfo.InvariantCulture, "move {0} {1}", c.x, c.y), "press");
+            var centre = StandIn.Drawn.Where(d => d.Kind == kind && d.Text == "" && d.Tooltip == tip).ElementAt(index).Rect.center;
+            Run(string.Format(CultureInfo.InvariantCulture, "move {0} {1}", centre.x, centre.y), "press");
         }
 
         private static string[] Files() => StandIn.Drawn.Where(d => d.Kind == "button" && new[] { "airship", "boat", "zeppelin" }.Contains(d.Text)).Select(d => d.Text).ToArray();
@@ -205,13 +205,13 @@ namespace SeltaVel.Tests
             var makers = typeof(Creator).Assembly.GetTypes().Count(t => t.GetCustomAttribute<MakerAttribute>() != null);
             Assert.Equal(makers, Creator.GetDropDownOfOptions(Guid.Empty).ItemCount);
 
-            var p = ProfileManager.Instance.GetModule<MUi>().IconParameters;
-            var creator = new Creator(p);
+            var parameters = ProfileManager.Instance.GetModule<MUi>().IconParameters;
+            var creator = new Creator(parameters);
             var square = new TexPair();
-            creator.Make(square, p.Sliders_BarContents);
-            Assert.Equal((Color32)new Color32(p.FillColor.R, p.FillColor.G, p.FillColor.B, p.FillColor.A), (Color32)square.Normal.GetPixel(4, 4));
+            creator.Make(square, parameters.Sliders_BarContents);
+            Assert.Equal(new Color32(parameters.FillColor.R, parameters.FillColor.G, parameters.FillColor.B, parameters.FillColor.A), (Color32)square.Normal.GetPixel(4, 4));
             var unknown = new TexPair();
-            creator.Make(unknown, new ImChoice("x", "y", p.Sliders_BarContents.DefaultChoice.ToString()) { CurrentChoice = Guid.NewGuid() });
+            creator.Make(unknown, new ImChoice("x", "y", parameters.Sliders_BarContents.DefaultChoice.ToString()) { CurrentChoice = Guid.NewGuid() });
             Assert.Same(square.Normal, unknown.Normal);
 
             var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SeltaVelIcons" + Guid.NewGuid())).FullName;
