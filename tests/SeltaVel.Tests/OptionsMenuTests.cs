@@ -155,9 +155,9 @@ namespace SeltaVel.Tests
         {
             Module<MPersistence>().SetDesignerDefaultConstructableName("Boats/Raft");
             Module<MVehicleAutosave>().Mode = AutosaveMode.Off;
-            var drag = Module<MGameConfig>().Options.AttributeDictionary.GetBase<DamageFactorAttribute>();
-            drag.Value = 3f;
-            drag.Modified = true;
+            var damage = Module<MGameConfig>().Options.AttributeDictionary.GetBase<DamageFactorAttribute>();
+            damage.Value = 3f;
+            damage.Modified = true;
             Module<FtdKeyMap>().MapKey(KeyInputsFtd.ShowLog, KeyCode.F2, KeyMod.Shift);
             ProfileManager.Instance.SaveAll();
 
