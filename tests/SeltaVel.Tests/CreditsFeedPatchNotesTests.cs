@@ -110,8 +110,8 @@ namespace SeltaVel.Tests
             Run("click Fix");
             Assert.True(Drawn("Missiles keep their course in strong wind") && Drawn("Missiles no longer lose their target in fog"));
 
-            var version = StandIn.Drawn.First(t => t.Text == "3.4.2").VisibleRect.center;
-            StandIn.MouseMove(version.x, version.y);
+            var versionCentre = StandIn.Drawn.First(t => t.Text == "3.4.2").VisibleRect.center;
+            StandIn.MouseMove(versionCentre.x, versionCentre.y);
             StandIn.MouseDown(1);
             StandIn.MouseUp(1);
             StandIn.Frame();
