@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SeltaVel.Tests
 {
-    /// <summary>Issue 4's jobs as the example runs them: the options menus, graphics, style, key mapping and game-constant editing; then the profile, key map and stage rules.</summary>
+    /// <summary>The options menus, graphics, style, key mapping and game-constant editing as the example runs them; then the profile, key map and stage rules.</summary>
     public class OptionsMenuTests : PlayerTests
     {
         private static T Module<T>() where T : class, new() => ProfileManager.Instance.GetModule<T>();
@@ -155,9 +155,9 @@ namespace SeltaVel.Tests
         {
             Module<MPersistence>().SetDesignerDefaultConstructableName("Boats/Raft");
             Module<MVehicleAutosave>().Mode = AutosaveMode.Off;
-            var drag = Module<MGameConfig>().Options.AttributeDictionary.GetBase<DamageFactorAttribute>();
-            drag.Value = 3f;
-            drag.Modified = true;
+            var damage = Module<MGameConfig>().Options.AttributeDictionary.GetBase<DamageFactorAttribute>();
+            damage.Value = 3f;
+            damage.Modified = true;
             Module<FtdKeyMap>().MapKey(KeyInputsFtd.ShowLog, KeyCode.F2, KeyMod.Shift);
             ProfileManager.Instance.SaveAll();
 
