@@ -603,8 +603,7 @@ namespace UnityEngine
 
         private static string DoText(string text, int maxLength, GUIStyle style, GUILayoutOption[] options, bool multiline)
         {
-            Rect r = GUILayoutState.Reserve(new GUIContent(text), style, options);
-            return GUI.DoTextField(r, text, maxLength, style, multiline);
+            return GUI.DoTextField(GUILayoutState.Reserve(new GUIContent(text), style, options), text, maxLength, style, multiline);
         }
 
         // ---------------------------------------------------------------- Sliders, grids
@@ -624,8 +623,7 @@ namespace UnityEngine
             {
                 nat.y = thumb.fixedHeight;
             }
-            Rect r = GUILayoutState.Reserve(GUIContent.none, slider, options, nat);
-            return GUI.HorizontalSlider(r, value, leftValue, rightValue, slider, thumb);
+            return GUI.HorizontalSlider(GUILayoutState.Reserve(GUIContent.none, slider, options, nat), value, leftValue, rightValue, slider, thumb);
         }
 
         public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) => SelectionGrid(selected, GUIContent.Temp(texts), xCount, GUI.skin.button, options);
@@ -654,8 +652,7 @@ namespace UnityEngine
             float spacingX = Math.Max(style.margin.left, style.margin.right);
             float spacingY = Math.Max(style.margin.top, style.margin.bottom);
             Vector2 nat = new Vector2(cell.x * xCount + spacingX * (xCount - 1), cell.y * rows + spacingY * (rows - 1));
-            Rect r = GUILayoutState.Reserve(GUIContent.none, style, options, nat);
-            return GUI.SelectionGrid(r, selected, contents, xCount, style);
+            return GUI.SelectionGrid(GUILayoutState.Reserve(GUIContent.none, style, options, nat), selected, contents, xCount, style);
         }
 
         public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options)
