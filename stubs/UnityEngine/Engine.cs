@@ -221,8 +221,7 @@ namespace UnityEngine
             }
             if (obj is MonoBehaviour mb)
             {
-                bool live = mb.isActiveAndEnabled;
-                if (live && s_Awoken.Contains(mb))
+                if (mb.isActiveAndEnabled && s_Awoken.Contains(mb))
                 {
                     CallMessage(mb, "OnDisable");
                 }
