@@ -246,7 +246,7 @@ namespace SeltaVel.Ui.Examples.Pids
 
         private bool UsingSetPoint => _focus.LastNonZeroSetPoint.Since < 30f;
 
-        private bool UsingIntegral => _focus.Pid.GetIntegral() < 250f;
+        private bool UsingIntegral => _focus.Pid.GetIntegral() < PidController.IntegralOff;
         
         public void UpdateWhenActive(ITimeStep dt, bool active)
         {
