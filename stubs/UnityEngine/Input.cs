@@ -119,10 +119,10 @@ namespace UnityEngine
                 case KeyCode.Space:
                     return ' ';
             }
-            int k = (int)key;
-            if (k > 32 && k <= 126)
+            int code = (int)key;
+            if (code > 32 && code <= 126)
             {
-                return (char)k;
+                return (char)code;
             }
             if (key >= KeyCode.Keypad0 && key <= KeyCode.Keypad9)
             {
@@ -172,23 +172,23 @@ namespace UnityEngine
             }
             if (name.Length == 1)
             {
-                KeyCode k = KeyCodeForChar(char.ToLowerInvariant(name[0]));
-                if (k != KeyCode.None)
+                KeyCode key = KeyCodeForChar(char.ToLowerInvariant(name[0]));
+                if (key != KeyCode.None)
                 {
-                    return k;
+                    return key;
                 }
             }
             if (name.Length == 3 && name[0] == '[' && name[2] == ']' && char.IsDigit(name[1]))
             {
                 return KeyCode.Keypad0 + (name[1] - '0');
             }
-            if (name.StartsWith("mouse ", StringComparison.OrdinalIgnoreCase) && int.TryParse(name.Substring(6), out int b))
+            if (name.StartsWith("mouse ", StringComparison.OrdinalIgnoreCase) && int.TryParse(name.Substring(6), out int button))
             {
-                return MouseKey(b);
+                return MouseKey(button);
             }
-            if ((name[0] == 'f' || name[0] == 'F') && int.TryParse(name.Substring(1), out int f) && f >= 1 && f <= 15)
+            if ((name[0] == 'f' || name[0] == 'F') && int.TryParse(name.Substring(1), out int number) && number >= 1 && number <= 15)
             {
-                return KeyCode.F1 + (f - 1);
+                return KeyCode.F1 + (number - 1);
             }
             throw new ArgumentException("Input Key named: " + name + " is unknown");
         }
