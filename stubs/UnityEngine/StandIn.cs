@@ -35,24 +35,24 @@ namespace UnityEngine
 
         private static EventModifiers Modifiers()
         {
-            EventModifiers m = EventModifiers.None;
+            EventModifiers modifiers = EventModifiers.None;
             if (s_QueuedHeld.Contains(KeyCode.LeftShift) || s_QueuedHeld.Contains(KeyCode.RightShift))
             {
-                m |= EventModifiers.Shift;
+                modifiers |= EventModifiers.Shift;
             }
             if (s_QueuedHeld.Contains(KeyCode.LeftControl) || s_QueuedHeld.Contains(KeyCode.RightControl))
             {
-                m |= EventModifiers.Control;
+                modifiers |= EventModifiers.Control;
             }
             if (s_QueuedHeld.Contains(KeyCode.LeftAlt) || s_QueuedHeld.Contains(KeyCode.RightAlt) || s_QueuedHeld.Contains(KeyCode.AltGr))
             {
-                m |= EventModifiers.Alt;
+                modifiers |= EventModifiers.Alt;
             }
             if (s_QueuedHeld.Contains(KeyCode.LeftCommand) || s_QueuedHeld.Contains(KeyCode.RightCommand))
             {
-                m |= EventModifiers.Command;
+                modifiers |= EventModifiers.Command;
             }
-            return m;
+            return modifiers;
         }
 
         private static void Enqueue(EventType type, Vector2 delta, int button, KeyCode key, char character, bool typed)
@@ -76,9 +76,9 @@ namespace UnityEngine
             Vector2 from = s_QueuedMouse;
             s_QueuedMouse = new Vector2(x, y);
             int button = 0;
-            foreach (int b in s_QueuedButtons)
+            foreach (int heldButton in s_QueuedButtons)
             {
-                button = b;
+                button = heldButton;
                 break;
             }
             Enqueue(s_QueuedButtons.Count > 0 ? EventType.MouseDrag : EventType.MouseMove, s_QueuedMouse - from, button, KeyCode.None, '\0', false);
@@ -121,12 +121,12 @@ namespace UnityEngine
         /// <summary>Queues a move to the centre of that control.</summary>
         public static bool Hover(string text)
         {
-            DrawnControl c = Find(text);
-            if (c == null)
+            DrawnControl control = Find(text);
+            if (control == null)
             {
                 return false;
             }
-            Vector2 centre = c.VisibleRect.center;
+            Vector2 centre = control.VisibleRect.center;
             MouseMove(centre.x, centre.y);
             return true;
         }
@@ -134,12 +134,12 @@ namespace UnityEngine
         /// <summary>Queues a move to its centre, a press, drags (MouseDrag events) to screen x at the same y, and a release.</summary>
         public static bool Drag(string text, float x)
         {
-            DrawnControl c = Find(text);
-            if (c == null)
+            DrawnControl control = Find(text);
+            if (control == null)
             {
                 return false;
             }
-            Vector2 centre = c.VisibleRect.center;
+            Vector2 centre = control.VisibleRect.center;
             MouseMove(centre.x, centre.y);
             MouseDown(0);
             const int steps = 4;
@@ -211,11 +211,11 @@ namespace UnityEngine
                     return drawn[i];
                 }
             }
-            foreach (DrawnControl c in drawn)
+            foreach (DrawnControl control in drawn)
             {
-                if (c.Text != null && c.Text.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+                if (control.Text != null && control.Text.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    return c;
+                    return control;
                 }
             }
             return null;
@@ -225,9 +225,9 @@ namespace UnityEngine
         public static string Show()
         {
             StringBuilder sb = new StringBuilder();
-            foreach (DrawnControl c in GuiState.LastDrawn)
+            foreach (DrawnControl control in GuiState.LastDrawn)
             {
-                sb.AppendLine(c.ToString());
+                sb.AppendLine(control.ToString());
             }
             return sb.ToString();
         }
@@ -273,7 +273,7 @@ namespace UnityEngine
         /// <summary>The id of the window it was drawn in, if any.</summary>
         public int? Window;
 
-        private static string N(float f)
+        private static string Format(float f)
         {
             return f.ToString("0.#", CultureInfo.InvariantCulture);
         }
@@ -281,8 +281,8 @@ namespace UnityEngine
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append(Kind).Append(" (").Append(N(Rect.x)).Append(',').Append(N(Rect.y)).Append(',')
-                .Append(N(Rect.width)).Append('x').Append(N(Rect.height)).Append(") \"").Append(Text).Append('"');
+            sb.Append(Kind).Append(" (").Append(Format(Rect.x)).Append(',').Append(Format(Rect.y)).Append(',')
+                .Append(Format(Rect.width)).Append('x').Append(Format(Rect.height)).Append(") \"").Append(Text).Append('"');
             if (!string.IsNullOrEmpty(Tooltip))
             {
                 sb.Append(" tip:\"").Append(Tooltip).Append('"');
