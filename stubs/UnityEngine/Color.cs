@@ -164,8 +164,8 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            CultureInfo c = CultureInfo.InvariantCulture;
-            return "RGBA(" + r.ToString("F3", c) + ", " + g.ToString("F3", c) + ", " + b.ToString("F3", c) + ", " + a.ToString("F3", c) + ")";
+            CultureInfo culture = CultureInfo.InvariantCulture;
+            return "RGBA(" + r.ToString("F3", culture) + ", " + g.ToString("F3", culture) + ", " + b.ToString("F3", culture) + ", " + a.ToString("F3", culture) + ")";
         }
     }
 

@@ -247,8 +247,8 @@ namespace UnityEngine
 
         public string ToString(string format)
         {
-            CultureInfo c = CultureInfo.InvariantCulture;
-            return "(x:" + x.ToString(format, c) + ", y:" + y.ToString(format, c) + ", width:" + width.ToString(format, c) + ", height:" + height.ToString(format, c) + ")";
+            CultureInfo culture = CultureInfo.InvariantCulture;
+            return "(x:" + x.ToString(format, culture) + ", y:" + y.ToString(format, culture) + ", width:" + width.ToString(format, culture) + ", height:" + height.ToString(format, culture) + ")";
         }
     }
 
