@@ -6,7 +6,7 @@ namespace SeltaVel.Ftd.Maps.Editors
 	{
 		public static Rect Unscale(this Rect r)
 		{
-			return new Rect(r.x / 1280f * (float)Screen.width, r.y / 800f * (float)Screen.height, r.width / 1280f * (float)Screen.width, r.height / 800f * (float)Screen.height);
+			return new Rect(r.x / 1280f * Screen.width, r.y / 800f * Screen.height, r.width / 1280f * Screen.width, r.height / 800f * Screen.height);
 		}
 	}
 }
